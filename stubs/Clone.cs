@@ -57,20 +57,20 @@ namespace UnityEngine
 		{
 			for (Type t = from.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && serialized(f.FieldType))
+					if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && serialized(f.FieldType))
 						f.SetValue(to, value(f.GetValue(from), map, depth));
 		}
 
 		/// <summary>Types that Unity stores: plain values, objects, arrays and lists of them, [Serializable] classes.</summary>
 		static bool serialized(Type t)
 		{
-			if (t.IsPrimitive || t.IsEnum || t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t))
+			if (t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t))
 				return true;
 			if (t.IsArray)
 				return t.GetArrayRank() == 1 && serialized(t.GetElementType());
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 				return serialized(t.GetGenericArguments()[0]);
-			return t.IsClass && !t.IsAbstract && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t)
+			return t.IsClass && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t)
 				&& !(t.Namespace ?? "").StartsWith("System");
 		}
 

@@ -169,16 +169,15 @@ namespace UnityEngine
 		/// <summary>OnTriggerEnter on both sides for each pair of active colliders that began to overlap.</summary>
 		static void triggers()
 		{
-			List<Collider> colliders = new List<Collider>();
-			foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)))
-				colliders.Add(c);
+			Collider[] colliders = (Collider[])Object.FindObjectsOfType(typeof(Collider));
+			Vector3[] at = System.Array.ConvertAll(colliders, c => c.transform.position);
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			List<(Collider, Collider)> begun = new List<(Collider, Collider)>();
-			for (int i = 0; i < colliders.Count; i++)
-				for (int j = i + 1; j < colliders.Count; j++)
+			for (int i = 0; i < colliders.Length; i++)
+				for (int j = i + 1; j < colliders.Length; j++)
 				{
 					(Collider, Collider) pair = (colliders[i], colliders[j]);
-					if (pair.Item1.gameObject != pair.Item2.gameObject && pair.Item1.overlaps(pair.Item2))
+					if (pair.Item1.gameObject != pair.Item2.gameObject && pair.Item1.overlaps(at[i], pair.Item2, at[j]))
 					{
 						now.Add(pair);
 						if (!touching.Contains(pair))

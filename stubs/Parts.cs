@@ -56,9 +56,10 @@ namespace UnityEngine
 
 		internal bool active { get { return this && gameObject.activeInHierarchy; } }
 
-		internal bool overlaps(Collider other)
+		/// <summary>Whether this box at here and the other at there overlap.</summary>
+		internal bool overlaps(Vector3 here, Collider other, Vector3 there)
 		{
-			Vector3 d = transform.position - other.transform.position, s = (size + other.size) / 2;
+			Vector3 d = here - there, s = (size + other.size) / 2;
 			return System.Math.Abs(d.x) < s.x && System.Math.Abs(d.y) < s.y && System.Math.Abs(d.z) < s.z;
 		}
 	}
