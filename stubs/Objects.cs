@@ -130,12 +130,19 @@ namespace UnityEngine
 			get { return active && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy); }
 		}
 
-		/// <summary>Activating runs Awake on the components that have not had it.</summary>
+		/// <summary>
+		/// Activating runs Awake on the components that have not had it; deactivating stops the
+		/// coroutines of the scripts it hides.
+		/// </summary>
 		public void SetActive(bool value)
 		{
 			active = value;
 			if (value)
 				Engine.awakeTree(this);
+			else
+				foreach (Coroutine c in Engine.coroutines)
+					if (!c.owner.gameObject.activeInHierarchy)
+						c.done = true;
 		}
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
