@@ -197,14 +197,14 @@ public class AlienInfo : SequenceUnitInfoComponent
 	}
 	
 	
-	public override void setFreezed(bool freezedState)
+	public virtual void setFreezed(bool freezedState)
 	{
 		this.freezed = freezedState;
 		this.freezeAnimations(this.freezed);
 	}
 	
 	
-	public override bool isFreezed()
+	public virtual bool isFreezed()
 	{
 		return this.freezed;
 	}
@@ -214,7 +214,7 @@ public class AlienInfo : SequenceUnitInfoComponent
 	/// Spawns one projectile of the weapon prefab per config entry, each placed and aimed from this
 	/// enemy's transform.
 	/// </summary>
-	public override void fireWeapon()
+	public virtual void fireWeapon()
 	{
 		if(this.weaponConfig != null)
 		{
@@ -228,7 +228,7 @@ public class AlienInfo : SequenceUnitInfoComponent
 	}
 	
 	
-	public override void fireWeapon2()
+	public virtual void fireWeapon2()
 	{
 		if(this.weaponConfig2 != null)
 		{
@@ -278,7 +278,7 @@ public class AlienInfo : SequenceUnitInfoComponent
 	}
 	
 	
-	public override void hit(int damage)
+	public virtual void hit(int damage)
 	{
 		// A damage of -1 kills outright.
 		if(damage == -1)
@@ -353,14 +353,14 @@ public class AlienInfo : SequenceUnitInfoComponent
 	
 
 	
-	public override void setBuildingComposite(bool newBuildingComposite)
+	public virtual void setBuildingComposite(bool newBuildingComposite)
 	{
 		this.buildingComposite = newBuildingComposite;
 		this.freezeAnimations(this.buildingComposite);
 	}
 	
 	
-	public override void freezeAnimations(bool freeze)
+	public virtual void freezeAnimations(bool freeze)
 	{
 		// Only acts on a real change, so rootAnimationSpeed is not overwritten with 0 by a
 		// repeated freeze.
@@ -402,7 +402,7 @@ public class AlienInfo : SequenceUnitInfoComponent
 	}
 	
 	
-	public override bool isBuildingComposite()
+	public virtual bool isBuildingComposite()
 	{
 		return this.buildingComposite;
 	}

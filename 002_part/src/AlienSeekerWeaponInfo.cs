@@ -175,7 +175,7 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 	 *	en caso de no existir ninguno retorna null
 	 *
 	 * */
-	public override FlareInfo getClosestFlareInfo()
+	public virtual FlareInfo getClosestFlareInfo()
 	{
 		FlareInfo type = null;
 		if(this.controller)

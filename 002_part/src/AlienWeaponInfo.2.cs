@@ -31,7 +31,7 @@ public class AlienWeaponInfo : InfoComponent
 		this.trailRenderer.time = 0;
 	}
 	
-	public override void init(Transform launcherTransform, WeaponConfig config)
+	public virtual void init(Transform launcherTransform, WeaponConfig config)
 	{
 		float x;
 		Vector3 v;

@@ -50,7 +50,7 @@ public class AvexSpWpTargetInfo : InfoComponent {
 		avexSpWpInfo = null;
 	}
 	
-	public override void init(AvexSpWpInfo avexSpWpInfo){
+	public virtual void init(AvexSpWpInfo avexSpWpInfo){
 		this.avexSpWpInfo = avexSpWpInfo;
 		Vector2 direction;
 		
@@ -163,7 +163,7 @@ public class AvexSpWpTargetInfo : InfoComponent {
 		}
 	}
 	
-	public override bool isTargetLocked(){
+	public virtual bool isTargetLocked(){
 		return targetLocked;
 	}
 }

@@ -28,7 +28,7 @@ public class BombInfo : InfoComponent
 	}
 	
 	//________________________________________________	
-	public override void init( Vector3 launcherPosition ) 
+	public virtual void init( Vector3 launcherPosition ) 
 	{
 		myTransform.position = new Vector3( launcherPosition.x, launcherPosition.y, myTransform.position.z );
 		

@@ -32,7 +32,7 @@ public class CreditsMenu : StartMenuInfo {
 	/// <summary>
 	/// Help is hidden first so its objects are not left active when the main menu takes over.
 	/// </summary>
-	override public void mainMenu(){
+	virtual public void mainMenu(){
 		if(helpDisplayed)
 			displayHelp(false);
 		startMenuController.mainMenu();

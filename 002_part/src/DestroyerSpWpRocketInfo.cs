@@ -27,7 +27,7 @@ public class DestroyerSpWpRocketInfo : InfoComponent
 		destroySequenceActivated = false;
 	}
 	
-	public override void init( DestroyerSpWpInfo destroyerSpWpInfo, Vector2 direction )
+	public virtual void init( DestroyerSpWpInfo destroyerSpWpInfo, Vector2 direction )
 	{
 		Vector3 position = myTransform.position;
 		position.x = destroyerSpWpInfo.transform.position.x;
@@ -115,14 +115,14 @@ public class DestroyerSpWpRocketInfo : InfoComponent
 		}
 	}
 	
-	public override void activateDestroySequence()
+	public virtual void activateDestroySequence()
 	{
 		destroySequenceActivated = true;
 		// Started by name so StopCoroutine with the same string could cancel it.
 		StartCoroutine( DESTROY_SEQUENCE_ROUTINE );
 	}
 	
-	public override IEnumerator destroySequenceRoutine()
+	public virtual IEnumerator destroySequenceRoutine()
 	{
 		renderer.enabled = false;
 		foreach (Transform child in myTransform)

@@ -89,7 +89,7 @@ public class EndStoryController : StartMenuInfo
 	/// <summary>
 	/// Music stops before the world end animation runs with argument 4.
 	/// </summary>
-	public override void mainMenu()
+	public virtual void mainMenu()
 	{
 		this.audio.Stop();
 		this.startMenuController.worldEndAnimation (4);

@@ -14,11 +14,11 @@ public class ExitMenu : LevelMenuInfo {
         }
     }
 
-    public override void continuePlaying() {
+    public virtual void continuePlaying() {
         controller.continuePlaying();
     }
 
-    public override void exit() {
+    public virtual void exit() {
         appController.exit();
     }
 

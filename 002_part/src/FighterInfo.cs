@@ -132,7 +132,7 @@ public class FighterInfo : InfoComponent {
     /// reads the load time for the active weapon. All muzzle objects are hidden first so that only
     /// the active weapon's pair ends up visible.
     /// </summary>
-    public override void init(ProfileData profile, int life, int energy) {
+    public virtual void init(ProfileData profile, int life, int energy) {
         blinkTime = 0;
         bulletLeft.gameObject.SetActive(false);
         bulletRight.gameObject.SetActive(false);
@@ -266,15 +266,15 @@ public class FighterInfo : InfoComponent {
         controller = null;
     }
 
-    public override void setBuildingComposite(bool buildingCompositeState) {
+    public virtual void setBuildingComposite(bool buildingCompositeState) {
         buildingComposite = buildingCompositeState;
     }
 
-    public override bool isBuildingComposite() {
+    public virtual bool isBuildingComposite() {
         return buildingComposite;
     }
 
-    public override void addShield() {
+    public virtual void addShield() {
         shieldActive = true;
         // The shield lasts 3 seconds. fixZ is turned off so the z offset used for blinking is not
         // corrected while it lasts.
@@ -282,7 +282,7 @@ public class FighterInfo : InfoComponent {
         fixZ = false;
     }
 
-    public override void hit(int damage) {
+    public virtual void hit(int damage) {
         hit(damage, true);
     }
 
@@ -291,7 +291,7 @@ public class FighterInfo : InfoComponent {
     /// 50 passes 20. When that call returns true, the fighter survives with life 0 and only
     /// flashes.
     /// </summary>
-    public override void hit(int damage, bool checkLifePowerUp) {
+    public virtual void hit(int damage, bool checkLifePowerUp) {
         life -= damage;
         if (life <= 0) {
             damage = -life;
@@ -350,35 +350,35 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override ActiveWeapon getActiveWeapon() {
+    public virtual ActiveWeapon getActiveWeapon() {
         return activeWeapon;
     }
 
-    public override float getLifePercentage() {
+    public virtual float getLifePercentage() {
         return life * 1f / maxLife;
     }
 
-    public override int getLife() {
+    public virtual int getLife() {
         return life;
     }
 
-    public override int getMaxLife() {
+    public virtual int getMaxLife() {
         return maxLife;
     }
 
-    public override float getEnergyPercentage() {
+    public virtual float getEnergyPercentage() {
         return energy * 1f / maxEnergy;
     }
 
-    public override int getEnergy() {
+    public virtual int getEnergy() {
         return energy;
     }
 
-    public override int getMaxEnergy() {
+    public virtual int getMaxEnergy() {
         return maxEnergy;
     }
 
-    public override void addLife(int lifeToAdd) {
+    public virtual void addLife(int lifeToAdd) {
         life += lifeToAdd;
         if (life > maxLife) {
             life = maxLife;
@@ -388,7 +388,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void addEnergy(int energyToAdd) {
+    public virtual void addEnergy(int energyToAdd) {
         energy += energyToAdd;
         if (energy > maxEnergy) {
             energy = maxEnergy;
@@ -398,7 +398,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void powerUpTaken(PowerUP powerUp) {
+    public virtual void powerUpTaken(PowerUP powerUp) {
         if (controller) {
             switch (powerUp) {
                 case PowerUP.BOMB:
@@ -423,7 +423,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void treasure(int treasureEnergy, int upgradePoints) {
+    public virtual void treasure(int treasureEnergy, int upgradePoints) {
         energy += treasureEnergy;
         if (energy > maxEnergy) {
             energy = maxEnergy;
@@ -434,7 +434,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void updatePosition() {
+    public virtual void updatePosition() {
         velocity.x = target.x - myTransform.position.x;
         velocity.y = target.y - myTransform.position.y;
 
@@ -483,23 +483,23 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void updateTarget(float x, float y) {
+    public virtual void updateTarget(float x, float y) {
         target.Set(x, y);
     }
 
-    public override void setActiveInGame(bool activeInGameState) {
+    public virtual void setActiveInGame(bool activeInGameState) {
         activeInGame = activeInGameState;
     }
 
-    public override bool isActiveInGame() {
+    public virtual bool isActiveInGame() {
         return activeInGame;
     }
 
-    public override bool acceptsDamage() {
+    public virtual bool acceptsDamage() {
         return activeInGame && !shieldActive;
     }
 
-    public override bool switchWeapon(ActiveWeapon newActiveWeapon) {
+    public virtual bool switchWeapon(ActiveWeapon newActiveWeapon) {
         // The fighter switches only to a different weapon with enough energy. Otherwise it returns
         // false and nothing changes.
         if (activeWeapon != newActiveWeapon && canFireWeapon(newActiveWeapon)) {
@@ -532,7 +532,7 @@ public class FighterInfo : InfoComponent {
         return false;
     }
 
-    public override void initActiveWeapon() {
+    public virtual void initActiveWeapon() {
         switch (activeWeapon) {
             case ActiveWeapon.BULLET:
                 bulletLeft.gameObject.SetActive(true);
@@ -560,7 +560,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override bool canFireWeapon(ActiveWeapon weapon) {
+    public virtual bool canFireWeapon(ActiveWeapon weapon) {
         switch (weapon) {
             case ActiveWeapon.BULLET:
                 return true;
@@ -577,7 +577,7 @@ public class FighterInfo : InfoComponent {
         return false;
     }
 
-    public override float getCurrentWeaponLoadTime() {
+    public virtual float getCurrentWeaponLoadTime() {
         switch (activeWeapon) {
             case ActiveWeapon.BULLET:
                 return getBulletLoadTime();
@@ -594,7 +594,7 @@ public class FighterInfo : InfoComponent {
         return 1;
     }
 
-    public override void fireSelectedWeapon() {
+    public virtual void fireSelectedWeapon() {
         switch (activeWeapon) {
             case ActiveWeapon.BULLET:
                 fireBulletWeapon();
@@ -611,7 +611,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override float getBulletLoadTime() {
+    public virtual float getBulletLoadTime() {
         switch (bulletLoadTimeLevel) {
             case WeaponLevel.STANDARD:
                 return bulletLoadTime;
@@ -624,7 +624,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override int getBulletDamage() {
+    public virtual int getBulletDamage() {
         switch (bulletDamageLevel) {
             case WeaponLevel.STANDARD:
                 return bulletDamage;
@@ -637,7 +637,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void fireBulletWeapon() {
+    public virtual void fireBulletWeapon() {
         WeaponConfig[] configs = null;
         switch (bulletCountLevel) {
             case WeaponLevel.STANDARD:
@@ -664,13 +664,13 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void fireBullet(WeaponConfig config) {
+    public virtual void fireBullet(WeaponConfig config) {
         GameObject go = instantiate(bullet);
         BulletInfo bulletInfo = (BulletInfo) go.GetComponent(typeof(BulletInfo));
         bulletInfo.init(getBulletDamage(), myTransform.position, config);
     }
 
-    public override float getLaserLoadTime() {
+    public virtual float getLaserLoadTime() {
         switch (laserLoadTimeLevel) {
             case WeaponLevel.STANDARD:
                 return laserLoadTime;
@@ -683,7 +683,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override int getLaserDamage() {
+    public virtual int getLaserDamage() {
         switch (laserDamageLevel) {
             case WeaponLevel.STANDARD:
                 return laserDamage;
@@ -696,7 +696,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void fireLaserWeapon() {
+    public virtual void fireLaserWeapon() {
         WeaponConfig[] configs = null;
         switch (laserCountLevel) {
             case WeaponLevel.STANDARD:
@@ -724,7 +724,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override WeaponInfo fireLaser(WeaponConfig config) {
+    public virtual WeaponInfo fireLaser(WeaponConfig config) {
         GameObject go = instantiate(laser);
         LaserInfo laserInfo = (LaserInfo) go.GetComponent(typeof(LaserInfo));
         laserInfo.init(getLaserDamage(), myTransform.position, config);
@@ -732,7 +732,7 @@ public class FighterInfo : InfoComponent {
         return laserInfo;
     }
 
-    public override float getHeatSeekerLoadTime() {
+    public virtual float getHeatSeekerLoadTime() {
         switch (heatSeekerLoadTimeLevel) {
             case WeaponLevel.STANDARD:
                 return heatSeekerLoadTime;
@@ -745,7 +745,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override int getHeatSeekerDamage() {
+    public virtual int getHeatSeekerDamage() {
         switch (heatSeekerDamageLevel) {
             case WeaponLevel.STANDARD:
                 return heatSeekerDamage;
@@ -758,7 +758,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void fireHeatSeekerWeapon() {
+    public virtual void fireHeatSeekerWeapon() {
         WeaponConfig[] configs = null;
         switch (heatSeekerCountLevel) {
             case WeaponLevel.STANDARD:
@@ -785,7 +785,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override WeaponInfo fireHeatSeeker(WeaponConfig config) {
+    public virtual WeaponInfo fireHeatSeeker(WeaponConfig config) {
         GameObject go = instantiate(heatSeeker);
         HeatSeekerInfo heatSeekerInfo = (HeatSeekerInfo) go.GetComponent(typeof(HeatSeekerInfo));
         heatSeekerInfo.init(getHeatSeekerDamage(), myTransform.position, config);
@@ -793,7 +793,7 @@ public class FighterInfo : InfoComponent {
         return heatSeekerInfo;
     }
 
-    public override float getSpecialLoadTime() {
+    public virtual float getSpecialLoadTime() {
         switch (specialLoadTimeLevel) {
             case WeaponLevel.STANDARD:
                 return specialLoadTime;
@@ -806,7 +806,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override int getSpecialDamage() {
+    public virtual int getSpecialDamage() {
         switch (specialDamageLevel) {
             case WeaponLevel.STANDARD:
                 return specialDamage;
@@ -819,7 +819,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override void fireSpecialWeapon() {
+    public virtual void fireSpecialWeapon() {
         WeaponConfig[] configs = null;
         switch (specialCountLevel) {
             case WeaponLevel.STANDARD:
@@ -846,7 +846,7 @@ public class FighterInfo : InfoComponent {
         }
     }
 
-    public override WeaponInfo fireSpecial(WeaponConfig config) {
+    public virtual WeaponInfo fireSpecial(WeaponConfig config) {
         GameObject go = instantiate(special);
         WeaponInfo weaponInfo = (WeaponInfo) go.GetComponent(typeof(WeaponInfo));
         weaponInfo.init(getSpecialDamage(), myTransform.position, config);

@@ -8,7 +8,7 @@ public class FightersMenu : LevelMenuInfo {
 
     private TotalUpgradeMenu totalUpgradeMenu;
 
-    public override void init(TotalUpgradeMenu totalUpgradeMenu) {
+    public virtual void init(TotalUpgradeMenu totalUpgradeMenu) {
         this.totalUpgradeMenu = totalUpgradeMenu;
     }
 
@@ -16,7 +16,7 @@ public class FightersMenu : LevelMenuInfo {
     /// The index is 1-based and is shifted to 0 here. An index of 0 or one past the array lights no
     /// LED. offLeds and onLeds must be the same length.
     /// </summary>
-    public override void ledsOn(int index) {
+    public virtual void ledsOn(int index) {
         index--;
         for (int i = 0; i < offLeds.Length; i++) {
             if (i == index) {
@@ -50,21 +50,21 @@ public class FightersMenu : LevelMenuInfo {
         }
     }
 
-    public override void openVolWeaponsMenu() {
+    public virtual void openVolWeaponsMenu() {
         // The coroutine runs on this menu's MonoBehaviour, so disabling this menu stops the
         // opening sequence.
         StartCoroutine(totalUpgradeMenu.openWeaponsMenu(FighterType.Vol105));
     }
 
-    public override void openAvexWeaponsMenu() {
+    public virtual void openAvexWeaponsMenu() {
         StartCoroutine(totalUpgradeMenu.openWeaponsMenu(FighterType.Avex241));
     }
 
-    public override void openSikornWeaponsMenu() {
+    public virtual void openSikornWeaponsMenu() {
         StartCoroutine(totalUpgradeMenu.openWeaponsMenu(FighterType.Sikorn312));
     }
 
-    public override void openDestroyerWeaponsMenu() {
+    public virtual void openDestroyerWeaponsMenu() {
         StartCoroutine(totalUpgradeMenu.openWeaponsMenu(FighterType.Destroyer401));
     }
 

@@ -36,7 +36,7 @@ public class FinishLevelMenu : PausedLevelMenuInfo
     init();
 	}
 	
-  override public void init()
+  virtual public void init()
   {
     var profileData = appController.getProfileData();
     totalUpgradePointsNumberInfo.setNumber(profileData.upgradePoints, NumberAlign.LEFT, 0.8f);
@@ -63,7 +63,7 @@ public class FinishLevelMenu : PausedLevelMenuInfo
   	}
   }
   
-  override public bool isUpgradeAvailable()
+  virtual public bool isUpgradeAvailable()
   {
     return upgradeAvailable;
   }
@@ -93,19 +93,19 @@ public class FinishLevelMenu : PausedLevelMenuInfo
 	/// <summary>
 	/// Each action closes the help overlay first so it does not stay on screen over the next menu.
 	/// </summary>
-	override public void nextLevel()
+	virtual public void nextLevel()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.nextLevel();
 	}
 	
-	override public void mainmenu()
+	virtual public void mainmenu()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.mainmenu();
 	}
 	
-	override public void upgrade()
+	virtual public void upgrade()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.upgrade();

@@ -31,7 +31,7 @@ public class FlareInfo : InfoComponent
 	}
 
 	//________________________________________________
-	public override void init( FighterInfo fighterInfo, Vector2 direction )
+	public virtual void init( FighterInfo fighterInfo, Vector2 direction )
 	{
 		myTransform.position = new Vector3( fighterInfo.transform.position.x, fighterInfo.transform.position.y, myTransform.position.z );
 	
@@ -73,13 +73,13 @@ public class FlareInfo : InfoComponent
 	}
 	
 	//________________________________________________
-	public override bool isDestroySequenceActivated()
+	public virtual bool isDestroySequenceActivated()
 	{ 
 		return destroySequenceActivated; 
 	}		
 	
 	//________________________________________________
-	public override void activateDestroySequence()
+	public virtual void activateDestroySequence()
 	{
 		// Marked inactive at once, before the fade ends, so isFlareActive is false while the flare
 		// fades out.
@@ -89,7 +89,7 @@ public class FlareInfo : InfoComponent
 	}
 
 	//________________________________________________
-	public override IEnumerator destroySequenceRoutine()
+	public virtual IEnumerator destroySequenceRoutine()
 	{
 		particleSystem.Stop();
 		renderer.enabled = false;
@@ -100,7 +100,7 @@ public class FlareInfo : InfoComponent
 	}
 	
 	//________________________________________________
-	public override bool isFlareActive()
+	public virtual bool isFlareActive()
 	{
 		return flareActive;
 	}

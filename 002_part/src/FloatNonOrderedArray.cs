@@ -305,11 +305,11 @@ public class FloatNonOrderedArray
     /// </summary>
     public virtual void sort(int startIndex, int endIndex)
     {
-        Array.Sort(elementData, startIndex, endIndex);
+        System.Array.Sort(elementData, startIndex, endIndex);
     }
 
     public virtual void sort()
     {
-        Array.Sort(elementData, 0, size);
+        System.Array.Sort(elementData, 0, size);
     }
 }

@@ -8,7 +8,7 @@ public class GeneralWeaponsMenu : LevelMenuInfo
 	
 	private TotalUpgradeMenu totalUpgradeMenu;
   
-  override public void init(TotalUpgradeMenu totalUpgradeMenu)
+  virtual public void init(TotalUpgradeMenu totalUpgradeMenu)
   {
     this.totalUpgradeMenu = totalUpgradeMenu;
     ledsOn(0);
@@ -18,7 +18,7 @@ public class GeneralWeaponsMenu : LevelMenuInfo
   /// The index is 1-based, so 0 lights no led and 1 lights the first; init uses 0 to start with
   /// every led off.
   /// </summary>
-  override public void ledsOn(int index)
+  virtual public void ledsOn(int index)
   {
     // After the decrement, index 0 means offLeds[0] and onLeds[0]; both arrays must have at least
     // offLeds.Length entries.
@@ -65,7 +65,7 @@ public class GeneralWeaponsMenu : LevelMenuInfo
     }
   }
   
-  override public void openBulletUpgradeMenu()
+  virtual public void openBulletUpgradeMenu()
 	{
 	  // While the upgrade menu ignores input, neither the leds nor the open coroutine change.
 	  if(totalUpgradeMenu.isIgnoreInput()) return;
@@ -74,28 +74,28 @@ public class GeneralWeaponsMenu : LevelMenuInfo
 	  StartCoroutine(totalUpgradeMenu.openWeaponUpgradeMenu(ActiveWeapon.BULLET));
 	}
 	
-	override public void openLaserUpgradeMenu()
+	virtual public void openLaserUpgradeMenu()
 	{
 	  if(totalUpgradeMenu.isIgnoreInput()) return;
 	  ledsOn(2);
 	  StartCoroutine(totalUpgradeMenu.openWeaponUpgradeMenu(ActiveWeapon.LASER));
 	}
 	
-	override public void openHeatSeekerUpgradeMenu()
+	virtual public void openHeatSeekerUpgradeMenu()
 	{ 
 	  if(totalUpgradeMenu.isIgnoreInput()) return;
 	  ledsOn(3);
 	  StartCoroutine(totalUpgradeMenu.openWeaponUpgradeMenu(ActiveWeapon.HEAT_SEEKER));
 	}
 	
-	override public void openSpecialUpgradeMenu()
+	virtual public void openSpecialUpgradeMenu()
 	{
 	  if(totalUpgradeMenu.isIgnoreInput()) return;
 	  ledsOn(4);
 	  StartCoroutine(totalUpgradeMenu.openWeaponUpgradeMenu(ActiveWeapon.SPECIAL));
 	}
   
-  override public void openVitalsUpgradeMenu()
+  virtual public void openVitalsUpgradeMenu()
 	{
 	  if(totalUpgradeMenu.isIgnoreInput()) return;
 	  ledsOn(5);

@@ -133,12 +133,12 @@ public class HeatSeekerInfo : WeaponInfo
 		}
 	}
 	
-	public override void setTarget( Transform _target )
+	public virtual void setTarget( Transform _target )
 	{
 		target = _target;
 	}
 	
-	public override Transform getTarget()
+	public virtual Transform getTarget()
 	{
 		return target;
 	}

@@ -63,7 +63,7 @@ public class HelpMenu : PausedLevelMenuInfo
 	/// <summary>
 	/// The value is seconds since the menu was reset, not a duration from the moment of this call.
 	/// </summary>
-	override public void setTimeOut(float timeOut)
+	virtual public void setTimeOut(float timeOut)
 	{
 	  timeOutEnabled = true;
 	  timeOutTime = timeOut;
@@ -79,7 +79,7 @@ public class HelpMenu : PausedLevelMenuInfo
 		}
 	}
 
-	override public void continuePlaying()
+	virtual public void continuePlaying()
 	{
 	  controller.continuePlaying();
 	}

@@ -39,7 +39,7 @@ public class LevelSelectMenu : StartMenuInfo {
 	/// Levels below level are unlocked; the rest show a lock. Example: level 3 unlocks indices 0 to
 	/// 2.
 	/// </summary>
-	override public void init(LevelsMenu levelsMenu, int level, int[] worldUpgradePoints, int[] maxWorldUpgradePoints){
+	virtual public void init(LevelsMenu levelsMenu, int level, int[] worldUpgradePoints, int[] maxWorldUpgradePoints){
 		this.levelsMenu = levelsMenu;
 
 		for(int i=0;i<numberOfLevels;i++){
@@ -95,7 +95,7 @@ public class LevelSelectMenu : StartMenuInfo {
 			displayHelp (!helpDisplayed);
 	}
 
-	override public void startLevel(int level){
+	virtual public void startLevel(int level){
 		if(helpDisplayed)
 			displayHelp (false);
 

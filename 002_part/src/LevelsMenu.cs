@@ -111,7 +111,7 @@ public class LevelsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void startLevel( int level )
+	public virtual void startLevel( int level )
 	{
 		startMenuController.stopMainMenuMusic();
 		// World numbers in the app controller are 1-based, so world index 0 loads world 1.
@@ -163,7 +163,7 @@ public class LevelsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void levels( int world ) 
+	public virtual void levels( int world ) 
 	{
 		if( helpDisplayed )
 			displayHelp( false );
@@ -231,13 +231,13 @@ public class LevelsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void worldEndAnimation( int world )
+	public virtual void worldEndAnimation( int world )
 	{		
 		StartCoroutine( WORLD_END_ANIMATION_ROUTINE, world );
 	}
 
 	//________________________________________________
-	public override IEnumerator worldEndAnimationRoutine( int world )
+	public virtual IEnumerator worldEndAnimationRoutine( int world )
 	{
 		disableInput = true; 
 		

@@ -11,7 +11,7 @@ public class LockedMenu : LevelMenuInfo
 	private TotalUpgradeMenu totalUpgradeMenu;
   private bool canUnlock;
 	
-	override public void init(TotalUpgradeMenu totalUpgradeMenu, int unlockUpgradePointsNeeded)
+	virtual public void init(TotalUpgradeMenu totalUpgradeMenu, int unlockUpgradePointsNeeded)
 	{
     this.totalUpgradeMenu = totalUpgradeMenu;
     this.unlockUpgradePointsNeeded = unlockUpgradePointsNeeded;
@@ -34,7 +34,7 @@ public class LockedMenu : LevelMenuInfo
 		}
 	}
 	
-	override public void unlockWeapon()
+	virtual public void unlockWeapon()
 	{
 	  // Nothing happens when the points are short, which matches the disabled button shown.
 	  if(canUnlock) StartCoroutine(totalUpgradeMenu.unlock(unlockUpgradePointsNeeded));

@@ -22,7 +22,7 @@ public class LooseMenu : PausedLevelMenuInfo
     init();
 	}
 	
-  override public void init()
+  virtual public void init()
   {
     var profileData = appController.getProfileData();
     upgradeAvailable = profileData.upgradeAvailable(controller.gameData);
@@ -67,20 +67,20 @@ public class LooseMenu : PausedLevelMenuInfo
 		}
 	}
 
-	override public void restartLevel()
+	virtual public void restartLevel()
 	{
 	  // Help is closed before leaving so it is not left open over the next screen.
 	  if(helpDisplayed) displayHelp(false);
 	  controller.restartLevel();
 	}
 	
-	override public void mainmenu()
+	virtual public void mainmenu()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.mainmenu();
 	}
 	
-	override public void upgrade()
+	virtual public void upgrade()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.upgrade();

@@ -49,7 +49,7 @@ public class MenuInfo : StretchInfoComponent {
 	/// <summary>
 	/// A new move is refused while one is running; returns false when ignored.
 	/// </summary>
-	override public bool move(float deltaX, float deltaY, float time) {
+	virtual public bool move(float deltaX, float deltaY, float time) {
 		if(!moving){
 			t = 0;
 			moveTime = time;
@@ -119,7 +119,7 @@ public class MenuInfo : StretchInfoComponent {
 		}
 	}
 
-	override public void processPcInput() {
+	virtual public void processPcInput() {
 
 		if(Input.GetMouseButtonDown(0)){
 				
@@ -134,7 +134,7 @@ public class MenuInfo : StretchInfoComponent {
 
 	}
 
-	override public void processMobileInput() {
+	virtual public void processMobileInput() {
 
 		Touch[] touches = Input.touches;
 		int touchCount = Input.touchCount;
@@ -157,17 +157,17 @@ public class MenuInfo : StretchInfoComponent {
 		}
 	}
 
-	override public void processInput(int index){
+	virtual public void processInput(int index){
 	}
 
-	override public void backButtonAction(){
+	virtual public void backButtonAction(){
 	}
 	
 	/// <summary>
 	/// Hiding always cancels any pending timeout; showing without a timeout leaves the current one
 	/// in place.
 	/// </summary>
-	override public void displayHelp(bool display){
+	virtual public void displayHelp(bool display){
 		if(!display)
 			helpTimeOutEnabled = false;
 
@@ -179,7 +179,7 @@ public class MenuInfo : StretchInfoComponent {
 	/// <summary>
 	/// The timer only counts down while help is displayed and the menu is not moving.
 	/// </summary>
-	override public void displayHelp(bool display, float timeOut){
+	virtual public void displayHelp(bool display, float timeOut){
 		if(display){
 			helpTimeOutEnabled = true;
 			helpTimeOutTime = timeOut;
@@ -188,14 +188,14 @@ public class MenuInfo : StretchInfoComponent {
 		displayHelp(display);
 	}
 	
-	override public bool isHelpDisplayed(){
+	virtual public bool isHelpDisplayed(){
 		return helpDisplayed;
 	}
 
 	/// <summary>
 	/// Back closes help first; only a second press runs the menu's own back action.
 	/// </summary>
-	override public void backButtonActionHandler(){
+	virtual public void backButtonActionHandler(){
 		if(helpDisplayed)
 			displayHelp(false);
 		else

@@ -27,7 +27,7 @@ public class NumberInfo : InfoComponent
 		numberObjects = new InfoComponent[MAX_DIGITS];
 	}
 	
-	public override void  setNumber(int number,NumberAlign align,float scale)
+	public virtual void  setNumber(int number,NumberAlign align,float scale)
 	{
 		setNumber(number, align, scale, false, 0);
 	}
@@ -35,7 +35,7 @@ public class NumberInfo : InfoComponent
 	/// <summary>
 	/// Negative numbers with no minimum digit count show nothing; zero shows a single 0 digit.
 	/// </summary>
-	public override void  setNumber(int number,NumberAlign align,float scale,bool useMinDigits,int minDigits)
+	public virtual void  setNumber(int number,NumberAlign align,float scale,bool useMinDigits,int minDigits)
 	{
 		clean();
 		float startX = 0;
@@ -150,7 +150,7 @@ public class NumberInfo : InfoComponent
 		cleanNumbers();
 	}
 	
-	public override void  cleanNumbers()
+	public virtual void  cleanNumbers()
 	{
 		// The unity bool cast skips slots that are empty or whose object has already been
 		// destroyed.

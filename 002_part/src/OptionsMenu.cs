@@ -53,7 +53,7 @@ public class OptionsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void reset()
+	public virtual void reset()
 	{
 		// Help is closed before every action so it does not stay over the next screen.
 		if( helpDisplayed )
@@ -63,7 +63,7 @@ public class OptionsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void mainMenu()
+	public virtual void mainMenu()
 	{
 		if( helpDisplayed )
 			displayHelp( false );
@@ -72,7 +72,7 @@ public class OptionsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void music()
+	public virtual void music()
 	{
 		if( helpDisplayed )
 			displayHelp( false );
@@ -82,7 +82,7 @@ public class OptionsMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void effects()
+	public virtual void effects()
 	{
 		if( helpDisplayed )
 			displayHelp( false );

@@ -40,19 +40,19 @@ public class PauseMenu : PausedLevelMenuInfo
 		}
 	}
 
-	override public void continuePlaying()
+	virtual public void continuePlaying()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.continuePlaying();
 	}
 	
-	override public void mainmenu()
+	virtual public void mainmenu()
 	{
 	  if(helpDisplayed) displayHelp(false);
 	  controller.mainmenu();
 	}
 	    
-  override public void music()
+  virtual public void music()
   {
     if(helpDisplayed) displayHelp(false);
     // music() toggles the setting, so the state must be read again afterwards.
@@ -68,7 +68,7 @@ public class PauseMenu : PausedLevelMenuInfo
     
   }
     
-  override public void effects()
+  virtual public void effects()
   {
     if(helpDisplayed) displayHelp(false);
     appController.effects();

@@ -7,7 +7,7 @@ public class PlasmaBallInfo : InfoComponent {
 	private float directionY;		//-1 arriba , +1 abajo
 	
 	//FUNCTIONS
-	public override void init(float startX, float plasmaDirectionY){
+	public virtual void init(float startX, float plasmaDirectionY){
 		// A direction of zero or below starts the ball at the top edge (y 25), a positive one at
 		// the bottom edge (y -25), so it always crosses the whole screen.
 		directionY = plasmaDirectionY;

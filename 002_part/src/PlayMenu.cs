@@ -34,45 +34,45 @@ public class PlayMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void hideObjects()
+	public virtual void hideObjects()
 	{
 		foreach( GameObject objectToHide in objectsToHide )
 			objectToHide.SetActive( false );
 	}
 	
 	//________________________________________________
-	public override void showObjects()
+	public virtual void showObjects()
 	{
 		foreach( GameObject objectToHide in objectsToHide )
 			objectToHide.SetActive( true );
 	}
 		
 	//________________________________________________
-	public override void play()
+	public virtual void play()
 	{
 		startMenuController.play();
 	}
 	
 	//________________________________________________
-	public override void options()
+	public virtual void options()
 	{
 		startMenuController.options();
 	}
 	
 	//________________________________________________
-	public override void credits()
+	public virtual void credits()
 	{
 		startMenuController.credits();
 	}
 	
 	//________________________________________________
-	public override void exit()
+	public virtual void exit()
 	{
 		appController.exit();
 	}
 	
 	//________________________________________________
-	public override void story()
+	public virtual void story()
 	{
 		startMenuController.story();
 	}

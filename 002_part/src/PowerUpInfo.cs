@@ -15,7 +15,7 @@ public class PowerUpInfo : SequenceUnitInfoComponent {
 			fighterInfo.powerUpTaken(type);
 			// The sequence unit is ended only while it is still valid, before the pickup is
 			// removed.
-			if(sequenceUnit != null && sequenceUnit.isValid() != 0)
+			if(sequenceUnit != null && sequenceUnit.isValid())
 				sequenceUnit.endUnit();
 			destroyImmediate();
 		}

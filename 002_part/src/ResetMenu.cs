@@ -9,7 +9,7 @@ public class ResetMenu : StartMenuInfo
 	private OptionsMenu optionsMenu;
 
 	//________________________________________________
-	public override void init( OptionsMenu optionsMenu )
+	public virtual void init( OptionsMenu optionsMenu )
 	{
 		this.optionsMenu = optionsMenu;
 	}
@@ -37,13 +37,13 @@ public class ResetMenu : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void cancelReset()
+	public virtual void cancelReset()
 	{
 			startMenuController.mainMenu();
 	}
 	
 	//________________________________________________
-	public override void reset()
+	public virtual void reset()
 	{
 		// Progress is cleared before going back, so the main menu shows the reset state.
 		appController.reset();

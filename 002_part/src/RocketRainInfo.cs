@@ -35,7 +35,7 @@ public class RocketRainInfo : InfoComponent {
 		destroySequenceActivated = false;
 	}
 	
-	public override void init(Transform startPosition, Transform alienInfoTarget) {
+	public virtual void init(Transform startPosition, Transform alienInfoTarget) {
 		alienTarget = alienInfoTarget;
 		// The target's instance id is stored so a collision is accepted only for that alien and
 		// not others the rocket passes through.
@@ -157,7 +157,7 @@ public class RocketRainInfo : InfoComponent {
 		}
 	}
 	
-	public override void activateDestroySequence(){
+	public virtual void activateDestroySequence(){
 		destroySequenceActivated = true;
 		StartCoroutine(DESTROY_SEQUENCE_ROUTINE);
 	}
@@ -166,7 +166,7 @@ public class RocketRainInfo : InfoComponent {
 	/// The rocket is hidden and its smoke stopped, then it waits destroyTime before returning to
 	/// the pool so live particles can finish.
 	/// </summary>
-	public override IEnumerator destroySequenceRoutine() {
+	public virtual IEnumerator destroySequenceRoutine() {
 		renderer.enabled = false;
 		foreach (Transform child in myTransform){
 			if(child.name.Equals(SMOKE))

@@ -49,7 +49,7 @@ public class SellMenu : LevelMenuInfo
   private TotalUpgradeMenu totalUpgradeMenu;
   private FighterSellData sellData;
   
-  override public void init(TotalUpgradeMenu totalUpgradeMenu, FighterSellData sellData)
+  virtual public void init(TotalUpgradeMenu totalUpgradeMenu, FighterSellData sellData)
   {
     this.totalUpgradeMenu = totalUpgradeMenu;
     this.sellData = sellData;
@@ -250,22 +250,22 @@ public class SellMenu : LevelMenuInfo
 	/// All laser sales do the same thing for every fighter type; only the button that calls them
 	/// differs.
 	/// </summary>
-	override public void sellVolLZ()
+	virtual public void sellVolLZ()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.laserUpgradePoints, ActiveWeapon.LASER));
 	}
 	
-	override public void sellVolHS()
+	virtual public void sellVolHS()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.heatSeekerUpgradePoints, ActiveWeapon.HEAT_SEEKER));
 	}
 	
-	override public void sellAvexLZ()
+	virtual public void sellAvexLZ()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.laserUpgradePoints, ActiveWeapon.LASER));
 	}
 	
-	override public void sellAvexHS()
+	virtual public void sellAvexHS()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.heatSeekerUpgradePoints, ActiveWeapon.HEAT_SEEKER));
 	}
@@ -273,37 +273,37 @@ public class SellMenu : LevelMenuInfo
 	/// <summary>
 	/// Selling a fighter gives back its fighter points through lockFighter rather than lockWeapon.
 	/// </summary>
-	override public void sellAvex()
+	virtual public void sellAvex()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockFighter(sellData.fighterUpgradePoints));
 	}
 	
-	override public void sellSikornLZ()
+	virtual public void sellSikornLZ()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.laserUpgradePoints, ActiveWeapon.LASER));
 	}
 	
-	override public void sellSikornHS()
+	virtual public void sellSikornHS()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.heatSeekerUpgradePoints, ActiveWeapon.HEAT_SEEKER));
 	}
 	
-	override public void sellSikorn()
+	virtual public void sellSikorn()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockFighter(sellData.fighterUpgradePoints));
 	}
 	
-	override public void sellDestroyerLZ()
+	virtual public void sellDestroyerLZ()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.laserUpgradePoints, ActiveWeapon.LASER));
 	}
 	
-	override public void sellDestroyerHS()
+	virtual public void sellDestroyerHS()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockWeapon(sellData.heatSeekerUpgradePoints, ActiveWeapon.HEAT_SEEKER));
 	}
 	
-	override public void sellDestroyer()
+	virtual public void sellDestroyer()
 	{
 	  StartCoroutine(totalUpgradeMenu.lockFighter(sellData.fighterUpgradePoints));
 	}

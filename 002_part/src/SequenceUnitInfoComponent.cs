@@ -47,12 +47,12 @@ public class SequenceUnitInfoComponent : InfoComponent
 		}
 	}
 	
-	public override void  setSequenceUnit(SequenceUnit su)
+	public virtual void  setSequenceUnit(SequenceUnit su)
 	{
 		sequenceUnit = su;
 	}
 	
-	public override SequenceUnit getSequenceUnit()
+	public virtual SequenceUnit getSequenceUnit()
 	{
 		return sequenceUnit;
 	}

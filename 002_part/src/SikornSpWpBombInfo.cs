@@ -47,7 +47,7 @@ public class SikornSpWpBombInfo : InfoComponent
 		}
 	}
 	
-	public override void init( Transform startPosition, AlienInfo alienInfo, Vector2 direction )
+	public virtual void init( Transform startPosition, AlienInfo alienInfo, Vector2 direction )
 	{
 		if( alienInfo )
 			alienInfoId = alienInfo.gameObject.GetInstanceID();
@@ -134,13 +134,13 @@ public class SikornSpWpBombInfo : InfoComponent
 		}
 	}
 	
-	public override void activateDestroySequence()
+	public virtual void activateDestroySequence()
 	{
 		destroySequenceActivated = true;
 		StartCoroutine( DESTROY_SEQUENCE_ROUTINE );
 	}
 	
-	public override IEnumerator destroySequenceRoutine()
+	public virtual IEnumerator destroySequenceRoutine()
 	{
 		foreach (Transform child in myTransform)
 		{

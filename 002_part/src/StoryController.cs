@@ -44,7 +44,7 @@ public class StoryController : StartMenuInfo
 	}
 	
 	//________________________________________________
-	public override void skip()
+	public virtual void skip()
 	{
 		storyMusic.Stop();
 		startMenuController.play();
@@ -78,7 +78,7 @@ public class StoryController : StartMenuInfo
 	}
 	
 	//________________________________________________
- 	public override void updateAnimationSpeed( float speed )
+ 	public virtual void updateAnimationSpeed( float speed )
 	{
 		// Sets every state of every child Animation, so animations added under this object follow
 		// the same speed.

@@ -60,7 +60,7 @@ public class StretchInfoComponent : InfoComponent
 	}
 	
 	// only way to initialize original scales, cause we cant get them in Prefab Awake() in editor
-	public override void  initOriginalScales()
+	public virtual void  initOriginalScales()
 	{
 		if (originalScales == null)
 		{
@@ -72,7 +72,7 @@ public class StretchInfoComponent : InfoComponent
 		}
 	}
 	
-	public override void  stretch()
+	public virtual void  stretch()
 	{
 		initOriginalScales();
 		GameCameraComponent scriptObject = (GameCameraComponent) (UnityEngine.Object.FindObjectOfType(typeof(GameCameraComponent)));

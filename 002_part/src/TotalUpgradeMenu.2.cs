@@ -3,7 +3,7 @@ using System.Collections;
 
 public partial class TotalUpgradeMenu : LevelMenuInfo 
 {
-	public override IEnumerator openWeaponsMenu(FighterType fighterType)
+	public virtual IEnumerator openWeaponsMenu(FighterType fighterType)
 	{
 		// Help is hidden even when input is ignored and the rest of the call is skipped.
 		if(helpDisplayed) displayHelp(false);
@@ -297,7 +297,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		}
 	}
 	
-	public override void exitUpgrade()
+	public virtual void exitUpgrade()
 	{
 		if(helpDisplayed) displayHelp(false);
 		controller.backFromUpgrade();
@@ -310,7 +310,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		else StartCoroutine(backAction());
 	}
 	
-	public override IEnumerator backAction()
+	public virtual IEnumerator backAction()
 	{
 		if(helpDisplayed) displayHelp(false);
 		

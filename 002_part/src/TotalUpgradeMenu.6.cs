@@ -9,7 +9,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
    /// with every total and flag left at its default. Nothing in the profile is changed here; the
    /// result only reports what selling would return.
    /// </summary>
-   public override FighterSellData createFighterSellData ( FighterType fighterType )
+   public virtual FighterSellData createFighterSellData ( FighterType fighterType )
    {
       // count is the number of items that can be sold for this craft: the craft itself plus each
       // unlocked weapon. It can reach 3 for Avex241, Sikorn312 and Destroyer401, and 2 for Vol105,

@@ -544,44 +544,4 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
 		yield return null;
 	}
-
-	/// <summary>
-	/// Starts every move queued in menuMoveInfos[0..count-1] at once, then blocks input for the
-	/// longest duration among them. Callers must fill exactly the first count slots before calling;
-	/// slots past count are not read.
-	/// </summary>
-	public IEnumerator moveMenus(int count)
-	{
-		// The swipe sound plays even when count is 0.
-		controller.playSwipeEffect();
-		ignoreInput = true;
-		MenuMoveInfo menuMoveInfo = null;
-		float num = 0f;
-		for (int i = 0; i < count; i++)
-		{
-			menuMoveInfo = menuMoveInfos[i];
-			menuMoveInfo.menuInfo.move(
-				menuMoveInfo.deltaX,
-				menuMoveInfo.deltaY,
-				menuMoveInfo.time
-			);
-			// Clearing the menu reference after the move starts means every caller must reassign
-			// menuInfo for each slot it uses. Only deltaY and time carry over from earlier calls.
-			menuMoveInfo.menuInfo = null;
-			if (menuMoveInfo.time > num)
-			{
-				num = menuMoveInfo.time;
-			}
-		}
-		// With count 0 or all times 0 there is no wait, but ignoreInput is still set and then
-		// cleared in the same pass.
-		if (num > 0)
-		{
-			yield return new WaitForSeconds(num);
-		}
-		// Input stays blocked from the first move until the slowest panel finishes. For times 0.5,
-		// 0.5 and 0.5 that is 0.5 seconds.
-		ignoreInput = false;
-		yield return null;
-	}
 }

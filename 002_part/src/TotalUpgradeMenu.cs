@@ -49,7 +49,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	private bool startingUp;
 	private float startingUpTime;
 	
-	public override void Start ()
+	public virtual void Start ()
 	{
 		for (var i = 0; i < menuMoveInfos.Length; ++i)
 			menuMoveInfos[i] = new MenuMoveInfo();
@@ -102,7 +102,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		}
 	}
 
-	public override bool  isIgnoreInput ()
+	public virtual bool  isIgnoreInput ()
 	{
 		return ignoreInput;
 	}
@@ -111,7 +111,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// Picks the highest unlocked fighter in the order Destroyer401, Sikorn312, Avex241. When none
 	/// of those is unlocked, it falls back to Vol105.
 	/// </summary>
-	public override void displayDefaultFighterWeapons ()
+	public virtual void displayDefaultFighterWeapons ()
 	{
 		if (profile.destroyerState == WeaponState.UNLOCKED)
 			StartCoroutine(this.openWeaponsMenu(FighterType.Destroyer401));
@@ -161,7 +161,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// Spends points to unlock whichever item the locked panel on screen offers.
 	/// spacecraftLockedMenu takes precedence if both panels exist.
 	/// </summary>
-	public override IEnumerator unlock (int usedUpgradePoints)
+	public virtual IEnumerator unlock (int usedUpgradePoints)
 	{
 		// Help is hidden even when input is being ignored, because the ignoreInput check comes
 		// after this.
@@ -255,7 +255,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// list, which moves 20. The weapon list and sell panel are then destroyed and the screen goes
 	/// back to fighter select.
 	/// </summary>
-	public override IEnumerator lockFighter (int usedUpgradePoints)
+	public virtual IEnumerator lockFighter (int usedUpgradePoints)
 	{
 		if (helpDisplayed)
 			displayHelp(false);
@@ -297,7 +297,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		numberInfo.setNumber(profile.upgradePoints, NumberAlign.CENTER, 1);
 	}
 
-	public override IEnumerator lockWeapon (int usedUpgradePoints, ActiveWeapon weapon)
+	public virtual IEnumerator lockWeapon (int usedUpgradePoints, ActiveWeapon weapon)
 	{
 		if (helpDisplayed)
 			displayHelp(false);
@@ -359,7 +359,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// the profile rather than updated in place, and are placed directly at their on-screen
 	/// heights.
 	/// </summary>
-	public override void upgrade (UpgradeType upgradeType, int usedUpgradePoints)
+	public virtual void upgrade (UpgradeType upgradeType, int usedUpgradePoints)
 	{
 		if (helpDisplayed)
 			displayHelp(false);
@@ -424,7 +424,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// Mirrors upgrade(), but refunds points through the profile. The panels are rebuilt the same
 	/// way and placed at the same heights.
 	/// </summary>
-	public override void sell (UpgradeType upgradeType, int usedUpgradePoints)
+	public virtual void sell (UpgradeType upgradeType, int usedUpgradePoints)
 	{
 		if (helpDisplayed)
 			displayHelp(false);
@@ -483,7 +483,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// Only acts from WEAPON_SELECT or WEAPON_LOCKED. In any other state nothing moves and the
 	/// state is unchanged.
 	/// </summary>
-	public override IEnumerator openVitalsUpgradeMenu ()
+	public virtual IEnumerator openVitalsUpgradeMenu ()
 	{
 		if (helpDisplayed)
 			displayHelp(false);
@@ -654,7 +654,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// Opens the part upgrades for a weapon, or the locked panel if that weapon is not yet
 	/// unlocked. The return value of initSelectedFighterWeaponMenus decides which.
 	/// </summary>
-	public override IEnumerator openWeaponUpgradeMenu (ActiveWeapon weapon)
+	public virtual IEnumerator openWeaponUpgradeMenu (ActiveWeapon weapon)
 	{
 		if (helpDisplayed)
 			displayHelp(false);

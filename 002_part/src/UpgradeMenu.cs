@@ -35,7 +35,7 @@ public class UpgradeMenu : LevelMenuInfo {
 	/// <summary>
 	/// Lights the first index LEDs and turns the rest off. Example: 2 lights LEDs 0 and 1.
 	/// </summary>
-	override public void ledsOn(int index){
+	virtual public void ledsOn(int index){
 		int i = 0;
 
 		for(i=0;i<index;i++){
@@ -54,7 +54,7 @@ public class UpgradeMenu : LevelMenuInfo {
 	/// Weapon variant: hides all sixteen weapon icons, then shows only the one for this fighter and
 	/// weapon.
 	/// </summary>
-	override public void init(FighterType fighterType, ActiveWeapon activeWeapon, TotalUpgradeMenu totalUpgradeMenu, int unlockUpgradePointsNeeded, int sellUpgradePoints, UpgradeType upgradeType, WeaponLevel weaponLevel){
+	virtual public void init(FighterType fighterType, ActiveWeapon activeWeapon, TotalUpgradeMenu totalUpgradeMenu, int unlockUpgradePointsNeeded, int sellUpgradePoints, UpgradeType upgradeType, WeaponLevel weaponLevel){
 		init (totalUpgradeMenu, unlockUpgradePointsNeeded, sellUpgradePoints, upgradeType);
 
 		//DISABLE UNWANTED
@@ -175,7 +175,7 @@ public class UpgradeMenu : LevelMenuInfo {
 	/// Vital variant: shows only the fighter's ship and lights vitalLevel LEDs; values outside 0 to
 	/// 3 leave the LEDs unchanged.
 	/// </summary>
-	override public void init(FighterType fighterType, TotalUpgradeMenu totalUpgradeMenu, int unlockUpgradePointsNeeded, int sellUpgradePoints, UpgradeType upgradeType, int vitalLevel){
+	virtual public void init(FighterType fighterType, TotalUpgradeMenu totalUpgradeMenu, int unlockUpgradePointsNeeded, int sellUpgradePoints, UpgradeType upgradeType, int vitalLevel){
 		init (totalUpgradeMenu, unlockUpgradePointsNeeded, sellUpgradePoints, upgradeType);
 
 		//DISABLE UNWANTED
@@ -274,12 +274,12 @@ public class UpgradeMenu : LevelMenuInfo {
 	/// <summary>
 	/// Guarded by flags from init, so a disabled button does nothing even if tapped.
 	/// </summary>
-	override public void upgrade(){
+	virtual public void upgrade(){
 		if(canUpgrade)
 			totalUpgradeMenu.upgrade(upgradeType, unlockUpgradePointsNeeded);
 	}
 
-	override public void sell(){
+	virtual public void sell(){
 		if(canSell)
 			totalUpgradeMenu.sell(upgradeType, sellUpgradePoints);
 	}

@@ -1,0 +1,1 @@
+public enum ActiveWeapon {BULLET, LASER, HEAT_SEEKER, SPECIAL, MISSILE, ROCKET}

@@ -1,0 +1,1 @@
+public enum AreaType {CIRCLE, RECTANGLE}

@@ -1,0 +1,1 @@
+public enum BuildStartLocation {TOP, BUTTOM, LEFT, RIGHT, TOP_LEFT, TOP_RIGHT, BUTTOM_LEFT, BUTTOM_RIGHT}

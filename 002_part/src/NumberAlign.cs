@@ -1,0 +1,1 @@
+public enum NumberAlign {LEFT, CENTER, RIGHT}

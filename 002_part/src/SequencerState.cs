@@ -1,0 +1,1 @@
+public enum SequencerState {CREATED, INITIALIZED, RUNNING, BLOCKED, FINISHED}

@@ -1,0 +1,1 @@
+public enum UpgradeType {WARHEAD, LOAD_TIME, COUNT, LIFE, ENERGY}

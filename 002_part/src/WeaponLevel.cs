@@ -1,0 +1,1 @@
+public enum WeaponLevel {STANDARD, UPGRADE_1, UPGRADE_2}

@@ -1,0 +1,1 @@
+public enum WeaponState {LOCKED, UNLOCKED}
