@@ -64,7 +64,6 @@ namespace UnityEngine
 	/// </summary>
 	public sealed class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 		public Color backgroundColor;
 		[SerializeField] float fixedAspect;

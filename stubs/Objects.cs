@@ -39,9 +39,6 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public override bool Equals(object o) { return ReferenceEquals(this, o); }
-		public override int GetHashCode() { return id; }
-		public override string ToString() { return name; }
 
 		/// <summary>
 		/// Clones a GameObject (or a component's GameObject, returning the matching component) with
@@ -122,8 +119,6 @@ namespace UnityEngine
 		}
 
 		internal bool inScene { get { return !transform.root.gameObject.isPrefab; } }
-
-		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy
 		{
@@ -218,11 +213,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner?.transform; } }
 
-		public override string name
-		{
-			get { return owner?.name; }
-			set { owner.name = value; }
-		}
+		public override string name { get { return owner?.name; } }
 
 		internal override bool alive { get { return !destroyed && owner != null && !owner.destroyed; } }
 
@@ -351,13 +342,13 @@ namespace UnityEngine
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 q = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return parentT == null ? q : parentT.TransformPoint(q);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		internal Vector3 InverseTransformPoint(Vector3 p)
 		{
 			if (parentT != null)
 				p = parentT.InverseTransformPoint(p);

@@ -18,18 +18,14 @@ namespace UnityEngine
 	public sealed class ParticleSystem : Component
 	{
 		bool playing;
-		/// <summary>Seconds simulated since the last restart.</summary>
-		public float time;
 
 		public bool isPlaying { get { return playing; } }
 
 		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
 
-		public void Simulate(float t, bool withChildren, bool restart)
-		{
-			time = restart ? t : time + t;
-		}
+		/// <summary>Advances the particles by t seconds: there are none to move.</summary>
+		public void Simulate(float t, bool withChildren, bool restart) { }
 	}
 
 	public class Renderer : Component

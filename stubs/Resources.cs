@@ -52,7 +52,7 @@ namespace UnityEngine
 		{
 			if (registered.TryGetValue(path, out Object o) && type.IsInstanceOfType(o))
 				return o;
-			if (type != typeof(TextAsset) || root == null)
+			if (!type.IsAssignableFrom(typeof(TextAsset)) || root == null)
 				return null;
 			string folder = Path.GetDirectoryName(Path.Combine(root, path));
 			if (!Directory.Exists(folder))

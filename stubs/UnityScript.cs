@@ -7,17 +7,13 @@ using System.Collections.Generic;
 namespace UnityScript.Lang
 {
 	/// <summary>UnityScript's growable list of any values.</summary>
-	public class Array : IEnumerable
+	public class Array
 	{
 		readonly List<object> items = new List<object>();
 
 		public int length { get { return items.Count; } }
 
-		public object this[int index]
-		{
-			get { return items[index]; }
-			set { items[index] = value; }
-		}
+		public object this[int index] { get { return items[index]; } }
 
 		public void Add(object value) { items.Add(value); }
 		public void Clear() { items.Clear(); }
@@ -31,8 +27,6 @@ namespace UnityScript.Lang
 				result.SetValue(items[i], i);
 			return result;
 		}
-
-		public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
 	}
 
 	public static class Extensions
