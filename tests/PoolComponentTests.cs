@@ -14,12 +14,12 @@ public class PoolComponentTests
 
 		public void created(InfoComponent info)
 		{
-			events.Add("created " + info.name + (info.gameObject.activeSelf ? " active" : " inactive"));
+			events.Add("created " + info.name + (info.gameObject.activeInHierarchy ? " active" : " inactive"));
 		}
 
 		public void freed(InfoComponent info)
 		{
-			events.Add("freed " + info.name + (info.gameObject.activeSelf ? " active" : " inactive"));
+			events.Add("freed " + info.name + (info.gameObject.activeInHierarchy ? " active" : " inactive"));
 		}
 	}
 
@@ -52,7 +52,7 @@ public class PoolComponentTests
 	public void aFreedObjectGoesBackToItsPoolAndComesOutReset()
 	{
 		GameObject first = pool.create("Shot");
-		Assert.True(first.activeSelf);
+		Assert.True(first.activeInHierarchy);
 		Assert.NotSame(shot, first);
 		Assert.Same(pool, info(first).poolComponent);
 		info(first).setPaused(true);
@@ -60,7 +60,7 @@ public class PoolComponentTests
 
 		// destroy() of a pooled object frees it.
 		info(first).destroy();
-		Assert.False(first.activeSelf);
+		Assert.False(first.activeInHierarchy);
 		Assert.Equal(new[] { "created Shot(Clone) active", "freed Shot(Clone) inactive" }, listener.events);
 
 		GameObject second = pool.create(shot);
@@ -92,7 +92,7 @@ public class PoolComponentTests
 		Assert.Empty(live);
 		Assert.Empty(listener.events);
 		GameObject cached = pool.create("Shot");
-		Assert.True(cached.activeSelf);
+		Assert.True(cached.activeInHierarchy);
 		Assert.Single(listener.events);
 
 		// An object from another pool, or one that no pool knows, is not mixed in.
