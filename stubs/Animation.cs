@@ -9,7 +9,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+	/// <summary>The project only copies a curve's wrap modes; a curve is read clamped to its keys.</summary>
+	public enum WrapMode { Default }
 
 	public sealed class AnimationClip : Object
 	{
@@ -34,7 +35,7 @@ namespace UnityEngine
 	{
 		[SerializeField] List<AnimationState> states = new List<AnimationState>();
 
-		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
+		internal AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 
 		/// <summary>Adds the clip under name, replacing a clip of that name.</summary>
 		public void AddClip(AnimationClip clip, string name)
@@ -92,23 +93,12 @@ namespace UnityEngine
 	public struct Keyframe
 	{
 		public float time, value, inTangent, outTangent;
-
-		public Keyframe(float time, float value) : this(time, value, 0, 0) { }
-
-		public Keyframe(float time, float value, float inTangent, float outTangent)
-		{
-			this.time = time;
-			this.value = value;
-			this.inTangent = inTangent;
-			this.outTangent = outTangent;
-		}
 	}
 
 	[Serializable]
 	public sealed class AnimationCurve
 	{
 		[SerializeField] Keyframe[] frames;
-		/// <summary>How times before the first key and after the last one are read.</summary>
 		public WrapMode preWrapMode, postWrapMode;
 
 		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
@@ -132,15 +122,6 @@ namespace UnityEngine
 			if (frames.Length == 0)
 				return 0;
 			Keyframe first = frames[0], last = frames[frames.Length - 1];
-			float span = last.time - first.time;
-			WrapMode mode = time < first.time ? preWrapMode : postWrapMode;
-			if (span > 0 && (mode == WrapMode.Loop || mode == WrapMode.PingPong))
-			{
-				float t = (time - first.time) % (2 * span);
-				if (t < 0)
-					t += 2 * span;
-				time = first.time + (t <= span ? t : mode == WrapMode.Loop ? t - span : 2 * span - t);
-			}
 			if (time <= first.time)
 				return first.value;
 			if (time >= last.time)

@@ -66,7 +66,6 @@ namespace UnityEngine
 	{
 		public float orthographicSize = 5;
 		public Color backgroundColor;
-		[SerializeField] float fixedAspect;
 
 		/// <summary>The first active camera whose GameObject is tagged "MainCamera".</summary>
 		public static Camera main
@@ -80,12 +79,8 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Screen.width / Screen.height unless set.</summary>
-		public float aspect
-		{
-			get { return fixedAspect > 0 ? fixedAspect : (float)Screen.width / Screen.height; }
-			set { fixedAspect = value; }
-		}
+		/// <summary>Screen.width / Screen.height.</summary>
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		public int GetScreenWidth() { return Screen.width; }
 

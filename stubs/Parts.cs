@@ -42,7 +42,6 @@ namespace UnityEngine
 	public sealed class GUIText : Behaviour
 	{
 		public int fontSize;
-		public string text;
 	}
 
 	public sealed class Collider : Component
