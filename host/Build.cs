@@ -1,0 +1,89 @@
+// Part of host/, the stand-in for Unity's scene files: the few helpers the scene builders use to
+// make scene objects and prefabs with blank placeholder art (no sprites, no sounds).
+using System;
+using UnityEngine;
+
+public static class Build
+{
+	/// <summary>
+	/// A scene object, built inactive: add its components and children, then SetActive(true),
+	/// which runs Awake as a scene load does.
+	/// </summary>
+	public static GameObject sceneObject(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>An object outside the scene, for the pool, Instantiate and Resources.</summary>
+	public static GameObject prefab(string name)
+	{
+		return GameObject.prefab(name);
+	}
+
+	/// <summary>A child of parent (of a prefab too) at the local position x, y, z.</summary>
+	public static GameObject child(GameObject parent, string name, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	/// <summary>Adds a component and sets its fields.</summary>
+	public static T add<T>(GameObject go, Action<T> set = null) where T : Component
+	{
+		T component = go.AddComponent<T>();
+		set?.Invoke(component);
+		return component;
+	}
+
+	/// <summary>A child with a rectangular LocalAreaInfo of w x h world units centred at x, y.</summary>
+	public static LocalAreaInfo area(GameObject parent, string name, float x, float y, float w, float h)
+	{
+		return add<LocalAreaInfo>(child(parent, name, x, y), a =>
+		{
+			a.type = AreaType.RECTANGLE;
+			a.width = w;
+			a.height = h;
+		});
+	}
+
+	/// <summary>The scene's pool: an object tagged "Pool" with a PoolComponent holding the prefabs.</summary>
+	public static PoolComponent pool(params GameObject[] prefabs)
+	{
+		GameObject go = sceneObject("Pool");
+		go.tag = "Pool";
+		PoolComponent pool = add<PoolComponent>(go);
+		pool.poolConfigs = Array.ConvertAll(prefabs, p => new PoolConfig { prefab = p, maxCachedObjects = 10 });
+		go.SetActive(true);
+		return pool;
+	}
+
+	/// <summary>A placeholder clip: a name and a length in seconds.</summary>
+	public static AnimationClip clip(string name, float length)
+	{
+		return new AnimationClip { name = name, length = length };
+	}
+
+	/// <summary>An Animation on go holding the clips under their names.</summary>
+	public static Animation animation(GameObject go, params AnimationClip[] clips)
+	{
+		Animation animation = add<Animation>(go);
+		foreach (AnimationClip c in clips)
+			animation.AddClip(c, c.name);
+		return animation;
+	}
+
+	/// <summary>A child holding a silent AudioSource (it records whether it plays).</summary>
+	public static AudioSource audio(GameObject parent, string name)
+	{
+		return add<AudioSource>(child(parent, name));
+	}
+
+	public static ControlPosition position(ControlLocation location, float x, float y)
+	{
+		return new ControlPosition { location = location, offset = new Vector2(x, y) };
+	}
+}
