@@ -1,6 +1,8 @@
 // Part of host/, the stand-in for Unity's scene files: the few helpers the scene builders use to
 // make scene objects and prefabs with blank placeholder art (no sprites, no sounds).
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public static class Build
@@ -31,12 +33,41 @@ public static class Build
 		return go;
 	}
 
-	/// <summary>Adds a component and sets its fields.</summary>
+	/// <summary>
+	/// Adds a component and sets its fields. As Unity's scene loading does, the serialized fields
+	/// left unset hold no null: empty arrays and lists, and [Serializable] classes with their own
+	/// fields blank.
+	/// </summary>
 	public static T add<T>(GameObject go, Action<T> set = null) where T : Component
 	{
 		T component = go.AddComponent<T>();
+		blank(component, 0);
 		set?.Invoke(component);
 		return component;
+	}
+
+	static void blank(object o, int depth)
+	{
+		for (Type t = o.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				Type type = f.FieldType;
+				if (f.GetValue(o) != null || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)
+					|| !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+					continue;
+				if (type.IsArray)
+					f.SetValue(o, Array.CreateInstance(type.GetElementType(), 0));
+				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+					f.SetValue(o, Activator.CreateInstance(type));
+				else if (depth < 7 && type.IsClass && !type.IsAbstract && type.IsDefined(typeof(SerializableAttribute), false)
+					&& !typeof(UnityEngine.Object).IsAssignableFrom(type) && !(type.Namespace ?? "").StartsWith("System")
+					&& type.GetConstructor(Type.EmptyTypes) != null)
+				{
+					object made = Activator.CreateInstance(type);
+					blank(made, depth + 1);
+					f.SetValue(o, made);
+				}
+			}
 	}
 
 	/// <summary>A child with a rectangular LocalAreaInfo of w x h world units centred at x, y.</summary>

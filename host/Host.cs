@@ -130,9 +130,10 @@ public static class Host
 	/// <summary>
 	/// scene N
 	/// object NAME X Y Z COMPONENTS     each active object with a component of the game
-	/// area INDEX X Y W H MENU/NAME     each active LocalAreaInfo: its index in the areas of the
-	///                                  active menu that holds it (- when none), centre and size
-	/// score S points P life L energy E state C app A music M
+	/// area INDEX X Y W H MENU/NAME [off] each active LocalAreaInfo: its index in the areas of the
+	///                                  active menu that holds it (- when none), centre and size;
+	///                                  off while the menu refuses it
+	/// score S points P life L energy E state C app A effects on|off music M
 	/// </summary>
 	public static void show(TextWriter o)
 	{
@@ -156,10 +157,10 @@ public static class Host
 		foreach (MenuInfo m in UnityEngine.Object.FindObjectsOfType(typeof(MenuInfo)))
 			for (int i = 0; m.areas != null && i < m.areas.Length; i++)
 				if (held.Add(m.areas[i]) && m.areas[i].gameObject.activeInHierarchy)
-					area(o, i.ToString(), m.areas[i], m.name);
+					area(o, i.ToString(), m.areas[i], m.name, off(m, i) ? " off" : "");
 		foreach (LocalAreaInfo a in UnityEngine.Object.FindObjectsOfType(typeof(LocalAreaInfo)))
 			if (!held.Contains(a))
-				area(o, "-", a, a.transform.parent ? a.transform.parent.name : "");
+				area(o, "-", a, a.transform.parent ? a.transform.parent.name : "", "");
 		Controller controller = (Controller)UnityEngine.Object.FindObjectOfType(typeof(Controller));
 		AppController app = (AppController)UnityEngine.Object.FindObjectOfType(typeof(AppController));
 		LevelData level = controller ? controller.getLevelData() : null;
@@ -174,14 +175,22 @@ public static class Host
 			+ " energy " + (fighter ? fighter.getEnergy().ToString() : "-")
 			+ " state " + (controller ? field(controller, "state") : "-")
 			+ " app " + (app ? field(app, "state") : "-")
+			+ " effects " + (app ? (app.isEffectsOn() ? "on" : "off") : "-")
 			+ " music " + (music.Count > 0 ? string.Join(",", music) : "-"));
 	}
 
-	static void area(TextWriter o, string index, LocalAreaInfo a, string holder)
+	static void area(TextWriter o, string index, LocalAreaInfo a, string holder, string off)
 	{
 		Vector3 p = a.transform.position;
 		string size = a.type == AreaType.CIRCLE ? "r" + number(a.radius) : number(a.width) + "x" + number(a.height);
-		o.WriteLine("area " + index + " " + number(p.x + a.offset.x) + " " + number(p.y + a.offset.y) + " " + size + " " + holder + "/" + a.name);
+		o.WriteLine("area " + index + " " + number(p.x + a.offset.x) + " " + number(p.y + a.offset.y) + " " + size + " " + holder + "/" + a.name + off);
+	}
+
+	/// <summary>Whether the menu refuses the input of that area for now (MenuInfo.disabledInput).</summary>
+	static bool off(MenuInfo m, int i)
+	{
+		bool[] disabled = (bool[])typeof(MenuInfo).GetField("disabledInput", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
+		return disabled != null && i < disabled.Length && disabled[i];
 	}
 
 	/// <summary>A private field's value, as Unity's inspector would show it.</summary>
