@@ -1,8 +1,9 @@
 // Stand-in for Unity's Animation, AnimationState, AnimationClip, AnimationCurve and Keyframe for
-// this project. A clip has a name and a length and no curves (the art is blank): playing it only
-// advances its state's time by deltaTime * speed each frame (Engine.frame); a state stops once its
-// time reaches the clip's length. AnimationCurve.Evaluate interpolates its keys (cubic Hermite
-// with the key tangents).
+// this project. A clip has a name, a length and, when the host gives it a path (SetCurve), curves
+// of its object's localPosition: playing it advances its state's time by deltaTime * speed each
+// frame (Engine.frame) and writes the curves' values at that time to the transform; a state stops
+// once its time reaches the clip's length. AnimationCurve.Evaluate interpolates its keys (cubic
+// Hermite with the key tangents).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,6 +17,26 @@ namespace UnityEngine
 	{
 		/// <summary>Seconds; set by the host.</summary>
 		public float length;
+		internal readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
+
+		/// <summary>Animates propertyName ("localPosition.x", ".y" or ".z") of the object that plays the clip (relativePath "").</summary>
+		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
+		{
+			curves[propertyName] = curve;
+		}
+
+		internal void sample(Transform t, float time)
+		{
+			Vector3 p = t.localPosition;
+			AnimationCurve c;
+			if (curves.TryGetValue("localPosition.x", out c))
+				p.x = c.Evaluate(time);
+			if (curves.TryGetValue("localPosition.y", out c))
+				p.y = c.Evaluate(time);
+			if (curves.TryGetValue("localPosition.z", out c))
+				p.z = c.Evaluate(time);
+			t.localPosition = p;
+		}
 	}
 
 	[Serializable]
@@ -81,6 +102,8 @@ namespace UnityEngine
 				if (s.enabled)
 				{
 					s.time += deltaTime * s.speed;
+					if (s.clip)
+						s.clip.sample(transform, s.time);
 					if (s.time >= s.length)
 						s.enabled = false;
 				}

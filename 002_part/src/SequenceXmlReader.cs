@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
 using UnityEngine;
@@ -6,8 +7,9 @@ using UnityEngine;
 /// <summary>
 /// Reads a wave file, a text asset under Resources, into a SequenceInfoSet. The root element holds
 /// &lt;template id="..."&gt; elements, whose children make up the template, and the wave's own
-/// sequence elements, in start order:
-/// &lt;animation prefab="pool name" clip="clip path" speed="1"/&gt; (optional offsetX, offsetY,
+/// sequence elements, which read gives in start-time order:
+/// &lt;animation prefab="pool name" clip="clip path" speed="1"/&gt; (left out when the pool has no
+/// such prefab; a clip that is not found leaves the unit running until it ends; optional offsetX, offsetY,
 /// mirrorX, mirrorY, mirrorRotZ and scaleX turn on the matching transform),
 /// &lt;group&gt; with child sequence elements, &lt;reference id="template id"/&gt;, and the elements
 /// the delegate reader knows. Every sequence element may have startTime, blocking="true",
@@ -49,36 +51,52 @@ public class SequenceXmlReader
 		foreach (XmlNode node in document.DocumentElement.ChildNodes)
 		{
 			XmlElement element = node as XmlElement;
-			if (element == null)
-				continue;
-			if (element.Name == "template")
+			if (element != null && element.Name == "template")
 			{
 				TemplateSequenceInfo template = new TemplateSequenceInfo();
 				template.id = element.GetAttribute("id");
 				readChildren(element, template.sequenceInfos);
 				sequenceInfoSet.addTemplate(template);
 			}
-			else
-				sequenceInfoSet.sequenceInfos.Add(readSequenceInfo(element));
 		}
+		readChildren(document.DocumentElement, sequenceInfoSet.sequenceInfos);
 		return sequenceInfoSet;
 	}
 
+	/// <summary>
+	/// Adds the infos of parent's sequence elements in start-time order (the order a Sequencer needs;
+	/// equal times keep the file's order). Templates are read by read; elements left out by
+	/// readSequenceInfo are skipped.
+	/// </summary>
 	public virtual void readChildren(XmlElement parent, UnityScript.Lang.Array sequenceInfos)
 	{
+		List<SequenceInfo> infos = new List<SequenceInfo>();
 		foreach (XmlNode node in parent.ChildNodes)
 		{
 			XmlElement element = node as XmlElement;
-			if (element != null)
-				sequenceInfos.Add(readSequenceInfo(element));
+			SequenceInfo info = (element == null || element.Name == "template") ? null : readSequenceInfo(element);
+			if (info == null)
+				continue;
+			int i = infos.Count;
+			while (i > 0 && infos[i - 1].startTime > info.startTime)
+				i--;
+			infos.Insert(i, info);
 		}
+		foreach (SequenceInfo info in infos)
+			sequenceInfos.Add(info);
 	}
 
 	public virtual SequenceInfo readSequenceInfo(XmlElement element)
 	{
 		SequenceInfo sequenceInfo = null;
 		if (element.Name == "animation")
+		{
 			sequenceInfo = readAnimation(element);
+			// A prefab the pool does not hold leaves the unit out, as the builder leaves out what
+			// it cannot build.
+			if (sequenceInfo == null)
+				return null;
+		}
 		else if (element.Name == "group")
 		{
 			GroupSequenceInfo group = new GroupSequenceInfo();
@@ -107,6 +125,11 @@ public class SequenceXmlReader
 	{
 		AnimationSequenceInfo info = new AnimationSequenceInfo();
 		info.prefab = context.getPrefab(element.GetAttribute("prefab"));
+		if (info.prefab == null)
+		{
+			Debug.Log("No prefab " + element.GetAttribute("prefab") + " for a wave's animation");
+			return null;
+		}
 		if (element.HasAttribute("clip"))
 			info.animationClip = context.getAnimationClip(element.GetAttribute("clip"));
 		info.speed = getFloat(element, "speed", info.speed);
