@@ -75,18 +75,10 @@ public static class LevelMenus
 				m.totalUpgradePointsNumberInfo = number(go, "TotalPoints", -9, digits);
 				m.worldTexts = worldTexts(go);
 			}),
-			totalUpgradeMenu = Build.prefab("TotalUpgradeMenu"),
-			helpMenu = HELP_MENU,
-			upgradeBackground = Build.prefab("UpgradeBackground")
+			helpMenu = HELP_MENU
 		};
-		Build.add<TotalUpgradeMenu>(data.totalUpgradeMenu, m =>
-		{
-			m.areas = new LocalAreaInfo[0];
-			m.helpScreenObjects = new GameObject[0];
-			m.objectsToStretch = new Transform[0];
-		});
-		Build.add<InfoComponent>(data.upgradeBackground);
-		prefabs.AddRange(new[] { data.pauseMenu, data.exitMenu, data.looseMenu, data.finishLevelMenu, data.totalUpgradeMenu, data.upgradeBackground });
+		ShopMenus.build(data, prefabs, (parent, name, y) => number(parent, name, y, digits));
+		prefabs.AddRange(new[] { data.pauseMenu, data.exitMenu, data.looseMenu, data.finishLevelMenu });
 
 		Resources.register(HELP_MENU, menu<HelpMenu>("HelpMenu", 1, (m, go) =>
 		{
