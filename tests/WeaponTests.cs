@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Jobs 11 and 12: the fighter's weapons hurt the aliens of the wave, and a killed alien's treasure
+/// pays the fighter.
+/// </summary>
+[Collection("Engine")]
+public class WeaponTests
+{
+	/// <summary>Whether an alien of the wave has lost life or been killed.</summary>
+	static bool alienHurt()
+	{
+		return Level.find("AlienExplosion") || Array.Exists(Level.all<AlienInfo>(), a => a.life < 20);
+	}
+
+	/// <summary>
+	/// World 1 level 1 (three Alfa, life 20, come to hover at x -11, 0 and 11 from 1 s): the fighter
+	/// takes the weapon before they come; it fires shots of that kind and they hurt them.
+	/// </summary>
+	static void fires<T>(Action<ProfileData> profile, string key) where T : Component
+	{
+		Level.start(1, 1, profile);
+		// Bullets fired between the aliens until the weapon is taken do not hurt them.
+		Level.command("mouse", -6, -10);
+		for (int i = 0; i < 60 && !Level.fighter.isActiveInGame(); i++)
+			Level.frames(1);
+		if (key != null)
+			Level.key(key);
+		Level.command("mouse", 0, -10);
+		bool fired = false;
+		for (int i = 0; i < 150 && !alienHurt(); i++)
+		{
+			fired |= Level.all<T>().Length > 0;
+			Level.frames(1);
+		}
+		Assert.True(fired, typeof(T).Name);
+		Assert.True(alienHurt(), typeof(T).Name);
+	}
+
+	[Fact]
+	public void eachWeaponAndEachFightersSpecialFiresAndHurtsAnAlien()
+	{
+		fires<BulletInfo>(Level.unlocked, null);
+		fires<LaserInfo>(Level.unlocked, "S");
+		fires<HeatSeekerInfo>(Level.unlocked, "D");
+		fires<DestroyerSpWpInfo>(Level.unlocked, "F");
+		fires<SikornSpWpInfo>(p => p.sikornState = WeaponState.UNLOCKED, "F");
+		Assert.NotEmpty(Level.all<SikornSpWpBombInfo>());
+		fires<AvexSpWpInfo>(p => p.avexState = WeaponState.UNLOCKED, "F");
+		fires<LaserInfo>(null, "F");
+		Assert.Equal(FighterType.Vol105, Level.fighter.type);
+	}
+
+	[Fact]
+	public void withoutEnergyLaserAndHeatSeekerAreRefusedUntilAKilledAliensTreasureBringsSome()
+	{
+		// World 1 level 2 started from the menu: no energy; two Alfa come down at x -6 and 6 from 1 s.
+		Level.start(1, 2, Level.unlocked);
+		float x = 6 * Level.controller.getGameCameraController().getWidthMultiplier();
+		Level.command("mouse", x, -12);
+		Level.frames(30);
+		Assert.Equal(0, Level.fighter.getEnergy());
+		Level.key("S");
+		Level.key("D");
+		Assert.Equal(ActiveWeapon.BULLET, Level.fighter.getActiveWeapon());
+
+		for (int i = 0; i < 300 && Level.fighter.getEnergy() == 0; i++)
+			Level.frames(1);
+		GameObject explosion = Level.find("AlienExplosion");
+		Assert.Equal(x, explosion.transform.position.x, 3);
+		Assert.Equal(10, Level.fighter.getEnergy());
+		Assert.Equal(10, Level.controller.getLevelData().levelUpgradePoints);
+		Assert.Contains("score 10 ", Host.command("show"));
+		Level.key("S");
+		Assert.Equal(ActiveWeapon.LASER, Level.fighter.getActiveWeapon());
+	}
+}
