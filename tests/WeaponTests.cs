@@ -76,4 +76,35 @@ public class WeaponTests
 		Level.key("S");
 		Assert.Equal(ActiveWeapon.LASER, Level.fighter.getActiveWeapon());
 	}
+
+	[Fact]
+	public void heatSeekersLeaveAnAlienOnceTheLifeItHasLeftIsCoveredWhateverHurtIt()
+	{
+		// World 3 level 1: three Gamtron (life 80) hover at y 10 from 3 s.
+		Level.start(3, 1);
+		Level.command("mouse", -6, -10);
+		Level.frames(90);
+		AlienInfo first = Level.all<AlienInfo>()[0];
+		first.hit(50);
+		Level.frames(1);
+		HeatSeekerHandler handler = Level.controller.getHeatSeekerHandler();
+		Assert.Same(first.transform, handler.getTarget(30));
+		Assert.Same(first.transform, handler.getTarget(30));
+		Assert.NotSame(first.transform, handler.getTarget(30));
+	}
+
+	[Fact]
+	public void aKilledAlienExplodesAndDropsItsTreasureOnceThoughHitAgainBeforeItGoes()
+	{
+		Level.start(1, 1);
+		Level.command("mouse", -6, -10);
+		Level.frames(60);
+		AlienInfo alfa = Level.all<AlienInfo>()[0];
+		alfa.hit(-1);
+		alfa.hit(10);
+		Level.frames(1);
+		Assert.False(alfa.gameObject.activeInHierarchy);
+		Assert.Single(Level.all<TreasureInfo>());
+		Assert.Single(Array.FindAll(Level.all<InfoComponent>(), i => i.name == "AlienExplosion(Clone)"));
+	}
 }

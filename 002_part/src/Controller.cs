@@ -346,6 +346,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		updateWeaponStands();		
 		updateTimeOuts();
 		updateScreenAlienInfos();
+		heatSeekerHandler.recompute();		// Heat seekers aim by the life that bullets, lasers, ... left
 		updateScreenFlareInfos();
 		
 		// Acabar nivel y ganar cuando se han matado a todos los aliens creados y se ha acabado la secuencia de la oleada
