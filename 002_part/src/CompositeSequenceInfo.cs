@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// A formation of aliens: prefab carries a CompositeAlienInfo.
+/// A formation of aliens: prefab carries a CompositeAlienInfo, which is mirrored (about the x
+/// axis, the y axis or both) and then offset as set here before it is built.
 /// </summary>
 [Serializable]
 public class CompositeSequenceInfo : SequenceInfo
@@ -11,6 +12,16 @@ public class CompositeSequenceInfo : SequenceInfo
 	public const int COMPOSITE_TYPE = 4;
 
 	public GameObject prefab;
+
+	public bool mirrorX;
+
+	public bool mirrorY;
+
+	public bool mirrorXY;
+
+	public float offsetX;
+
+	public float offsetY;
 
 	public CompositeSequenceInfo()
 	{
