@@ -183,10 +183,13 @@ public class CompositeAlienInfo : SequenceUnitInfoComponent
 	}
 
 	/// <summary>
-	/// The aliens in place start their animations, and the child formations may get ready.
+	/// The aliens in place start their animations, those at fixed places are put back at them
+	/// (their flight ended where the formation was when it began), and the child formations may
+	/// get ready.
 	/// </summary>
 	protected virtual void partsReady()
 	{
+		fixedAliensContainer.fix();
 		fixedAliensContainer.setPlayingStartAnimation();
 		for (int i = 0; i < curveAliensContainers.Length; i++)
 			curveAliensContainers[i].setPlayingStartAnimation();
