@@ -39,7 +39,7 @@ public static class FormationPrefabs
 			container.alienElements[i] = new CurveAlienElement
 			{
 				alien = alien("Astrino"),
-				t = i * 0.2f,
+				t = i * 0.25f,
 				buildingConfig = building(BuildStartLocation.TOP, (BuildStep)i),
 				children = new CompositeAlienInfo[0]
 			};

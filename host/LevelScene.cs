@@ -18,6 +18,7 @@ public static class LevelScene
 		WeaponsConfig weaponsConfig = LevelPrefabs.weapons(prefabs);
 		GameData gameData = LevelPrefabs.gameData(prefabs);
 		LevelPrefabs.aliens(prefabs);
+		prefabs.AddRange(FormationPrefabs.build(name => prefabs.Find(p => p.name == name)));
 		LevelMenuData levelMenuData = LevelMenus.build(prefabs, gameData.score.numbers);
 		PoolComponent pool = Build.pool(prefabs.ToArray());
 		LevelMenus.setPool(pool);

@@ -280,8 +280,8 @@ public class BuildingConfig
     }
     
     /// <summary>
-    /// Because this is a single if-else chain, corner values match the first group of branches
-    /// only. TOP_RIGHT becomes BUTTOM_RIGHT, and LEFT and RIGHT still swap.
+    /// Mirrors across both axes: top and bottom swap, left and right swap, so each corner goes to
+    /// the opposite one.
     /// </summary>
     public virtual void  mirrorXY()
     {
@@ -290,15 +290,15 @@ public class BuildingConfig
         if(buildStartLocation==BuildStartLocation.TOP)
             this.buildStartLocation = BuildStartLocation.BUTTOM;
         else if(buildStartLocation==BuildStartLocation.TOP_RIGHT)
-            this.buildStartLocation = BuildStartLocation.BUTTOM_RIGHT;
-        else if(buildStartLocation==BuildStartLocation.TOP_LEFT)
             this.buildStartLocation = BuildStartLocation.BUTTOM_LEFT;
+        else if(buildStartLocation==BuildStartLocation.TOP_LEFT)
+            this.buildStartLocation = BuildStartLocation.BUTTOM_RIGHT;
         else if(buildStartLocation==BuildStartLocation.BUTTOM)
             this.buildStartLocation = BuildStartLocation.TOP;
         else if(buildStartLocation==BuildStartLocation.BUTTOM_RIGHT)
-            this.buildStartLocation = BuildStartLocation.TOP_RIGHT;
-        else if(buildStartLocation==BuildStartLocation.BUTTOM_LEFT)
             this.buildStartLocation = BuildStartLocation.TOP_LEFT;
+        else if(buildStartLocation==BuildStartLocation.BUTTOM_LEFT)
+            this.buildStartLocation = BuildStartLocation.TOP_RIGHT;
         else if(buildStartLocation==BuildStartLocation.RIGHT)
             this.buildStartLocation = BuildStartLocation.LEFT;
         else if(buildStartLocation==BuildStartLocation.TOP_RIGHT)

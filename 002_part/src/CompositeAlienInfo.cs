@@ -20,7 +20,8 @@ public class CompositeAlienInfo : SequenceUnitInfoComponent
 	private bool parentReady = true;
 	// Set from init until this formation and its children are ready.
 	private bool building;
-	// Seconds since this formation was ready: the time of its curve and child animations.
+	// Seconds since this formation and its children were built: the time of its curve and child
+	// animations.
 	private float time;
 
 	/// <summary>
@@ -153,12 +154,12 @@ public class CompositeAlienInfo : SequenceUnitInfoComponent
 	}
 
 	/// <summary>
-	/// Builds the aliens that fly in, then moves the curves by the formation's time; the child
-	/// formations move once they are ready. The sequence unit ends once no alien is left.
+	/// Builds the aliens that fly in; once every part is built, its curves and child formations
+	/// move by the formation's time. The sequence unit ends once no alien is left.
 	/// </summary>
 	public override void Update()
 	{
-		if (isReady())
+		if (!building)
 			time += Time.deltaTime;
 		bool containersReady = fixedAliensContainer.update();
 		for (int i = 0; i < curveAliensContainers.Length; i++)
