@@ -13,6 +13,20 @@ public static class FormationPrefabs
 		return new[] { fixedFormation(alien), curveFormation(alien), childFormation(alien) };
 	}
 
+	/// <summary>
+	/// The pool keeps the formations at z 1: a heat seeker takes an alien whose root is at the
+	/// origin for one not placed yet.
+	/// </summary>
+	public static void depth(PoolComponent pool)
+	{
+		foreach (PoolConfig config in pool.poolConfigs)
+			if (config.prefab.GetComponent(typeof(CompositeAlienInfo)))
+			{
+				config.manageZ = config.fixZ = true;
+				config.z = 1;
+			}
+	}
+
 	/// <summary>Five aliens in a V, flying in from the top and the sides one after another.</summary>
 	static GameObject fixedFormation(Func<string, GameObject> alien)
 	{

@@ -21,6 +21,7 @@ public static class LevelScene
 		prefabs.AddRange(FormationPrefabs.build(name => prefabs.Find(p => p.name == name)));
 		LevelMenuData levelMenuData = LevelMenus.build(prefabs, gameData.score.numbers);
 		PoolComponent pool = Build.pool(prefabs.ToArray());
+		FormationPrefabs.depth(pool);
 		LevelMenus.setPool(pool);
 		resources();
 

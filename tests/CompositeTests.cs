@@ -52,6 +52,12 @@ public class CompositeTests
 		Assert.Equal(12.8, aliens[0].transform.position.y, 1);
 		Assert.Equal(-12, aliens[4].transform.position.x, 1);
 
+		// Built, they are the heat seekers' targets once the other aliens are gone.
+		foreach (AlienInfo alien in Level.all<AlienInfo>())
+			if (alien.transform.root != composite.transform)
+				alien.hit(-1);
+		Level.frames(1);
+		Assert.Equal(composite.transform, controller.getHeatSeekerHandler().getTarget(1).root);
 		foreach (AlienInfo alien in aliens)
 			alien.hit(-1);
 		Level.frames(2);
