@@ -34,7 +34,7 @@ public class CompositeTests
 		Level.frames(1);
 		Assert.True(aliens[0].transform.position.y < 23 && aliens[4].transform.position.y == 23);
 		Assert.True(aliens[4].isBuildingComposite() && controller.getFighterInfo().isBuildingComposite());
-		Assert.Single(sequencer.getCurrentUnits(), u => u is CompositeSequenceUnit);
+		Assert.Equal(2, Assert.Single(sequencer.getCurrentUnits(), u => u is CompositeSequenceUnit).getStartTime());
 
 		// The last one leaves after 2 s and flies 2 s.
 		Level.frames(122);
