@@ -133,6 +133,9 @@ public static class Host
 	/// area INDEX X Y W H MENU/NAME [off] each active LocalAreaInfo: its index in the areas of the
 	///                                  active menu that holds it (- when none), centre and size;
 	///                                  off while the menu refuses it
+	/// number HOLDER/NAME N              each active NumberInfo: the number its digits show (- none)
+	/// leds MENU 0110                   each active menu with leds: which are lit
+	/// shop STATE fighter F weapon W    the open upgrade shop's state and selection
 	/// score S points P life L energy E state C app A effects on|off music M
 	/// </summary>
 	public static void show(TextWriter o)
@@ -161,6 +164,7 @@ public static class Host
 		foreach (LocalAreaInfo a in UnityEngine.Object.FindObjectsOfType(typeof(LocalAreaInfo)))
 			if (!held.Contains(a))
 				area(o, "-", a, a.transform.parent ? a.transform.parent.name : "", "");
+		figures(o);
 		Controller controller = (Controller)UnityEngine.Object.FindObjectOfType(typeof(Controller));
 		AppController app = (AppController)UnityEngine.Object.FindObjectOfType(typeof(AppController));
 		LevelData level = controller ? controller.getLevelData() : null;
@@ -177,6 +181,26 @@ public static class Host
 			+ " app " + (app ? field(app, "state") : "-")
 			+ " effects " + (app ? (app.isEffectsOn() ? "on" : "off") : "-")
 			+ " music " + (music.Count > 0 ? string.Join(",", music) : "-"));
+	}
+
+	/// <summary>The numbers, leds and shop selection a screen shows.</summary>
+	static void figures(TextWriter o)
+	{
+		foreach (NumberInfo n in UnityEngine.Object.FindObjectsOfType(typeof(NumberInfo)))
+		{
+			SortedList<float, int> digits = new SortedList<float, int>();
+			foreach (Transform t in n.transform)
+				for (int d = 0; d < n.numbers.Length; d++)
+					if (t.gameObject.activeInHierarchy && t.name == n.numbers[d].name + "(Clone)")
+						digits[t.localPosition.x] = d;
+			o.WriteLine("number " + (n.transform.parent ? n.transform.parent.name + "/" : "") + n.name + " " + (digits.Count > 0 ? string.Concat(digits.Values) : "-"));
+		}
+		foreach (MenuInfo m in UnityEngine.Object.FindObjectsOfType(typeof(MenuInfo)))
+			if (m.GetType().GetField("onLeds") != null)
+				o.WriteLine("leds " + m.name + " " + string.Concat(Array.ConvertAll((GameObject[])m.GetType().GetField("onLeds").GetValue(m), l => l.activeInHierarchy ? "1" : "0")));
+		TotalUpgradeMenu shop = (TotalUpgradeMenu)UnityEngine.Object.FindObjectOfType(typeof(TotalUpgradeMenu));
+		if (shop)
+			o.WriteLine("shop " + field(shop, "state") + " fighter " + field(shop, "selectedFighter") + " weapon " + field(shop, "selectedWeapon"));
 	}
 
 	static void area(TextWriter o, string index, LocalAreaInfo a, string holder, string off)

@@ -791,15 +791,11 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
         avexUnlocked = profileData.avexState == WeaponState.UNLOCKED;
 		sikornUnlocked = profileData.sikornState == WeaponState.UNLOCKED;
 		destroyerUnlocked = profileData.destroyerState == WeaponState.UNLOCKED;
-        // The alive flags are only ever set true here, never reset to false for locked fighters.
-        // They rely on the profile, where a fighter never goes back to locked.
+        // A fighter sold in the upgrade shop (locked again) is not alive in the level.
         volAlive = true;
-        if(avexUnlocked)
-        	avexAlive = true;
-        if(sikornUnlocked)
-        	sikornAlive = true;
-        if(destroyerUnlocked)
-        	destroyerAlive = true;
+        avexAlive = avexUnlocked;
+        sikornAlive = sikornUnlocked;
+        destroyerAlive = destroyerUnlocked;
         
         // Energy resets only on a restart or a fresh start. Moving to the next level keeps the
         // energy left over from levelFinished. Only world 1, wave 1 starts from the upgraded
