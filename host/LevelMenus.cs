@@ -1,7 +1,11 @@
 // Part of host/, the stand-in for Unity's scene files: the level's menus (levelMenuData of scene
-// 2) in their plainest form: each menu with its LocalAreaInfo areas in the order its
-// processInput reads them, one under the other, and the children its reset looks up; the help
-// menu is registered in Resources under levelMenuData.helpMenu.
+// 2), blank placeholder art. Each menu holds its LocalAreaInfo areas in the order its
+// processInput reads them, inside the camera's view (x -15..15, y -20..20), and the children its
+// reset switches and fills. The paused menus' help toggle is their `help` object, which
+// PausedLevelMenuInfo puts where the level's help button is (RIGHT_TOP -5.5,-2: 9.5,18), and it
+// shows their help screen; the help menu (registered in Resources under levelMenuData.helpMenu)
+// closes there too, and its markers go onto the level's controls. Help screens and markers are
+// texts (a GUIText that FontSizeUpdater fits), so that `show` lists them while they are shown.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,28 +16,49 @@ public static class LevelMenus
 
 	static readonly List<NumberInfo> numbers = new List<NumberInfo>();
 
-	/// <summary>A menu prefab with count areas (3 apart from y 6 down) and no help screen.</summary>
-	static GameObject menu<T>(string name, int count, Action<T, GameObject> set) where T : MenuInfo
+	static LocalAreaInfo button(GameObject menu, string name, float x, float y)
+	{
+		return Build.area(menu, name, x, y, 10, 3);
+	}
+
+	/// <summary>
+	/// A menu prefab with the buttons of its processInput (a name and a place each: x, y); a
+	/// paused menu's help toggle comes last, on its `help` object, with an inactive help screen.
+	/// </summary>
+	static GameObject menu<T>(string name, Action<T, GameObject> set, params object[] buttons) where T : MenuInfo
 	{
 		GameObject go = Build.prefab(name);
-		LocalAreaInfo[] areas = new LocalAreaInfo[count];
-		for (int i = 0; i < count; i++)
-			areas[i] = Build.area(go, "Area" + i, 0, 6 - 3 * i, 8, 2.5f);
+		List<LocalAreaInfo> areas = new List<LocalAreaInfo>();
+		for (int i = 0; i < buttons.Length; i += 3)
+			areas.Add(button(go, (string)buttons[i], Convert.ToSingle(buttons[i + 1]), Convert.ToSingle(buttons[i + 2])));
 		Build.add<T>(go, m =>
 		{
-			m.areas = areas;
-			m.helpScreenObjects = new GameObject[0];
-			m.objectsToStretch = new Transform[0];
 			if (m is PausedLevelMenuInfo p)
-				p.help = Build.child(go, "Help");
+			{
+				LocalAreaInfo help = Build.area(go, "Help", 0, 0, 3, 3);
+				p.help = help.gameObject;
+				areas.Add(help);
+				GameObject screen = text(go, "HelpScreen");
+				screen.SetActive(false);
+				m.helpScreenObjects = new[] { screen };
+			}
+			m.areas = areas.ToArray();
 			set?.Invoke(m, go);
 		});
 		return go;
 	}
 
-	static NumberInfo number(GameObject parent, string name, float y, DimensionInfo[] digits)
+	static GameObject text(GameObject parent, string name)
 	{
-		NumberInfo n = Build.add<NumberInfo>(Build.child(parent, name, 0, y), i =>
+		GameObject go = Build.child(parent, name);
+		Build.add<GUIText>(go, t => t.fontSize = 20);
+		Build.add<FontSizeUpdater>(go);
+		return go;
+	}
+
+	static NumberInfo number(GameObject parent, string name, float x, float y, DimensionInfo[] digits)
+	{
+		NumberInfo n = Build.add<NumberInfo>(Build.child(parent, name, x, y), i =>
 		{
 			i.numbers = digits;
 			i.space = 0.1f;
@@ -42,9 +67,16 @@ public static class LevelMenus
 		return n;
 	}
 
+	/// <summary>The world's name over the level number (one shown, by the level's world).</summary>
 	static GameObject[] worldTexts(GameObject parent)
 	{
-		return Array.ConvertAll(new[] { 1, 2, 3, 4 }, w => Build.child(parent, "World" + w + "Text"));
+		return Array.ConvertAll(new[] { 1, 2, 3, 4 }, w => Build.child(parent, "World" + w + "Text", 0, 15));
+	}
+
+	/// <summary>The line that blinks under the upgrade button (area 2) while an upgrade can be bought.</summary>
+	static GameObject upgradeLine(MenuInfo menu)
+	{
+		return Build.child(menu.areas[2].gameObject, "UpgradeLine", 0, -1.5f);
 	}
 
 	/// <summary>The menus, in the pool's list; the help menu in Resources.</summary>
@@ -53,46 +85,47 @@ public static class LevelMenus
 		numbers.Clear();
 		LevelMenuData data = new LevelMenuData
 		{
-			pauseMenu = menu<PauseMenu>("PauseMenu", 5, (m, go) =>
+			pauseMenu = menu<PauseMenu>("PauseMenu", (m, go) =>
 			{
-				m.musicOff = Build.child(go, "MusicOff");
-				m.effectsOff = Build.child(go, "EffectsOff");
-			}),
-			exitMenu = menu<ExitMenu>("ExitMenu", 2, null),
-			looseMenu = menu<LooseMenu>("LooseMenu", 4, (m, go) =>
+				m.musicOff = Build.child(m.areas[2].gameObject, "MusicOff");
+				m.effectsOff = Build.child(m.areas[3].gameObject, "EffectsOff");
+			}, "Continue", 0, 6, "MainMenu", 0, 2, "Music", 0, -2, "Effects", 0, -6),
+			exitMenu = menu<ExitMenu>("ExitMenu", null, "Continue", -6, 0, "Quit", 6, 0),
+			looseMenu = menu<LooseMenu>("LooseMenu", (m, go) =>
 			{
-				m.upgradeLine = Build.child(go, "UpgradeLine");
-				m.levelNumberInfo = number(go, "Level", 9, digits);
+				m.upgradeLine = upgradeLine(m);
+				m.levelNumberInfo = number(go, "Level", 0, 12, digits);
 				m.worldTexts = worldTexts(go);
-			}),
-			finishLevelMenu = menu<FinishLevelMenu>("FinishLevelMenu", 4, (m, go) =>
+			}, "Restart", 0, 6, "MainMenu", 0, 2, "Upgrade", 0, -2),
+			finishLevelMenu = menu<FinishLevelMenu>("FinishLevelMenu", (m, go) =>
 			{
-				m.upgradeLine = Build.child(go, "UpgradeLine");
-				m.levelNumberInfo = number(go, "Level", 9, digits);
-				m.levelUpgradePointsNumberInfo = number(go, "LevelPoints", -6, digits);
-				m.previousBestUpgradePointsNumberInfo = number(go, "PreviousBest", -7, digits);
-				m.newUpgradePointsNumberInfo = number(go, "NewPoints", -8, digits);
-				m.totalUpgradePointsNumberInfo = number(go, "TotalPoints", -9, digits);
+				m.upgradeLine = upgradeLine(m);
+				m.levelNumberInfo = number(go, "Level", 0, 12, digits);
+				m.levelUpgradePointsNumberInfo = number(go, "LevelPoints", 2, -6, digits);
+				m.previousBestUpgradePointsNumberInfo = number(go, "PreviousBest", 2, -9, digits);
+				m.newUpgradePointsNumberInfo = number(go, "NewPoints", 2, -12, digits);
+				m.totalUpgradePointsNumberInfo = number(go, "TotalPoints", 2, -15, digits);
 				m.worldTexts = worldTexts(go);
-			}),
+			}, "Next", 0, 7, "MainMenu", 0, 3, "Upgrade", 0, -1),
 			helpMenu = HELP_MENU
 		};
-		ShopMenus.build(data, prefabs, (parent, name, y) => number(parent, name, y, digits));
+		ShopMenus.build(data, prefabs, (parent, name, y) => number(parent, name, 0, y, digits));
 		prefabs.AddRange(new[] { data.pauseMenu, data.exitMenu, data.looseMenu, data.finishLevelMenu });
 
-		Resources.register(HELP_MENU, menu<HelpMenu>("HelpMenu", 1, (m, go) =>
+		// Area 0, continue, is the menu's help object on the level's help button; the markers
+		// point at the pause button, the life and energy bar, the fighter stands and the weapons.
+		Resources.register(HELP_MENU, menu<HelpMenu>("HelpMenu", (m, go) =>
 		{
-			m.pauseHelp = Build.child(go, "PauseHelp").transform;
-			m.vitalsHelp = Build.child(go, "VitalsHelp").transform;
-			m.fighter1Stand = Build.child(go, "Fighter1Stand").transform;
-			m.fighter2Stand = Build.child(go, "Fighter2Stand").transform;
-			m.fighter3Stand = Build.child(go, "Fighter3Stand").transform;
-			m.fighter4Stand = Build.child(go, "Fighter4Stand").transform;
-			m.weapon1Position = Build.child(go, "Weapon1Position").transform;
-			m.weapon2Position = Build.child(go, "Weapon2Position").transform;
-			m.weapon3Position = Build.child(go, "Weapon3Position").transform;
-			m.weapon4Position = Build.child(go, "Weapon4Position").transform;
-			m.particleSystemsToAnimate = new ParticleSystem[0];
+			m.pauseHelp = text(go, "PauseHelp").transform;
+			m.vitalsHelp = text(go, "VitalsHelp").transform;
+			m.fighter1Stand = text(go, "Fighter1Stand").transform;
+			m.fighter2Stand = text(go, "Fighter2Stand").transform;
+			m.fighter3Stand = text(go, "Fighter3Stand").transform;
+			m.fighter4Stand = text(go, "Fighter4Stand").transform;
+			m.weapon1Position = text(go, "Weapon1Position").transform;
+			m.weapon2Position = text(go, "Weapon2Position").transform;
+			m.weapon3Position = text(go, "Weapon3Position").transform;
+			m.weapon4Position = text(go, "Weapon4Position").transform;
 		}));
 		return data;
 	}
