@@ -35,7 +35,7 @@ public static class ShopMenus
 		prefabs.AddRange(new[] { data.totalUpgradeMenu, data.upgradeBackground });
 	}
 
-	/// <summary>A shop panel with its areas (names, x) on the row y, a help screen and set's parts.</summary>
+	/// <summary>A shop panel with its areas (names, x) on the row y, a help screen (a text) and set's parts.</summary>
 	static GameObject menu<T>(string name, float y, string[] names, float[] x, Action<T, GameObject> set) where T : LevelMenuInfo
 	{
 		GameObject go = Build.prefab(name);
@@ -43,6 +43,8 @@ public static class ShopMenus
 		for (int i = 0; i < areas.Length; i++)
 			areas[i] = Build.area(go, names[i], x[i], y, 5, 1.8f);
 		GameObject help = Build.child(go, "HelpScreen");
+		Build.add<GUIText>(help, t => t.fontSize = 20);
+		Build.add<FontSizeUpdater>(help);
 		Build.add<T>(go, m =>
 		{
 			m.areas = areas;

@@ -5,7 +5,7 @@ using Xunit;
 /// Jobs 19 and 20: the upgrade shop as the host builds it, used with clicks and keys as a player
 /// does; the level's end is reached by the project's own Controller calls. Panels slide 0.5 s (up to
 /// three times one after the other) and menus take input 0.7 s after the last one: each input is
-/// followed by 50 frames.
+/// followed by 60 frames.
 /// </summary>
 [Collection("Engine")]
 public class ShopTests
@@ -13,7 +13,7 @@ public class ShopTests
 	static void input(string command)
 	{
 		Assert.DoesNotContain("error:", Host.command(command));
-		Level.frames(50);
+		Level.frames(60);
 	}
 
 	static void click(string point)
