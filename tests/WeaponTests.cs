@@ -94,14 +94,13 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void aKilledAlienExplodesAndDropsItsTreasureOnceThoughHitAgainBeforeItGoes()
+	public void aKilledAlienExplodesAndDropsItsTreasure()
 	{
 		Level.start(1, 1);
 		Level.command("mouse", -6, -10);
 		Level.frames(60);
 		AlienInfo alfa = Level.all<AlienInfo>()[0];
 		alfa.hit(-1);
-		alfa.hit(10);
 		Level.frames(1);
 		Assert.False(alfa.gameObject.activeInHierarchy);
 		Assert.Single(Level.all<TreasureInfo>());

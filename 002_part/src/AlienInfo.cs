@@ -280,10 +280,6 @@ public class AlienInfo : SequenceUnitInfoComponent
 	
 	public virtual void hit(int damage)
 	{
-		// A killed alien stays until its sequence unit frees it; a second shot in that time does
-		// not kill it again.
-		if(this.life <= 0)
-			return;
 		// A damage of -1 kills outright.
 		if(damage == -1)
 			damage = this.life;
