@@ -211,9 +211,9 @@ public static class LevelPrefabs
 			d.rocketLoadTime = 0.5f;
 		});
 		fighter<VolInfo>(FighterType.Vol105, explosion, bullet, laser, heatSeeker, volSpecial);
-		fighter<FighterInfo>(FighterType.Avex241, explosion, bullet, laser, heatSeeker, avexSpecial);
+		fighter<AvexInfo>(FighterType.Avex241, explosion, bullet, laser, heatSeeker, avexSpecial);
 		fighter<SikornInfo>(FighterType.Sikorn312, explosion, bullet, laser, heatSeeker, sikornSpecial);
-		fighter<FighterInfo>(FighterType.Destroyer401, explosion, bullet, laser, heatSeeker, destroyerSpecial);
+		fighter<DestroyerInfo>(FighterType.Destroyer401, explosion, bullet, laser, heatSeeker, destroyerSpecial);
 
 		GameObject bombExplosion = info<BombExplosionInfo>("BombExplosion", 0, 0, e =>
 		{

@@ -86,7 +86,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void fromTheLooseMenuALaserAndAFighterAreUnlockedTheLaserSoldBackAndTheRestartPlaysWithTheFighter()
+	public void fromTheLooseMenuALaserAndAFighterAreUnlockedTheLaserSoldBackAndTheRestartPlaysWithTheFighterAndItsUpgrade()
 	{
 		Controller controller = Level.start(1, 1, p => p.upgradePoints = 400);
 		Level.frames(30);
@@ -109,14 +109,19 @@ public class ShopTests
 		Assert.Equal(WeaponState.UNLOCKED, profile.avexState);
 		Assert.Equal(100, profile.upgradePoints);
 		Assert.Contains("shop WEAPON_SELECT fighter Avex241", Host.command("show"));
+		click("-12 -6");                        // Avex's bullet: the warhead for 80
+		click("-6 5");
+		Assert.Equal(WeaponLevel.UPGRADE_1, profile.avexBulletDamageLevel);
 
-		input("key Escape");                    // back to the fighters, back again leaves
+		input("key Escape");                    // back to the weapons, the fighters, then leaves
+		input("key Escape");
 		input("key Escape");
 		Assert.Null(find<TotalUpgradeMenu>());
 		Assert.Contains("state FIGHTER_DIED", Host.command("show"));
 		click("0 6");                           // restart: the level starts with Avex
 		Level.frames(30);
 		Assert.Equal(FighterType.Avex241, controller.getFighterInfo().type);
+		Assert.Equal(15, controller.getFighterInfo().getBulletDamage());
 	}
 
 	[Fact]
