@@ -61,9 +61,9 @@ public class StartMenuTests
 		click("-12 -17");
 		Host.command("click 0 8");
 		Host.command("frames 2");
-		Host.command("click 0 3");
+		Host.command("click -12 -17");
 		Host.command("frames 1");
-		// The second click came within 0.7 s of the first: still the levels menu.
+		// The levels menu's back came within 0.7 s of the first click: still the levels menu.
 		Assert.NotNull(find<LevelsMenu>());
 		Host.command("key Escape");
 		Host.command("frames 25");
