@@ -98,15 +98,6 @@ public static class Build
 		return new AnimationClip { name = name, length = length };
 	}
 
-	/// <summary>An Animation on go holding the clips under their names.</summary>
-	public static Animation animation(GameObject go, params AnimationClip[] clips)
-	{
-		Animation animation = add<Animation>(go);
-		foreach (AnimationClip c in clips)
-			animation.AddClip(c, c.name);
-		return animation;
-	}
-
 	/// <summary>A child holding a silent AudioSource (it records whether it plays).</summary>
 	public static AudioSource audio(GameObject parent, string name)
 	{

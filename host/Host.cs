@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using UnityEngine;
 
 public static class Host
@@ -40,17 +39,6 @@ public static class Host
 		Engine.reset();
 		done = false;
 		Scenes.boot(Array.IndexOf(options, "--mobile") >= 0);
-	}
-
-	/// <summary>start(options), then each line as a command; what they printed.</summary>
-	public static string run(string[] options, params string[] lines)
-	{
-		start(options);
-		StringBuilder printed = new StringBuilder();
-		foreach (string line in lines)
-			if (!done)
-				printed.Append(command(line));
-		return printed.ToString();
 	}
 
 	/// <summary>Runs one command line and returns what it printed.</summary>

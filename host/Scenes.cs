@@ -54,19 +54,18 @@ public static class Scenes
 	}
 
 	/// <summary>The camera tagged "MainCamera": orthographic, with the GameCameraComponent.</summary>
-	public static GameCameraComponent camera()
+	public static void camera()
 	{
 		GameObject go = Build.sceneObject("Camera");
 		go.tag = "MainCamera";
 		go.transform.position = new Vector3(0, 0, -150);
 		Build.add<Camera>(go, c => c.orthographicSize = 20);
-		GameCameraComponent component = Build.add<GameCameraComponent>(go, g =>
+		Build.add<GameCameraComponent>(go, g =>
 		{
 			g.designWidth = 26.757812f;
 			g.designFontScreenWidth = 768;
 		});
 		go.SetActive(true);
-		return component;
 	}
 
 	/// <summary>What the code loads by path: loading screen, world backgrounds and music.</summary>
