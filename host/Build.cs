@@ -70,6 +70,15 @@ public static class Build
 			}
 	}
 
+	/// <summary>A child at x, y holding a text: a GUIText whose size FontSizeUpdater fits to the screen.</summary>
+	public static GameObject text(GameObject parent, string name, float x = 0, float y = 0)
+	{
+		GameObject go = child(parent, name, x, y);
+		add<GUIText>(go, t => t.fontSize = 20);
+		add<FontSizeUpdater>(go);
+		return go;
+	}
+
 	/// <summary>A child with a rectangular LocalAreaInfo of w x h world units centred at x, y.</summary>
 	public static LocalAreaInfo area(GameObject parent, string name, float x, float y, float w, float h)
 	{

@@ -38,21 +38,13 @@ public static class LevelMenus
 				LocalAreaInfo help = Build.area(go, "Help", 0, 0, 3, 3);
 				p.help = help.gameObject;
 				areas.Add(help);
-				GameObject screen = text(go, "HelpScreen");
+				GameObject screen = Build.text(go, "HelpScreen");
 				screen.SetActive(false);
 				m.helpScreenObjects = new[] { screen };
 			}
 			m.areas = areas.ToArray();
 			set?.Invoke(m, go);
 		});
-		return go;
-	}
-
-	static GameObject text(GameObject parent, string name)
-	{
-		GameObject go = Build.child(parent, name);
-		Build.add<GUIText>(go, t => t.fontSize = 20);
-		Build.add<FontSizeUpdater>(go);
 		return go;
 	}
 
@@ -116,16 +108,16 @@ public static class LevelMenus
 		// point at the pause button, the life and energy bar, the fighter stands and the weapons.
 		Resources.register(HELP_MENU, menu<HelpMenu>("HelpMenu", (m, go) =>
 		{
-			m.pauseHelp = text(go, "PauseHelp").transform;
-			m.vitalsHelp = text(go, "VitalsHelp").transform;
-			m.fighter1Stand = text(go, "Fighter1Stand").transform;
-			m.fighter2Stand = text(go, "Fighter2Stand").transform;
-			m.fighter3Stand = text(go, "Fighter3Stand").transform;
-			m.fighter4Stand = text(go, "Fighter4Stand").transform;
-			m.weapon1Position = text(go, "Weapon1Position").transform;
-			m.weapon2Position = text(go, "Weapon2Position").transform;
-			m.weapon3Position = text(go, "Weapon3Position").transform;
-			m.weapon4Position = text(go, "Weapon4Position").transform;
+			m.pauseHelp = Build.text(go, "PauseHelp").transform;
+			m.vitalsHelp = Build.text(go, "VitalsHelp").transform;
+			m.fighter1Stand = Build.text(go, "Fighter1Stand").transform;
+			m.fighter2Stand = Build.text(go, "Fighter2Stand").transform;
+			m.fighter3Stand = Build.text(go, "Fighter3Stand").transform;
+			m.fighter4Stand = Build.text(go, "Fighter4Stand").transform;
+			m.weapon1Position = Build.text(go, "Weapon1Position").transform;
+			m.weapon2Position = Build.text(go, "Weapon2Position").transform;
+			m.weapon3Position = Build.text(go, "Weapon3Position").transform;
+			m.weapon4Position = Build.text(go, "Weapon4Position").transform;
 		}));
 		return data;
 	}

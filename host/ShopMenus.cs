@@ -42,9 +42,7 @@ public static class ShopMenus
 		LocalAreaInfo[] areas = new LocalAreaInfo[names.Length];
 		for (int i = 0; i < areas.Length; i++)
 			areas[i] = Build.area(go, names[i], x[i], y, 5, 1.8f);
-		GameObject help = Build.child(go, "HelpScreen");
-		Build.add<GUIText>(help, t => t.fontSize = 20);
-		Build.add<FontSizeUpdater>(help);
+		GameObject help = Build.text(go, "HelpScreen");
 		Build.add<T>(go, m =>
 		{
 			m.areas = areas;

@@ -62,14 +62,6 @@ public static class StartMenuScene
 		return Build.area(menu, "Help", 0, 0, 4, 3);
 	}
 
-	/// <summary>A GUIText whose size FontSizeUpdater fits to the screen.</summary>
-	static GameObject text(GameObject go)
-	{
-		Build.add<GUIText>(go, t => t.fontSize = 20);
-		Build.add<FontSizeUpdater>(go);
-		return go;
-	}
-
 	static GameObject playMenu()
 	{
 		GameObject p = Build.prefab("PlayMenu");
@@ -107,7 +99,7 @@ public static class StartMenuScene
 		LocalAreaInfo helpButton = help(p, m);
 		m.help = helpButton.gameObject;
 		m.areas = new[] { back(p, m), helpButton };
-		text(Build.child(p, "Names"));
+		Build.text(p, "Names");
 		return p;
 	}
 
@@ -184,7 +176,7 @@ public static class StartMenuScene
 		m.areas = new[] { Build.area(p, "Skip", 0, 0, 6, 3) };
 		m.skipButton = m.areas[0].transform;
 		m.skipButtonPosition = Build.position(ControlLocation.BOTTOM_CENTER, 0, 3);
-		m.storyText = Build.add<StoryText>(text(Build.child(p, "StoryText", 0, -20)), t => t.speed = 0.5f);
+		m.storyText = Build.add<StoryText>(Build.text(p, "StoryText", 0, -20), t => t.speed = 0.5f);
 		return p;
 	}
 
