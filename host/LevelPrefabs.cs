@@ -49,10 +49,10 @@ public static class LevelPrefabs
 		return configs;
 	}
 
-	/// <summary>A HUD control: an InfoComponent with a LocalAreaInfo of 3 x 3 on the object itself.</summary>
-	static GameObject control(string name)
+	/// <summary>A HUD control: an InfoComponent of type T with a LocalAreaInfo of 3 x 3 on the object itself.</summary>
+	static GameObject control<T>(string name, Action<T> set = null) where T : InfoComponent
 	{
-		GameObject go = info<InfoComponent>(name, 0, 0);
+		GameObject go = info(name, 0, 0, set);
 		Build.add<LocalAreaInfo>(go, a =>
 		{
 			a.type = AreaType.RECTANGLE;
@@ -62,23 +62,18 @@ public static class LevelPrefabs
 		return go;
 	}
 
+	static GameObject control(string name)
+	{
+		return control<InfoComponent>(name);
+	}
+
 	static GameObject fighterStand(string name)
 	{
-		GameObject go = prefab(name);
-		GameObject selected = Build.child(go, "Selected");
-		GameObject disabled = Build.child(go, "Disabled");
-		Build.add<FighterStandInfo>(go, s =>
+		return control<FighterStandInfo>(name, s =>
 		{
-			s.selected = selected;
-			s.disabled = disabled;
+			s.selected = Build.child(s.gameObject, "Selected");
+			s.disabled = Build.child(s.gameObject, "Disabled");
 		});
-		Build.add<LocalAreaInfo>(go, a =>
-		{
-			a.type = AreaType.RECTANGLE;
-			a.width = 3;
-			a.height = 3;
-		});
-		return go;
 	}
 
 	/// <summary>
