@@ -48,7 +48,7 @@ namespace UnityEngine
 		[NonSerialized] public float time;
 		[NonSerialized] public bool enabled;
 
-		public float length { get { return clip ? clip.length : 0; } }
+		internal float length { get { return clip ? clip.length : 0; } }
 	}
 
 	/// <summary>Its clips by name; foreach gives their AnimationStates.</summary>

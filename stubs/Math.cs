@@ -101,12 +101,10 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
-		public static Quaternion Euler(float x, float y, float z)
+		public static Quaternion Euler(Vector3 e)
 		{
-			return axis(0, 1, 0, y) * axis(1, 0, 0, x) * axis(0, 0, 1, z);
+			return axis(0, 1, 0, e.y) * axis(1, 0, 0, e.x) * axis(0, 0, 1, e.z);
 		}
-
-		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
 
 		static Quaternion axis(float ax, float ay, float az, float degrees)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for Unity's AudioSource, ParticleSystem, Renderer, TrailRenderer, GUIText and Collider
-// for this project. There is no sound or picture: each part only records its state (an
-// AudioSource whether it plays). A Collider is a box of `size` world units (not scaled by the
+// for this project. There is no sound or picture: each part only records the state that is read
+// back (an AudioSource whether it plays). A Collider is a box of `size` world units (not scaled by the
 // transform, not rotated) centred on its object's position; see Engine.frame for triggers.
 namespace UnityEngine
 {
@@ -15,16 +15,11 @@ namespace UnityEngine
 		public void Pause() { playing = false; }
 	}
 
+	/// <summary>There are no particles to show, start, stop or move.</summary>
 	public sealed class ParticleSystem : Component
 	{
-		bool playing;
-
-		public bool isPlaying { get { return playing; } }
-
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
-
-		/// <summary>Advances the particles by t seconds: there are none to move.</summary>
+		public void Play() { }
+		public void Stop() { }
 		public void Simulate(float t, bool withChildren, bool restart) { }
 	}
 
