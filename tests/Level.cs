@@ -63,6 +63,12 @@ static class Level
 		return (T[])Object.FindObjectsOfType(typeof(T));
 	}
 
+	/// <summary>The first active object of the type, or null.</summary>
+	public static T find<T>() where T : Object
+	{
+		return (T)Object.FindObjectOfType(typeof(T));
+	}
+
 	public static GameObject find(string name)
 	{
 		return System.Array.Find(all<InfoComponent>(), i => i.name == name + "(Clone)")?.gameObject;

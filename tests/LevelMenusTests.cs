@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Level;
 
 /// <summary>
 /// Jobs 16 to 18: the end of a level, losing, pause, help and the exit check, through the level
@@ -8,11 +9,6 @@ using Xunit;
 [Collection("Engine")]
 public class LevelMenusTests
 {
-	static T find<T>() where T : Object
-	{
-		return (T)Object.FindObjectOfType(typeof(T));
-	}
-
 	/// <summary>Presses at the world point (click, or touch on MOBILE), then lets the menus' 0.7 s input delay pass.</summary>
 	static void press(string point, string how = "click")
 	{

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Level;
 
 /// <summary>
 /// Jobs 19 and 20: the upgrade shop as the host builds it, used with clicks and keys as a player
@@ -19,11 +20,6 @@ public class ShopTests
 	static void click(string point)
 	{
 		input("click " + point);
-	}
-
-	static T find<T>() where T : Object
-	{
-		return (T)Object.FindObjectOfType(typeof(T));
 	}
 
 	static ProfileData profile { get { return find<AppController>().getProfileData(); } }

@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 /// <summary>
 /// Jobs 2 to 9: the start, the main menu scene and the world story, played through the host as a
@@ -28,11 +29,6 @@ public class StartMenuTests
 	{
 		Host.command("click " + point);
 		Host.command("frames 25");
-	}
-
-	static T find<T>() where T : Object
-	{
-		return (T)Object.FindObjectOfType(typeof(T));
 	}
 
 	static AppController app { get { return find<AppController>(); } }
