@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Xml;
 using UnityEngine;
 
@@ -75,14 +76,10 @@ public class SequenceXmlReader
 		{
 			XmlElement element = node as XmlElement;
 			SequenceInfo info = (element == null || element.Name == "template") ? null : readSequenceInfo(element);
-			if (info == null)
-				continue;
-			int i = infos.Count;
-			while (i > 0 && infos[i - 1].startTime > info.startTime)
-				i--;
-			infos.Insert(i, info);
+			if (info != null)
+				infos.Add(info);
 		}
-		foreach (SequenceInfo info in infos)
+		foreach (SequenceInfo info in infos.OrderBy(i => i.startTime))
 			sequenceInfos.Add(info);
 	}
 
