@@ -49,14 +49,9 @@ public class InfoComponent : MonoBehaviour
 	public virtual void destroy()
 	{
 		if (poolComponent)
-		{
 			poolComponent.free(gameObject);
-		}
 		else
-		{
-			clean();
-			Destroy(gameObject);
-		}
+			destroyImmediate();
 	}
 
 	/// <summary>
