@@ -106,4 +106,36 @@ public class WeaponTests
 		Assert.Single(Level.all<TreasureInfo>());
 		Assert.Single(Array.FindAll(Level.all<InfoComponent>(), i => i.name == "AlienExplosion(Clone)"));
 	}
+	[Fact]
+	public void theAliensShotsHurtTheFighter()
+	{
+		// World 1 level 1: the fighter goes under the first bullet an Alfa fires.
+		Level.start(1, 1);
+		Level.command("mouse", -6, -10);
+		AlienBulletInfo bullet = null;
+		for (int i = 0; i < 120 && !bullet; i++)
+		{
+			Level.frames(1);
+			bullet = Array.Find(Level.all<AlienBulletInfo>(), b => true);
+		}
+		Level.command("mouse", bullet.transform.position.x, -10);
+		Level.frames(60);
+		Assert.Equal(90, Level.fighter.getLife());
+
+		// World 4 level 10: the fighter stays put; two pairs of Spidera's guided bullets (15 each),
+		// then Quena's seekers kill it.
+		Level.start(4, 10);
+		Level.command("mouse", 0, -10);
+		Level.frames(210);
+		Assert.Equal(40, Level.fighter.getLife());
+		Assert.Empty(Level.all<AlienSeekerWeaponInfo>());
+		bool seekers = false;
+		for (int i = 0; i < 300 && Level.fighter; i++)
+		{
+			seekers |= Level.all<AlienSeekerWeaponInfo>().Length > 0;
+			Level.frames(1);
+		}
+		Assert.Null(Level.fighter);
+		Assert.True(seekers);
+	}
 }
