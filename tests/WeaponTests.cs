@@ -107,7 +107,7 @@ public class WeaponTests
 		Assert.Single(Array.FindAll(Level.all<InfoComponent>(), i => i.name == "AlienExplosion(Clone)"));
 	}
 	[Fact]
-	public void theAliensShotsHurtTheFighter()
+	public void theAliensShotsHurtTheFighterAndItsLifeBarShowsIt()
 	{
 		// World 1 level 1: the fighter goes under the first bullet an Alfa fires.
 		Level.start(1, 1);
@@ -121,6 +121,7 @@ public class WeaponTests
 		Level.command("mouse", bullet.transform.position.x, -10);
 		Level.frames(60);
 		Assert.Equal(90, Level.fighter.getLife());
+		Assert.Equal(0.9f, Level.find("LifeAndEnergyBar").GetComponent<VitalsInfo>().lifeBar.localScale.x, 3);
 
 		// World 4 level 10: the fighter stays put; two pairs of Spidera's guided bullets (15 each),
 		// then Quena's seekers kill it.
