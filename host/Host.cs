@@ -4,7 +4,7 @@
 //   frames N    runs N frames
 //   click X Y   the mouse at world point X,Y (through Camera.main), its button down on the next frame
 //   mouse X Y   the mouse at world point X,Y
-//   touch X Y   a touch that begins at world point X,Y on the next frame
+//   touch X Y   a tap: a touch begins at world point X,Y on the next frame and ends there on the frame after
 //   key NAME    the KeyCode NAME (A, Escape, ...) released on the next frame
 //   show        prints the scene (see show)
 //   quit        ends the run; Application.Quit does too

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Input, Screen and Camera for this project. The host feeds input between
-// frames with Input.setMousePosition, pressMouseButton, releaseKey and addTouch; a press, a key
-// release and touches hold for the next frame only. Positions are screen pixels, (0, 0) at the
+// frames with Input.setMousePosition, pressMouseButton, releaseKey and addTouch; a press and a key
+// release hold for the next frame only, and a touch is a tap: it begins on the next frame and ends
+// there on the frame after. Positions are screen pixels, (0, 0) at the
 // bottom left of a Screen.width x Screen.height screen (1024 x 768 unless the host sets them).
 using System.Collections.Generic;
 
@@ -36,19 +37,22 @@ namespace UnityEngine
 		public static void pressMouseButton() { mouseDown = true; }
 		/// <summary>The key is released on the next frame.</summary>
 		public static void releaseKey(KeyCode key) { keysUp.Add(key); }
-		/// <summary>A touch of the next frame.</summary>
+		/// <summary>A touch that begins on the next frame; it ends (TouchPhase.Ended) on the frame after.</summary>
 		public static void addTouch(Touch touch) { frameTouches.Add(touch); }
 
 		internal static void endFrame()
 		{
 			keysUp.Clear();
-			frameTouches.Clear();
+			frameTouches.RemoveAll(t => t.phase == TouchPhase.Ended);
+			for (int i = 0; i < frameTouches.Count; i++)
+				frameTouches[i] = new Touch { fingerId = frameTouches[i].fingerId, phase = TouchPhase.Ended, position = frameTouches[i].position };
 			mouseDown = false;
 		}
 
 		internal static void reset()
 		{
 			endFrame();
+			frameTouches.Clear();
 			mousePosition = Vector3.zero;
 		}
 	}

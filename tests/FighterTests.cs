@@ -24,6 +24,10 @@ public class FighterTests
 		Level.frames(30);
 		// Above the finger by verticalLimitOffset and the finger offset (3); the mouse is not read.
 		Assert.Equal(new Vector3(5, -5, 0), Level.fighter.transform.position, new Near());
+		// The finger lifted, so the next touch steers again.
+		Level.command("touch", -6, -12);
+		Level.frames(30);
+		Assert.Equal(new Vector3(-6, -7, 0), Level.fighter.transform.position, new Near());
 	}
 
 	[Fact]
