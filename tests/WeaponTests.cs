@@ -139,4 +139,31 @@ public class WeaponTests
 		Assert.Null(Level.fighter);
 		Assert.True(seekers);
 	}
+
+	[Fact]
+	public void aSeekerWhoseLifeRanOutHomesOnTheFighterWhenItIsFiredAgain()
+	{
+		// World 2 level 1: three Destrons hover and fire seekers. One runs out of life while the
+		// Destroyer flies; after the switch to the Vol the pool hands its object out again.
+		Level.start(2, 1, Level.unlocked);
+		Level.command("mouse", -14, -10);
+		AlienSeekerWeaponInfo spent = null;
+		for (int i = 0; i < 150 && !spent; i++)
+		{
+			Level.frames(1);
+			spent = Level.find<AlienSeekerWeaponInfo>();
+		}
+		// Its life runs out on the next frame.
+		spent.life = 0;
+		Level.frames(1);
+		Assert.False(spent.gameObject.activeInHierarchy);
+		Level.key("Q");
+		for (int i = 0; i < 300 && !spent.gameObject.activeInHierarchy; i++)
+			Level.frames(1);
+		Assert.Equal(FighterType.Vol105, Level.fighter.type);
+		// It leaves the middle Destron straight down and turns towards the Vol on the left.
+		float x = spent.transform.position.x;
+		Level.frames(15);
+		Assert.True(spent.transform.position.x < x - 0.5f);
+	}
 }

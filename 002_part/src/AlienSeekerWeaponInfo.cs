@@ -77,6 +77,7 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 			}
 			
 			this.destroy();
+			return;
 		}
 		
 		float x1;
