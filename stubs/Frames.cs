@@ -1,7 +1,7 @@
 // Stand-in for Unity's player loop (Time, coroutines, script messages, trigger checks) for this
 // project. The host drives it:
 //   Engine.frame(seconds)  runs one frame: Time advances; Start (once, before the first Update)
-//                          and Update on every enabled MonoBehaviour of an active scene object;
+//                          and Update on every MonoBehaviour of an active scene object;
 //                          coroutines; animations advance; LateUpdate; OnTriggerEnter for colliders
 //                          that began to overlap; pending Destroy calls; a pending LoadLevel;
 //                          one-frame input is cleared.
@@ -52,8 +52,7 @@ namespace UnityEngine
 			}
 			coroutines.RemoveAll(c => c.done);
 			foreach (Animation a in Object.FindObjectsOfType(typeof(Animation)))
-				if (a.enabled)
-					a.advance(Time.deltaTime);
+				a.advance(Time.deltaTime);
 			foreach (MonoBehaviour b in scripts)
 				if (b.started && runs(b))
 					send(b, "LateUpdate");
@@ -84,7 +83,7 @@ namespace UnityEngine
 			Application.reset();
 		}
 
-		static bool runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
+		static bool runs(MonoBehaviour b) { return b && b.gameObject.activeInHierarchy; }
 
 		/// <summary>Awake, once, for a script of an active scene object.</summary>
 		internal static void awake(Component c)

@@ -77,7 +77,7 @@ namespace UnityEngine
 			get
 			{
 				foreach (Camera c in FindObjectsOfType(typeof(Camera)))
-					if (c.enabled && c.gameObject.tag == "MainCamera")
+					if (c.gameObject.tag == "MainCamera")
 						return c;
 				return null;
 			}

@@ -9,7 +9,7 @@
 //   Application.LoadLevel(n): at the end of the frame every scene object not kept by
 //     DontDestroyOnLoad goes, loadedLevel becomes n and the host's sceneLoader(n) builds the scene.
 //     Application.Quit sets isQuit.
-//   Debug.Log writes to standard error when the environment variable UNITY_LOG is set.
+//   Debug.Log writes to standard error, as Unity writes its log.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -148,8 +148,7 @@ namespace UnityEngine
 	{
 		public static void Log(object message)
 		{
-			if (Environment.GetEnvironmentVariable("UNITY_LOG") != null)
-				Console.Error.WriteLine(message);
+			Console.Error.WriteLine(message);
 		}
 	}
 }

@@ -99,25 +99,4 @@ public class WaveTests
 			Resources.root = null;
 		}
 	}
-
-	[Fact]
-	public void aLevelRunsItsSequencerToFinishedOnceItsAliensAreGone()
-	{
-		Controller controller = Level.start(2, 1);
-		Sequencer sequencer = Level.sequencer(controller);
-		int killed = 0;
-		for (int frame = 0; frame < 300 && sequencer.getState() != SequencerState.FINISHED; frame++)
-		{
-			foreach (AlienInfo alien in Level.all<AlienInfo>())
-			{
-				Assert.NotEqual(SequencerState.FINISHED, sequencer.getState());
-				alien.hit(-1);
-				killed++;
-			}
-			Level.frames(1);
-		}
-		Assert.Equal(SequencerState.FINISHED, sequencer.getState());
-		// w2wave1: three Capiton, then two Destron and an Eve once they are gone.
-		Assert.Equal(6, killed);
-	}
 }

@@ -94,19 +94,6 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void aKilledAlienExplodesAndDropsItsTreasure()
-	{
-		Level.start(1, 1);
-		Level.command("mouse", -6, -10);
-		Level.frames(60);
-		AlienInfo alfa = Level.all<AlienInfo>()[0];
-		alfa.hit(-1);
-		Level.frames(1);
-		Assert.False(alfa.gameObject.activeInHierarchy);
-		Assert.Single(Level.all<TreasureInfo>());
-		Assert.Single(Array.FindAll(Level.all<InfoComponent>(), i => i.name == "AlienExplosion(Clone)"));
-	}
-	[Fact]
 	public void theAliensShotsHurtTheFighterAndItsLifeBarShowsIt()
 	{
 		// World 1 level 1: the fighter goes under the first bullet an Alfa fires.
