@@ -82,7 +82,13 @@ public static class Build
 	/// <summary>A child with a rectangular LocalAreaInfo of w x h world units centred at x, y.</summary>
 	public static LocalAreaInfo area(GameObject parent, string name, float x, float y, float w, float h)
 	{
-		return add<LocalAreaInfo>(child(parent, name, x, y), a =>
+		return rectangle(child(parent, name, x, y), w, h);
+	}
+
+	/// <summary>A rectangular LocalAreaInfo of w x h world units on the object itself.</summary>
+	public static LocalAreaInfo rectangle(GameObject go, float w, float h)
+	{
+		return add<LocalAreaInfo>(go, a =>
 		{
 			a.type = AreaType.RECTANGLE;
 			a.width = w;

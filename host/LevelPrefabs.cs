@@ -53,12 +53,7 @@ public static class LevelPrefabs
 	static GameObject control<T>(string name, Action<T> set = null) where T : InfoComponent
 	{
 		GameObject go = info(name, 0, 0, set);
-		Build.add<LocalAreaInfo>(go, a =>
-		{
-			a.type = AreaType.RECTANGLE;
-			a.width = 3;
-			a.height = 3;
-		});
+		Build.rectangle(go, 3, 3);
 		return go;
 	}
 
