@@ -85,7 +85,7 @@ public class CompositeTests
 	}
 
 	[Fact]
-	public void aMirroredEntryCornerFlipsAcrossEachAxisAsked()
+	public void aMirroredEntryCornerFlipsAndAPartsTurnReversesAcrossEachAxisAsked()
 	{
 		BuildingConfig building = new BuildingConfig { buildStartLocation = BuildStartLocation.TOP_RIGHT };
 		building.mirrorX();
@@ -94,5 +94,10 @@ public class CompositeTests
 		Assert.Equal(BuildStartLocation.BUTTOM_LEFT, building.buildStartLocation);
 		building.mirrorXY();
 		Assert.Equal(BuildStartLocation.TOP_RIGHT, building.buildStartLocation);
+
+		// A part turning 0 to 90 degrees turns 0 to -90 once mirrored across the x axis.
+		ChildPropertyAnimation turn = new ChildPropertyAnimation { property = ChildProperty.ROTATION, animationCurve = new AnimationCurve(new Keyframe { time = 0 }, new Keyframe { time = 1, value = 90 }) };
+		turn.mirrorX();
+		Assert.Equal(-90, turn.animationCurve.Evaluate(1), 3);
 	}
 }

@@ -36,6 +36,17 @@ public class PowerUpTests
 		Assert.Null(Level.find("RocketRainStand"));
 		Level.frames(10);
 		Assert.NotEmpty(Level.all<RocketRainInfo>());
+		// A rocket that hit fades out; its life running out meanwhile makes no second explosion.
+		RocketRainInfo hit = null;
+		for (int i = 0; i < 60 && !hit; i++)
+		{
+			Level.frames(1);
+			hit = Array.Find(Level.all<RocketRainInfo>(), r => !r.renderer.enabled);
+		}
+		int explosions = Array.FindAll(Level.all<InfoComponent>(), e => e.name == "Explosion(Clone)").Length;
+		hit.life = 0;
+		Level.frames(1);
+		Assert.Equal(explosions, Array.FindAll(Level.all<InfoComponent>(), e => e.name == "Explosion(Clone)").Length);
 		Level.frames(60);
 		Assert.False(Array.Exists(targets, a => a.gameObject.activeInHierarchy));
 

@@ -132,6 +132,7 @@ public class Sequencer
             var partialBlockedFinished = updateCurrentSequenceUnits(dt);
             if (partialBlockedFinished)
             {
+                updateState(SequencerState.RUNNING);
                 time += dt;
                 checkSequenceUnits();
             }

@@ -128,8 +128,10 @@ public class BezierCurveCalculator {
         data[newSize++] = data[i];
       }
     }
-    // Copies the final element, which the loop never reaches because it stops one short.
-    data[newSize++] = data[i];
+    // Copies the final element, which the loop never reaches because it stops one short, unless
+    // it was merged into the last pair.
+    if (i < current)
+      data[newSize++] = data[i];
     ta.setSize(current - removed);
   }
 }

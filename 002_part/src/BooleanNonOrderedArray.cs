@@ -162,6 +162,7 @@ public class BooleanNonOrderedArray
         else
         {
             ensureCapacity(index + 1);
+            System.Array.Clear(elementData, size, index - size);
             elementData[index] = element;
             size = index + 1;
         }

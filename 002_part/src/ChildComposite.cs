@@ -194,6 +194,7 @@ public class ChildComposite
 	{
 		this.child.clean();
 		this.child.setPoolComponent(null);
+		this.ready = false;
 	}
 	
 	

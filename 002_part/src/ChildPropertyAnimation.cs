@@ -41,10 +41,11 @@ public class ChildPropertyAnimation
 	
 	public virtual void mirrorX()
 	{
-		// Flipping across the x axis negates only Y curves; X and rotation stay.
+		// Flipping across the x axis negates Y and the rotation, since a mirrored part turns the
+		// other way; X stays.
 		ChildProperty childProperty = this.property;
 		
-		if(childProperty == ChildProperty.Y)
+		if(childProperty == ChildProperty.Y || childProperty == ChildProperty.ROTATION)
 		{
 			Keyframe key = new Keyframe();
 			Keyframe[] keys = this.animationCurve.keys;

@@ -75,11 +75,7 @@ public class CubicBezierCurve {
   public virtual float getPointY (float t) {
     return BezierCurveCalculator.cubicBezierPoint(p1.y, c1.y, c2.y, p2.y, t);
   }
-  /// <summary>
-  /// Vector2 is a struct, so the values written here go to a copy and the caller's argument is
-  /// unchanged.
-  /// </summary>
-  public virtual void fillPoint (Vector2 point, float t) {
+  public virtual void fillPoint (ref Vector2 point, float t) {
     point.x = BezierCurveCalculator.cubicBezierPoint(p1.x, c1.x, c2.x, p2.x, t);
     point.y = BezierCurveCalculator.cubicBezierPoint(p1.y, c1.y, c2.y, p2.y, t);
   }
@@ -95,10 +91,7 @@ public class CubicBezierCurve {
   public virtual float getTangentY (float t) {
     return BezierCurveCalculator.cubicBezierTangent(p1.y, c1.y, c2.y, p2.y, t);
   }
-  /// <summary>
-  /// Same as fillPoint: the argument is a copy, so the caller sees no change.
-  /// </summary>
-  public virtual void fillTangent (Vector2 point, float t) {
+  public virtual void fillTangent (ref Vector2 point, float t) {
     point.x = BezierCurveCalculator.cubicBezierTangent(p1.x, c1.x, c2.x, p2.x, t);
     point.y = BezierCurveCalculator.cubicBezierTangent(p1.y, c1.y, c2.y, p2.y, t);
   }
@@ -182,7 +175,9 @@ public class CubicBezierCurve {
     cv.setCurve(this);
     float lastParam = 0;
     int i = 0;
-    for (i = 0; i < @params.Length && @params[i] > 0; i++) {
+    for (i = 0; i < @params.Length; i++) {
+      if (@params[i] <= 0)
+        continue;
       // Each split acts on the remaining tail, so the global parameter is rescaled into its local
       // 0..1 range, e.g. 0.5 after 0.25 becomes (0.5-0.25)/0.75 = 1/3.
       cv.splitCurve((@params[i] - lastParam) / (1 - lastParam), temp, cv);

@@ -52,6 +52,7 @@ public class FixedAliensContainer
     
     public virtual void  fix()
     {
+        if (this.alienElements == null) return;
         for(int i = 0; i < this.alienElements.Length; i++)
             this.alienElements[i].fix();
     }

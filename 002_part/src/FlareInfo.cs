@@ -67,7 +67,7 @@ public class FlareInfo : InfoComponent
 				activateDestroySequence();
 				
 			// A flare that leaves the screen also fades out.
-			if( controller != null && controller.checkCompletelyOutSideScreen( this ) )
+			else if( controller != null && controller.checkCompletelyOutSideScreen( this ) )
 				activateDestroySequence();
 		}
 	}

@@ -184,6 +184,7 @@ public class FloatNonOrderedArray
         else
         {
             ensureCapacity(index + 1);
+            System.Array.Clear(elementData, size, index - size);
             elementData[index] = element;
             size = index + 1;
         }
@@ -296,16 +297,16 @@ public class FloatNonOrderedArray
     /// </summary>
     public virtual void setSize(int newsize)
     {
+        ensureCapacity(newsize + 1);
         size = newsize;
-        ensureCapacity(size + 1);
     }
 
     /// <summary>
-    /// Array.Sort takes a start index and a length, so endIndex is passed as a count.
+    /// Sorts from startIndex up to, not including, endIndex.
     /// </summary>
     public virtual void sort(int startIndex, int endIndex)
     {
-        System.Array.Sort(elementData, startIndex, endIndex);
+        System.Array.Sort(elementData, startIndex, endIndex - startIndex);
     }
 
     public virtual void sort()

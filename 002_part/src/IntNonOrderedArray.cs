@@ -182,6 +182,7 @@ public class IntNonOrderedArray
         else
         {
             ensureCapacity(index + 1);
+            System.Array.Clear(elementData, size, index - size);
             elementData[index] = element;
             size = index + 1;
         }

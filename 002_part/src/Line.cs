@@ -61,10 +61,10 @@ public class Line
 		float res = endX * endX + endY * endY;
 		float tt = dist * dist / res;
 		
-		// A zero-length line gives 0 / 0 = NaN, treated as distance 0.
+		// A zero-length line gives 0 / 0 = NaN: the distance is then to its single point.
 		if (float.IsNaN(tt))
 		{
-			tt = 0;
+			tt = pointX * pointX + pointY * pointY;
 		}
 		else
 			if (float.IsInfinity(tt))

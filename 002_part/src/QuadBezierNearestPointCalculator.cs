@@ -56,7 +56,7 @@ public class QuadBezierNearestPointCalculator {
     yMin = Mathf.Min(y0, Mathf.Min(y1, y2));
     yMax = Mathf.Max(y0, Mathf.Max(y1, y2));
     float t = 0;
-    if (((xMin == x1) || (xMax == x1))) {
+    if (((xMin == x1) || (xMax == x1)) && (B.x != 0)) {
       // The extremum parameter is where the derivative A + tB is zero; it is then evaluated to
       // give the true coordinate bound.
       t = -A.x / B.x;
@@ -67,7 +67,7 @@ public class QuadBezierNearestPointCalculator {
         xMax = t;
       }
     }
-    if (((yMin == y1) || (yMax == y1))) {
+    if (((yMin == y1) || (yMax == y1)) && (B.y != 0)) {
       t = -A.y / B.y;
       t = ((((1 - t) * (1 - t)) * y0) + (((2 * t) * (1 - t)) * y1)) + ((t * t) * y2);
       if (yMin == y1) {

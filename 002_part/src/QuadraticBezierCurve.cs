@@ -48,11 +48,7 @@ public class QuadraticBezierCurve
         return BezierCurveCalculator.quadraticBezierPoint(p1.y, c.y, p2.y, t);
     }
 
-    /// <summary>
-    /// Vector2 is a struct, so the parameter is a copy and the values written here never reach the
-    /// caller's vector.
-    /// </summary>
-    public virtual void fillPoint(Vector2 point, float t)
+    public virtual void fillPoint(ref Vector2 point, float t)
     {
         point.x = BezierCurveCalculator.quadraticBezierPoint(p1.x, c.x, p2.x, t);
         point.y = BezierCurveCalculator.quadraticBezierPoint(p1.y, c.y, p2.y, t);
@@ -68,10 +64,7 @@ public class QuadraticBezierCurve
         return BezierCurveCalculator.quadraticBezierTangent(p1.y, c.y, p2.y, t);
     }
 
-    /// <summary>
-    /// Vector2 is a struct, so the tangent written into this copy is lost when the method returns.
-    /// </summary>
-    public virtual void fillTangent(Vector2 point, float t)
+    public virtual void fillTangent(ref Vector2 point, float t)
     {
         point.x = BezierCurveCalculator.quadraticBezierTangent(p1.x, c.x, p2.x, t);
         point.y = BezierCurveCalculator.quadraticBezierTangent(p1.y, c.y, p2.y, t);

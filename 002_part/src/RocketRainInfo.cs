@@ -85,9 +85,9 @@ public class RocketRainInfo : InfoComponent {
 		
 		//Controlamos la vida
 		life -= Time.deltaTime;
-		// The rocket can expire mid-flight; the explosion is placed at the rocket's x and y,
-		// keeping the prefab's own z.
-		if(life < 0){
+		// The rocket can expire mid-flight, unless it is already fading out; the explosion is
+		// placed at the rocket's x and y, keeping the prefab's own z.
+		if(life < 0 && !destroySequenceActivated){
 			if(weaponExplosion){
 				Transform explosion = (instantiate(weaponExplosion) as GameObject).transform;
 				Vector3 explosionPosition = explosion.position;
@@ -132,7 +132,7 @@ public class RocketRainInfo : InfoComponent {
 		if(controller != null){
 			// Leaving the screen starts the destroy sequence rather than destroying at once, so
 			// the smoke can fade.
-			if(controller.checkCompletelyOutSideScreen(this))
+			if(!destroySequenceActivated && controller.checkCompletelyOutSideScreen(this))
 				activateDestroySequence();
 		}
 	}

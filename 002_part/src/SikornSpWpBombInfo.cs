@@ -97,7 +97,7 @@ public class SikornSpWpBombInfo : InfoComponent
 			{
 				activateDestroySequence();
 			}
-			if( controller != null && controller.checkCompletelyOutSideScreen( this ) )
+			else if( controller != null && controller.checkCompletelyOutSideScreen( this ) )
 			{
 				activateDestroySequence();
 			}

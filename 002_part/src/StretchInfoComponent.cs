@@ -77,7 +77,7 @@ public class StretchInfoComponent : InfoComponent
 		initOriginalScales();
 		GameCameraComponent scriptObject = (GameCameraComponent) (UnityEngine.Object.FindObjectOfType(typeof(GameCameraComponent)));
 		
-		float widthMultiplier = scriptObject.getWidthMultiplier();
+		float widthMultiplier = scriptObject ? scriptObject.getWidthMultiplier() : 1;
 		// The cap applies only to enlarging; a multiplier below maxStretchFactor is used as is.
 		if (useMaxStretchFactor && !(widthMultiplier <= maxStretchFactor))
 		{
