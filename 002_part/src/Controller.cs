@@ -1560,9 +1560,10 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		int maxLife = fighterInfo.getMaxLife();
 		// Life is restored in steps of 20 every 0.1 s. Example: a gap of 55 adds 20, then 20, then
 		// the last 15 with no wait. The loop stops early if the fighter is destroyed or switched
-		// out, because fighterInfo is then null.
+		// out, because fighterInfo is then null or another ship.
+		FighterInfo fighter = fighterInfo;
 		int lifeToAdd = maxLife - life;
-		while(fighterInfo && lifeToAdd > 0)
+		while(fighterInfo && fighterInfo == fighter && lifeToAdd > 0)
 		{
 			if(lifeToAdd > 20)
 			{

@@ -1900,6 +1900,7 @@ public class ProfileData{
 		profileData.world = this.world;
 		profileData.wave = this.wave;
 		profileData.score = this.score;
+		profileData.hideParticles = this.hideParticles;
 		var i = 0;
 		for (var b = 1; b <= 4; b++){
 			for (i = 0; i < ProfileData.getNumberOfLevels(b); i++){

@@ -137,6 +137,8 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			spacecraftLockedMenu.displayHelp(display);
 		if (weaponLockedMenu)
 			weaponLockedMenu.displayHelp(display);
+		if (sellMenu)
+			sellMenu.displayHelp(display);
 		if (volWeaponsMenu)
 			volWeaponsMenu.displayHelp(display);
 		if (avexWeaponsMenu)
