@@ -79,7 +79,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		fightersMenu.init(this);
 		
 		pos = fightersMenu.transform.position;
-		pos.y = 0-5;
+		pos.y = -5;
 		fightersMenu.transform.position = pos;
 		fightersMenu.ledsOn(0);
 		
@@ -182,17 +182,17 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			profile.unlockFighter(selectedFighter, usedUpgradePoints);
 			
 			menuMoveInfos[0].menuInfo = this;
-			menuMoveInfos[0].deltaY = 0 - 5F;
+			menuMoveInfos[0].deltaY = -5F;
 			menuMoveInfos[0].time = 0.5F;
 			
 			menuMoveInfos[1].menuInfo = fightersMenu;
-			menuMoveInfos[1].deltaY = 0 - 5F;
+			menuMoveInfos[1].deltaY = -5F;
 			menuMoveInfos[1].time = 0.5F;
 			
 			// The weapon list slides 15 units while this menu and the fighters panel slide 5, so
 			// the list ends up further down than the rest.
 			menuMoveInfos[2].menuInfo = getWeaponSelectMenu();
-			menuMoveInfos[2].deltaY = 0 - 15F;
+			menuMoveInfos[2].deltaY = -15F;
 			menuMoveInfos[2].time = 0.5F;
 
 			yield return StartCoroutine(moveMenus(3));
@@ -218,19 +218,19 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			profile.unlockWeapon(selectedFighter, selectedWeapon, usedUpgradePoints);
 			
 			menuMoveInfos[0].menuInfo = this;
-			menuMoveInfos[0].deltaY = 0 - 5F;
+			menuMoveInfos[0].deltaY = -5F;
 			menuMoveInfos[0].time = 0.5F;
 			
 			menuMoveInfos[1].menuInfo = fightersMenu;
-			menuMoveInfos[1].deltaY = 0 - 5F;
+			menuMoveInfos[1].deltaY = -5F;
 			menuMoveInfos[1].time = 0.5F;
 			
 			menuMoveInfos[2].menuInfo = getWeaponSelectMenu();
-			menuMoveInfos[2].deltaY = 0 - 5F;
+			menuMoveInfos[2].deltaY = -5F;
 			menuMoveInfos[2].time = 0.5F;
 			
 			menuMoveInfos[3].menuInfo = weaponLockedMenu;
-			menuMoveInfos[3].deltaY = 0 - 10F;
+			menuMoveInfos[3].deltaY = -10F;
 			menuMoveInfos[3].time = 0.5F;
 			
 			yield return StartCoroutine(moveMenus(4));
@@ -270,21 +270,21 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		profile.lockFighter(selectedFighter, usedUpgradePoints);
 	
 		menuMoveInfos[0].menuInfo = this;
-		menuMoveInfos[0].deltaY = 0 - 10F;
+		menuMoveInfos[0].deltaY = -10F;
 		menuMoveInfos[0].time = 0.5F;
 		
 		menuMoveInfos[1].menuInfo = fightersMenu;
-		menuMoveInfos[1].deltaY = 0 - 10F;
+		menuMoveInfos[1].deltaY = -10F;
 		menuMoveInfos[1].time = 0.5F;
 		
 		((GeneralWeaponsMenu)(getWeaponSelectMenu())).ledsOn(0);
 		
 		menuMoveInfos[2].menuInfo = getWeaponSelectMenu();
-		menuMoveInfos[2].deltaY = 0 - 20F;
+		menuMoveInfos[2].deltaY = -20F;
 		menuMoveInfos[2].time = 0.5F;
 		
 		menuMoveInfos[3].menuInfo = sellMenu;
-		menuMoveInfos[3].deltaY = 0 - 10F;
+		menuMoveInfos[3].deltaY = -10F;
 		menuMoveInfos[3].time = 0.5F;
 
 		yield return StartCoroutine(moveMenus(4));
@@ -332,19 +332,19 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		else
 		{
 			menuMoveInfos[0].menuInfo = this;
-			menuMoveInfos[0].deltaY = 0 - 5F;
+			menuMoveInfos[0].deltaY = -5F;
 			menuMoveInfos[0].time = 0.5F;
 			
 			menuMoveInfos[1].menuInfo = fightersMenu;
-			menuMoveInfos[1].deltaY = 0 - 5F;
+			menuMoveInfos[1].deltaY = -5F;
 			menuMoveInfos[1].time = 0.5F;
 			
 			menuMoveInfos[2].menuInfo = getWeaponSelectMenu();
-			menuMoveInfos[2].deltaY = 0 - 5F;
+			menuMoveInfos[2].deltaY = -5F;
 			menuMoveInfos[2].time = 0.5F;
 			
 			menuMoveInfos[3].menuInfo = sellMenu;
-			menuMoveInfos[3].deltaY = 0 - 10F;
+			menuMoveInfos[3].deltaY = -10F;
 			menuMoveInfos[3].time = 0.5F;
 	
 			yield return StartCoroutine(moveMenus(4));
@@ -392,7 +392,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			lifeMenu.transform.position = pos;
 			
 			pos = energyMenu.transform.position;
-			pos.y = 0 - 10;
+			pos.y = -10;
 			energyMenu.transform.position = pos;
 		}
 		else
@@ -413,11 +413,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			warheadMenu.transform.position = pos;
 	
 			pos = propellantMenu.transform.position;
-			pos.y = 0 - 5;
+			pos.y = -5;
 			propellantMenu.transform.position = pos;
 	
 			pos = loadBoosterMenu.transform.position;
-			pos.y = 0 - 15;
+			pos.y = -15;
 			loadBoosterMenu.transform.position = pos;
 		}
 	}
@@ -453,7 +453,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			lifeMenu.transform.position = pos;
 			
 			pos = energyMenu.transform.position;
-			pos.y = 0 - 10;
+			pos.y = -10;
 			energyMenu.transform.position = pos;
 		}
 		else
@@ -472,11 +472,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			warheadMenu.transform.position = pos;
 	
 			pos = propellantMenu.transform.position;
-			pos.y = 0 - 5;
+			pos.y = -5;
 			propellantMenu.transform.position = pos;
 	
 			pos = loadBoosterMenu.transform.position;
-			pos.y = 0 - 15;
+			pos.y = -15;
 			loadBoosterMenu.transform.position = pos;
 		}
 	}
@@ -552,7 +552,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
 					
 					menuMoveInfos[0].menuInfo = this;
-					menuMoveInfos[0].deltaY = 0 - 5;
+					menuMoveInfos[0].deltaY = -5;
 					menuMoveInfos[0].time = 0.5F;
 	
 					
@@ -593,7 +593,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			case MenuState.WEAPON_LOCKED:
 			{
 				menuMoveInfos[0].menuInfo = this;
-				menuMoveInfos[0].deltaY = 0 - 5;
+				menuMoveInfos[0].deltaY = -5;
 				menuMoveInfos[0].time = 0.5F;
 				
 				
@@ -608,7 +608,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				
 
 				menuMoveInfos[3].menuInfo = weaponLockedMenu;
-				menuMoveInfos[3].deltaY = 0 - 10;
+				menuMoveInfos[3].deltaY = -10;
 				menuMoveInfos[3].time = 0.5F;
 				
 				
@@ -857,7 +857,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[2].menuInfo = weaponLockedMenu;
 						// -30 takes the locked panel from -15 down to -45, while the panels above
 						// move up out of view.
-						menuMoveInfos[2].deltaY = 30 - 60;
+						menuMoveInfos[2].deltaY = -30;
 						menuMoveInfos[2].time = 0.5F;
 
 						yield return StartCoroutine(moveMenus(3));
