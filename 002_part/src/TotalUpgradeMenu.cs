@@ -514,10 +514,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					
 					// Life starts off-screen at y=-25 and slides +25 to y=0. Energy starts at -35
 					// and ends at -10.
-					var v = lifeMenu.transform.position;
-					float h = -25;
-					v.y = h;
-					lifeMenu.transform.position = v;
+					var lifeMenuPosition = lifeMenu.transform.position;
+					lifeMenuPosition.y = -25;
+					lifeMenu.transform.position = lifeMenuPosition;
 					
 					
 					menuMoveInfos[2].menuInfo = lifeMenu;
@@ -525,10 +524,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					menuMoveInfos[2].time = 0.5F;
 		
 					
-					var v2 = energyMenu.transform.position;
-					float h2 = -35;
-					v2.y = h2;
-					energyMenu.transform.position = v2;
+					var energyMenuPosition = energyMenu.transform.position;
+					energyMenuPosition.y = -35;
+					energyMenu.transform.position = energyMenuPosition;
 					
 					
 					menuMoveInfos[3].menuInfo = energyMenu;
@@ -539,16 +537,14 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				}
 				else
 				{
-					var v = lifeMenu.transform.position;
-					float h = -25;
-					v.y = h;
-					lifeMenu.transform.position = v;
+					var lifeMenuPosition = lifeMenu.transform.position;
+					lifeMenuPosition.y = -25;
+					lifeMenu.transform.position = lifeMenuPosition;
 					
 					
-					var v2 = energyMenu.transform.position;
-					float h2 = -35;
-					v2.y = h2;
-					energyMenu.transform.position = v2;
+					var energyMenuPosition = energyMenu.transform.position;
+					energyMenuPosition.y = -35;
+					energyMenu.transform.position = energyMenuPosition;
 
 					
 					menuMoveInfos[0].menuInfo = this;
@@ -621,10 +617,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				initVitalsMenus();
 				
 				
-				var v = lifeMenu.transform.position;
-				float h = -25;
-				v.y = h;
-				lifeMenu.transform.position = v;
+				var lifeMenuPosition = lifeMenu.transform.position;
+				lifeMenuPosition.y = -25;
+				lifeMenu.transform.position = lifeMenuPosition;
 				
 				
 				menuMoveInfos[0].menuInfo = lifeMenu;
@@ -632,10 +627,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				menuMoveInfos[0].time = 0.5F;
 
 				
-				var v2 = energyMenu.transform.position;
-				float h2 = -35;
-				v2.y = h2;
-				energyMenu.transform.position = v2;
+				var energyMenuPosition = energyMenu.transform.position;
+				energyMenuPosition.y = -35;
+				energyMenu.transform.position = energyMenuPosition;
 				
 				
 				menuMoveInfos[1].menuInfo = energyMenu;
@@ -674,22 +668,19 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					// The parts start at -25, -35 and -45 and each slides +30, ending at 5, -5 and
 					// -15.
-					var v = warheadMenu.transform.position;
-					float h = -25;
-					v.y = h;
-					warheadMenu.transform.position = v;
+					var warheadMenuPosition = warheadMenu.transform.position;
+					warheadMenuPosition.y = -25;
+					warheadMenu.transform.position = warheadMenuPosition;
 					
 					
-					var v2 = propellantMenu.transform.position;
-					float h2 = -35;
-					v2.y = h2;
-					propellantMenu.transform.position = v2;
+					var propellantMenuPosition = propellantMenu.transform.position;
+					propellantMenuPosition.y = -35;
+					propellantMenu.transform.position = propellantMenuPosition;
 					
 					
-					var v3 = loadBoosterMenu.transform.position;
-					float h3 = -45;
-					v3.y = h3;
-					loadBoosterMenu.transform.position = v3;
+					var loadBoosterMenuPosition = loadBoosterMenu.transform.position;
+					loadBoosterMenuPosition.y = -45;
+					loadBoosterMenu.transform.position = loadBoosterMenuPosition;
 		
 					if (sellMenu == null)
 					{
@@ -761,10 +752,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						
 						
 						// The locked panel starts at y=-25 and slides +10, ending at y=-15.
-						var v = weaponLockedMenu.transform.position;
-						float h = -25;
-						v.y = h;
-						weaponLockedMenu.transform.position = v;
+						var weaponLockedMenuPosition = weaponLockedMenu.transform.position;
+						weaponLockedMenuPosition.y = -25;
+						weaponLockedMenu.transform.position = weaponLockedMenuPosition;
 
 
 						menuMoveInfos[3].menuInfo = weaponLockedMenu;
@@ -776,10 +766,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					else
 					{
-						var v = weaponLockedMenu.transform.position;
-						float h = -25;
-						v.y = h;
-						weaponLockedMenu.transform.position = v;
+						var weaponLockedMenuPosition = weaponLockedMenu.transform.position;
+						weaponLockedMenuPosition.y = -25;
+						weaponLockedMenu.transform.position = weaponLockedMenuPosition;
 						
 						
 						// The sell panel has to slide out and be destroyed before the locked panel
@@ -832,10 +821,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						initSelectedFighterWeaponMenus (weapon);
 						
 						
-						var v = weaponLockedMenu.transform.position;
-						float h = -25;
-						v.y = h;
-						weaponLockedMenu.transform.position = v;
+						var weaponLockedMenuPosition = weaponLockedMenu.transform.position;
+						weaponLockedMenuPosition.y = -25;
+						weaponLockedMenu.transform.position = weaponLockedMenuPosition;
 						
 						
 						menuMoveInfos[0].menuInfo = weaponLockedMenu;
@@ -868,22 +856,19 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						initSelectedFighterWeaponMenus (weapon);
 						
 						
-						var v = warheadMenu.transform.position;
-						float h = -25;
-						v.y = h;
-						warheadMenu.transform.position = v;
+						var warheadMenuPosition = warheadMenu.transform.position;
+						warheadMenuPosition.y = -25;
+						warheadMenu.transform.position = warheadMenuPosition;
 						
 						
-						var v2 = propellantMenu.transform.position;
-						float h2 = -35;
-						v2.y = h2;
-						propellantMenu.transform.position = v2;
+						var propellantMenuPosition = propellantMenu.transform.position;
+						propellantMenuPosition.y = -35;
+						propellantMenu.transform.position = propellantMenuPosition;
 	
 						
-						var v3 = loadBoosterMenu.transform.position;
-						float h3 = -45;
-						v3.y = h3;
-						loadBoosterMenu.transform.position = v3;
+						var loadBoosterMenuPosition = loadBoosterMenu.transform.position;
+						loadBoosterMenuPosition.y = -45;
+						loadBoosterMenu.transform.position = loadBoosterMenuPosition;
 		
 						menuMoveInfos[0].menuInfo = warheadMenu;
 						menuMoveInfos[0].deltaY = 30;
