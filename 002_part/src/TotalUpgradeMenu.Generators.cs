@@ -88,7 +88,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
                 this.menu.controller.playUpgradeEffect();
                 // The fighter-locked panel takes priority. If both locked panels exist, only the
                 // fighter is unlocked on this call.
-                if ((bool)this.menu.spacecraftLockedMenu)
+                if (this.menu.spacecraftLockedMenu)
                 {
                     this.menu.controller.setFighterUnlocked();
                     // Points are deducted before the slide starts, so the profile is already
@@ -111,7 +111,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
                     return this.Yield(2, this.menu.StartCoroutine_Auto(this.menu.moveMenus(3)));
                 }
 
-                if ((bool)this.menu.weaponLockedMenu)
+                if (this.menu.weaponLockedMenu)
                 {
                     // The weapon is unlocked for the currently selected fighter, not globally.
                     this.menu.profile.unlockWeapon(this.menu.selectedFighter, this.menu.selectedWeapon, this.usedUpgradePoints);
@@ -304,7 +304,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
                     // sell panel exists at a time.
                     this.menu.sellMenu.destroy();
                     this.menu.sellMenu = null;
-                    this.menu.sellMenu = (SellMenu)((InfoComponent)this.menu).instantiate(this.menu.sellMenuGO).GetComponent(typeof(SellMenu));
+                    this.menu.sellMenu = (SellMenu)this.menu.instantiate(this.menu.sellMenuGO).GetComponent(typeof(SellMenu));
                     this.menu.sellMenu.init(this.menu, this.sellData);
                     // The new panel is placed straight at y = -15, the height the old one
                     // occupied.
@@ -464,7 +464,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
                     this.menu.initVitalsMenus();
                     // UnityEngine.Object equality is used, so a destroyed sell panel also counts
                     // as absent.
-                    if (this.menu.sellMenu == (UnityEngine.Object)null)
+                    if (this.menu.sellMenu == null)
                     {
                         this.menu.menuMoveInfos[0].menuInfo = this.menu.fightersMenu;
                         this.menu.menuMoveInfos[0].deltaY = 10f;
@@ -746,7 +746,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
                         this.menu.loadBoosterMenu.transform.position = this.loadBoosterMenuPosition;
                         // Without a sell panel, the menu, fighters and weapon-select panels rise
                         // 5, 15 and 25 to make room.
-                        if (this.menu.sellMenu == (UnityEngine.Object)null)
+                        if (this.menu.sellMenu == null)
                         {
                             this.menu.menuMoveInfos[0].menuInfo = this.menu;
                             this.menu.menuMoveInfos[0].deltaY = 5f;
@@ -774,7 +774,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
                         return this.Yield(3, this.menu.StartCoroutine_Auto(this.menu.moveMenus(3)));
                     }
 
-                    if (this.menu.sellMenu == (UnityEngine.Object)null)
+                    if (this.menu.sellMenu == null)
                     {
                         this.menu.menuMoveInfos[0].menuInfo = this.menu;
                         this.menu.menuMoveInfos[0].deltaY = 5f;

@@ -34,7 +34,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					// The sell menu is only created when the fighter has something to sell; it
 					// also starts at y = -25 and slides up by 10.
-					sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+					sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 					sellMenu.init(this, fighterSellData);
 					
 					Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -106,7 +106,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 							menuMoveInfos[0].deltaY = 20.0f;
 							menuMoveInfos[0].time = 0.5f;
 														
-							sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+							sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 							sellMenu.init(this, fighterSellData);
 							
 							Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -158,7 +158,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 							menuMoveInfos[2].deltaY = 20.0f;
 							menuMoveInfos[2].time = 0.5f;
 							
-							sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+							sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 							sellMenu.init(this, fighterSellData);
 							
 							Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -223,7 +223,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[0].deltaY = 20.0f;
 						menuMoveInfos[0].time = 0.5f;
 						
-						sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+						sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 						sellMenu.init(this, fighterSellData);
 						
 						Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -387,7 +387,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					weaponLockedMenu.destroy();
 					weaponLockedMenu = null;
 				
-					sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+					sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 					sellMenu.init(this, fighterSellData);
 					
 					Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -497,7 +497,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[1].deltaY = -20.0f;
 						menuMoveInfos[1].time = 0.5f;								
 						
-						sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+						sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 						sellMenu.init(this, fighterSellData);
 						
 						Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -608,7 +608,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[2].deltaY = -15.0f;
 						menuMoveInfos[2].time = 0.5f;
 						
-						sellMenu = ((GameObject) instantiate(sellMenuGO)).GetComponent(typeof(SellMenu)) as SellMenu;
+						sellMenu = instantiate(sellMenuGO).GetComponent(typeof(SellMenu)) as SellMenu;
 						sellMenu.init(this, fighterSellData);
 						
 						Vector3 sellMenuPosition = sellMenu.transform.position;
@@ -732,7 +732,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		{
 			case FighterType.Vol105:
 			
-				volWeaponsMenu = ((GameObject) instantiate(volWeaponsMenuGO)).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
+				volWeaponsMenu = instantiate(volWeaponsMenuGO).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
 				volWeaponsMenu.init(this);
 				
 				menu = volWeaponsMenu;
@@ -745,14 +745,14 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				if(profile.avexState == WeaponState.LOCKED)
 				{
 					//Open Spacecraft Locked menu
-					spacecraftLockedMenu = ((GameObject) instantiate(spacecraftLockedMenuGO)).GetComponent(typeof(LockedMenu)) as LockedMenu;
+					spacecraftLockedMenu = instantiate(spacecraftLockedMenuGO).GetComponent(typeof(LockedMenu)) as LockedMenu;
 					spacecraftLockedMenu.init(this, controller.gameData.avexUpgradeData.fighterUnlock);
 					
 					menu = spacecraftLockedMenu;
 				}
 				else
 				{
-					avexWeaponsMenu = ((GameObject) instantiate(avexWeaponsMenuGO)).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
+					avexWeaponsMenu = instantiate(avexWeaponsMenuGO).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
 					avexWeaponsMenu.init(this);
 					
 					menu = avexWeaponsMenu;
@@ -763,14 +763,14 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				if(profile.sikornState == WeaponState.LOCKED)
 				{
 					//Open Spacecraft Locked menu
-					spacecraftLockedMenu = ((GameObject) instantiate(spacecraftLockedMenuGO)).GetComponent(typeof(LockedMenu)) as LockedMenu;
+					spacecraftLockedMenu = instantiate(spacecraftLockedMenuGO).GetComponent(typeof(LockedMenu)) as LockedMenu;
 					spacecraftLockedMenu.init(this, controller.gameData.sikornUpgradeData.fighterUnlock);
 					
 					menu = spacecraftLockedMenu;
 				}
 				else
 				{
-					sikornWeaponsMenu = ((GameObject) instantiate(sikornWeaponsMenuGO)).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
+					sikornWeaponsMenu = instantiate(sikornWeaponsMenuGO).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
 					sikornWeaponsMenu.init(this);
 					
 					menu = sikornWeaponsMenu;
@@ -781,14 +781,14 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				if(profile.destroyerState == WeaponState.LOCKED)
 				{
 					//Open Spacecraft Locked menu
-					spacecraftLockedMenu = ((GameObject) instantiate(spacecraftLockedMenuGO)).GetComponent(typeof(LockedMenu)) as LockedMenu;
+					spacecraftLockedMenu = instantiate(spacecraftLockedMenuGO).GetComponent(typeof(LockedMenu)) as LockedMenu;
 					spacecraftLockedMenu.init(this, controller.gameData.destroyerUpgradeData.fighterUnlock);
 					
 					menu = spacecraftLockedMenu;
 				}
 				else
 				{
-					destroyerWeaponsMenu = ((GameObject) instantiate(destroyerWeaponsMenuGO)).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
+					destroyerWeaponsMenu = instantiate(destroyerWeaponsMenuGO).GetComponent(typeof(GeneralWeaponsMenu)) as GeneralWeaponsMenu;
 					destroyerWeaponsMenu.init(this);
 					
 					menu = destroyerWeaponsMenu;

@@ -10,7 +10,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// </summary>
 	public IEnumerator selectFighter(FighterType fighterType)
 	{
-		if ((bool)helpDisplayed)
+		if (helpDisplayed)
 		{
 			displayHelp(false);
 		}
@@ -98,7 +98,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					// The old weapon menus are removed only after their slide-out finishes, so
 					// they stay visible during the animation.
 					cleanWeaponSelectMenus();
-					if ((bool)sellMenu)
+					if (sellMenu)
 					{
 						sellMenu.destroy();
 						sellMenu = null;
@@ -263,7 +263,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// </summary>
 	public IEnumerator selectWeaponSelectMenu()
 	{
-		if ((bool)helpDisplayed)
+		if (helpDisplayed)
 		{
 			displayHelp(false);
 		}
@@ -289,7 +289,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				menuMoveInfos[1].deltaY = -5f;
 				menuMoveInfos[1].time = 0.5f;
 				GeneralWeaponsMenu weaponsMenu = getWeaponSelectMenu() as GeneralWeaponsMenu;
-				if ((bool)weaponsMenu)
+				if (weaponsMenu)
 				{
 					// The LED reset is skipped when the weapon menu is not a GeneralWeaponsMenu.
 					// The casts in later branches assume it always is one.

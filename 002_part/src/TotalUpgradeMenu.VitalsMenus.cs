@@ -11,8 +11,8 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	{
 		// Both panels are created before the switch. If selectedFighter matches no case, they
 		// still exist but init is never called on them.
-		lifeMenu = instantiate(lifeMenuGO).GetComponent<UpgradeMenu>() as UpgradeMenu;
-		energyMenu = instantiate(energyMenuGO).GetComponent<UpgradeMenu>() as UpgradeMenu;
+		lifeMenu = instantiate(lifeMenuGO).GetComponent<UpgradeMenu>();
+		energyMenu = instantiate(energyMenuGO).GetComponent<UpgradeMenu>();
 		
 		// Each case repeats the same level-to-upgrade mapping against that fighter's own profile
 		// levels and upgrade data. A new fighter type needs its own case, or its panels stay

@@ -22,7 +22,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					// The panel is created before its level is checked. If the level is none of
 					// the three listed values, the panel exists but init is never called on it.
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.volBulletDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -44,7 +44,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					// Each instantiate assigns a new panel to the field. Any panel that field held
 					// before is not destroyed by this method.
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.volBulletLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -58,7 +58,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.bulletLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.volBulletLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.volBulletCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -83,12 +83,12 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						// Only the unlock panel is built here, and it receives the unlock data for
 						// this fighter's weapon.
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.volUpgradeData.laserUnlock);
 						// A false result means no upgrade panels were opened for this weapon.
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.volLaserDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -102,7 +102,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.laserDamageUpgrade2, UpgradeType.WARHEAD, profile.volLaserDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.volLaserLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -116,7 +116,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.laserLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.volLaserLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.volLaserCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -136,11 +136,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.volHeatSeekerState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.volUpgradeData.heatSeekerUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.volHeatSeekerDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -154,7 +154,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.heatSeekerDamageUpgrade2, UpgradeType.WARHEAD, profile.volHeatSeekerDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.volHeatSeekerLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -168,7 +168,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.heatSeekerLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.volHeatSeekerLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.volHeatSeekerCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -188,7 +188,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					// SPECIAL has no lock check in any fighter branch, so its three panels are
 					// always built.
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.volSpecialDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -202,7 +202,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.specialDamageUpgrade2, UpgradeType.WARHEAD, profile.volSpecialDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.volSpecialLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -216,7 +216,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.volUpgradeData.specialLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.volSpecialLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.volSpecialCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -241,7 +241,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				// The Avex branch pairs avex profile fields with avexUpgradeData.
 				if (avexWeapon == ActiveWeapon.BULLET)
 				{
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.avexBulletDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -255,7 +255,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.bulletDamageUpgrade2, UpgradeType.WARHEAD, profile.avexBulletDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.avexBulletLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -269,7 +269,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.bulletLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.avexBulletLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.avexBulletCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -289,11 +289,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.avexLaserState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.avexUpgradeData.laserUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.avexLaserDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -307,7 +307,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.laserDamageUpgrade2, UpgradeType.WARHEAD, profile.avexLaserDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.avexLaserLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -321,7 +321,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.laserLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.avexLaserLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.avexLaserCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -341,11 +341,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.avexHeatSeekerState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.avexUpgradeData.heatSeekerUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.avexHeatSeekerDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -359,7 +359,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.heatSeekerDamageUpgrade2, UpgradeType.WARHEAD, profile.avexHeatSeekerDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.avexHeatSeekerLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -373,7 +373,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.heatSeekerLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.avexHeatSeekerLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.avexHeatSeekerCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -391,7 +391,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				}
 				else if (avexWeapon == ActiveWeapon.SPECIAL)
 				{
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.avexSpecialDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -405,7 +405,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.specialDamageUpgrade2, UpgradeType.WARHEAD, profile.avexSpecialDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.avexSpecialLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -419,7 +419,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.avexUpgradeData.specialLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.avexSpecialLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.avexSpecialCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -443,7 +443,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				// another fighter's data here would show the wrong costs or values.
 				if (sikornWeapon == ActiveWeapon.BULLET)
 				{
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.sikornBulletDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -457,7 +457,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.bulletDamageUpgrade2, UpgradeType.WARHEAD, profile.sikornBulletDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.sikornBulletLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -471,7 +471,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.bulletLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.sikornBulletLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.sikornBulletCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -491,11 +491,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.sikornLaserState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.sikornUpgradeData.laserUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.sikornLaserDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -509,7 +509,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.laserDamageUpgrade2, UpgradeType.WARHEAD, profile.sikornLaserDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.sikornLaserLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -523,7 +523,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.laserLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.sikornLaserLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.sikornLaserCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -543,11 +543,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.sikornHeatSeekerState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.sikornUpgradeData.heatSeekerUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.sikornHeatSeekerDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -561,7 +561,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.heatSeekerDamageUpgrade2, UpgradeType.WARHEAD, profile.sikornHeatSeekerDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.sikornHeatSeekerLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -575,7 +575,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.heatSeekerLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.sikornHeatSeekerLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.sikornHeatSeekerCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -593,7 +593,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				}
 				else if (sikornWeapon == ActiveWeapon.SPECIAL)
 				{
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.sikornSpecialDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -607,7 +607,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.specialDamageUpgrade2, UpgradeType.WARHEAD, profile.sikornSpecialDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.sikornSpecialLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -621,7 +621,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.sikornUpgradeData.specialLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.sikornSpecialLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.sikornSpecialCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -644,7 +644,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				// The Destroyer branch pairs destroyer profile fields with destroyerUpgradeData.
 				if (destroyerWeapon == ActiveWeapon.BULLET)
 				{
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.destroyerBulletDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -658,7 +658,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.bulletDamageUpgrade2, UpgradeType.WARHEAD, profile.destroyerBulletDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.destroyerBulletLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -672,7 +672,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.bulletLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.destroyerBulletLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.destroyerBulletCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -692,11 +692,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.destroyerLaserState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.destroyerUpgradeData.laserUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.destroyerLaserDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -710,7 +710,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.laserDamageUpgrade2, UpgradeType.WARHEAD, profile.destroyerLaserDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.destroyerLaserLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -724,7 +724,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.laserLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.destroyerLaserLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.destroyerLaserCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -744,11 +744,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				{
 					if (profile.destroyerHeatSeekerState == WeaponState.LOCKED)
 					{
-						weaponLockedMenu = (LockedMenu) ((InfoComponent) this).instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
+						weaponLockedMenu = (LockedMenu) instantiate(weaponLockedMenuGO).GetComponent(typeof(LockedMenu));
 						weaponLockedMenu.init(this, controller.gameData.destroyerUpgradeData.heatSeekerUnlock);
 						return false;
 					}
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.destroyerHeatSeekerDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -762,7 +762,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.heatSeekerDamageUpgrade2, UpgradeType.WARHEAD, profile.destroyerHeatSeekerDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.destroyerHeatSeekerLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -776,7 +776,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.heatSeekerLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.destroyerHeatSeekerLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.destroyerHeatSeekerCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
@@ -794,7 +794,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				}
 				else if (destroyerWeapon == ActiveWeapon.SPECIAL)
 				{
-					warheadMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
+					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.destroyerSpecialDamageLevel);
 					if (damageLevel == WeaponLevel.STANDARD)
 					{
@@ -808,7 +808,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						warheadMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.specialDamageUpgrade2, UpgradeType.WARHEAD, profile.destroyerSpecialDamageLevel);
 					}
-					propellantMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
+					propellantMenu = (UpgradeMenu) instantiate(propellantMenuGO).GetComponent(typeof(UpgradeMenu));
 					var loadTimeLevel = (profile.destroyerSpecialLoadTimeLevel);
 					if (loadTimeLevel == WeaponLevel.STANDARD)
 					{
@@ -822,7 +822,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					{
 						propellantMenu.init(selectedFighter, weapon, this, -1, controller.gameData.destroyerUpgradeData.specialLoadTimeUpgrade2, UpgradeType.LOAD_TIME, profile.destroyerSpecialLoadTimeLevel);
 					}
-					loadBoosterMenu = (UpgradeMenu) ((InfoComponent) this).instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
+					loadBoosterMenu = (UpgradeMenu) instantiate(loadBoosterMenuGO).GetComponent(typeof(UpgradeMenu));
 					var countLevel = (profile.destroyerSpecialCountLevel);
 					if (countLevel == WeaponLevel.STANDARD)
 					{
