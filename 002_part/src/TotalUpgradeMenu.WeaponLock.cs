@@ -10,15 +10,13 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 	/// </summary>
 	private bool isSelectedFighterWeaponLocked(ActiveWeapon weapon)
 	{
-		FighterType fighter = selectedFighter;
-		switch (fighter)
+		switch (selectedFighter)
 		{
 			// Each fighter case repeats the same weapon switch against its own profile fields;
 			// adding a fighter needs a new case here, or its weapons all count as unlocked.
 			case FighterType.Vol105:
 			{
-				ActiveWeapon currentWeapon = weapon;
-				switch (currentWeapon)
+				switch (weapon)
 				{
 					case ActiveWeapon.BULLET:
 					{
@@ -41,8 +39,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			}
 			case FighterType.Avex241:
 			{
-				ActiveWeapon currentWeapon = weapon;
-				switch (currentWeapon)
+				switch (weapon)
 				{
 					case ActiveWeapon.BULLET:
 					{
@@ -65,8 +62,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			}
 			case FighterType.Sikorn312:
 			{
-				ActiveWeapon currentWeapon = weapon;
-				switch (currentWeapon)
+				switch (weapon)
 				{
 					case ActiveWeapon.BULLET:
 					{
@@ -89,8 +85,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 			}
 			case FighterType.Destroyer401:
 			{
-				ActiveWeapon currentWeapon = weapon;
-				switch (currentWeapon)
+				switch (weapon)
 				{
 					case ActiveWeapon.BULLET:
 					{

@@ -16,9 +16,8 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 		switch( selectedFighter )
 		{
 			case FighterType.Vol105:
-				var volWeapon = (weapon);
 				// BULLET has no lock check, so its panels are always built.
-				if (volWeapon == ActiveWeapon.BULLET)
+				if (weapon == ActiveWeapon.BULLET)
 				{
 					// The panel is created before its level is checked. If the level is none of
 					// the three listed values, the panel exists but init is never called on it.
@@ -74,7 +73,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (volWeapon == ActiveWeapon.LASER)
+				else if (weapon == ActiveWeapon.LASER)
 				{
 					// The lock check runs before any upgrade panel is created. A locked weapon
 					// therefore returns early, and warheadMenu, propellantMenu and loadBoosterMenu
@@ -132,7 +131,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (volWeapon == ActiveWeapon.HEAT_SEEKER)
+				else if (weapon == ActiveWeapon.HEAT_SEEKER)
 				{
 					if (profile.volHeatSeekerState == WeaponState.LOCKED)
 					{
@@ -184,7 +183,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (volWeapon == ActiveWeapon.SPECIAL)
+				else if (weapon == ActiveWeapon.SPECIAL)
 				{
 					// SPECIAL has no lock check in any fighter branch, so its three panels are
 					// always built.
@@ -237,9 +236,8 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				break;
 			
 			case FighterType.Avex241:
-				var avexWeapon = (weapon);
 				// The Avex branch pairs avex profile fields with avexUpgradeData.
-				if (avexWeapon == ActiveWeapon.BULLET)
+				if (weapon == ActiveWeapon.BULLET)
 				{
 					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.avexBulletDamageLevel);
@@ -285,7 +283,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (avexWeapon == ActiveWeapon.LASER)
+				else if (weapon == ActiveWeapon.LASER)
 				{
 					if (profile.avexLaserState == WeaponState.LOCKED)
 					{
@@ -337,7 +335,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (avexWeapon == ActiveWeapon.HEAT_SEEKER)
+				else if (weapon == ActiveWeapon.HEAT_SEEKER)
 				{
 					if (profile.avexHeatSeekerState == WeaponState.LOCKED)
 					{
@@ -389,7 +387,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (avexWeapon == ActiveWeapon.SPECIAL)
+				else if (weapon == ActiveWeapon.SPECIAL)
 				{
 					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.avexSpecialDamageLevel);
@@ -438,10 +436,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				break;
 			
 			case FighterType.Sikorn312:
-				var sikornWeapon = (weapon);
 				// The Sikorn branch reads sikorn profile fields with sikornUpgradeData. Mixing
 				// another fighter's data here would show the wrong costs or values.
-				if (sikornWeapon == ActiveWeapon.BULLET)
+				if (weapon == ActiveWeapon.BULLET)
 				{
 					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.sikornBulletDamageLevel);
@@ -487,7 +484,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (sikornWeapon == ActiveWeapon.LASER)
+				else if (weapon == ActiveWeapon.LASER)
 				{
 					if (profile.sikornLaserState == WeaponState.LOCKED)
 					{
@@ -539,7 +536,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (sikornWeapon == ActiveWeapon.HEAT_SEEKER)
+				else if (weapon == ActiveWeapon.HEAT_SEEKER)
 				{
 					if (profile.sikornHeatSeekerState == WeaponState.LOCKED)
 					{
@@ -591,7 +588,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (sikornWeapon == ActiveWeapon.SPECIAL)
+				else if (weapon == ActiveWeapon.SPECIAL)
 				{
 					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.sikornSpecialDamageLevel);
@@ -640,9 +637,8 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 				break;
 			
 			case FighterType.Destroyer401:
-				var destroyerWeapon = (weapon);
 				// The Destroyer branch pairs destroyer profile fields with destroyerUpgradeData.
-				if (destroyerWeapon == ActiveWeapon.BULLET)
+				if (weapon == ActiveWeapon.BULLET)
 				{
 					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.destroyerBulletDamageLevel);
@@ -688,7 +684,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (destroyerWeapon == ActiveWeapon.LASER)
+				else if (weapon == ActiveWeapon.LASER)
 				{
 					if (profile.destroyerLaserState == WeaponState.LOCKED)
 					{
@@ -740,7 +736,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (destroyerWeapon == ActiveWeapon.HEAT_SEEKER)
+				else if (weapon == ActiveWeapon.HEAT_SEEKER)
 				{
 					if (profile.destroyerHeatSeekerState == WeaponState.LOCKED)
 					{
@@ -792,7 +788,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					}
 					return true;
 				}
-				else if (destroyerWeapon == ActiveWeapon.SPECIAL)
+				else if (weapon == ActiveWeapon.SPECIAL)
 				{
 					warheadMenu = (UpgradeMenu) instantiate(warheadMenuGO).GetComponent(typeof(UpgradeMenu));
 					var damageLevel = (profile.destroyerSpecialDamageLevel);
