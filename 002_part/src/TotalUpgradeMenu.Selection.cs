@@ -45,10 +45,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 					sellMenu.init(this, fighterSellData);
 					// The sell panel is placed at y = -25 and then rises 10, ending at -15.
-					float y2 = -25f;
-					Vector3 position2 = sellMenu.transform.position;
-					position2.y = y2;
-					sellMenu.transform.position = position2;
+					Vector3 sellMenuPosition = sellMenu.transform.position;
+					sellMenuPosition.y = -25f;
+					sellMenu.transform.position = sellMenuPosition;
 					menuMoveInfos[0].deltaY = 10f;
 					menuMoveInfos[1].deltaY = 10f;
 					menuMoveInfos[2].deltaY = 20f;
@@ -109,10 +108,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 							menuMoveInfos[0].time = 0.5f;
 							sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 							sellMenu.init(this, fighterSellData);
-							float y = -25f;
-							Vector3 position = sellMenu.transform.position;
-							position.y = y;
-							sellMenu.transform.position = position;
+							Vector3 sellMenuPosition = sellMenu.transform.position;
+							sellMenuPosition.y = -25f;
+							sellMenu.transform.position = sellMenuPosition;
 							menuMoveInfos[1].menuInfo = sellMenu;
 							menuMoveInfos[1].deltaY = 10f;
 							menuMoveInfos[1].time = 0.5f;
@@ -155,10 +153,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[2].time = 0.5f;
 						sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 						sellMenu.init(this, fighterSellData);
-						float y3 = -25f;
-						Vector3 position3 = sellMenu.transform.position;
-						position3.y = y3;
-						sellMenu.transform.position = position3;
+						Vector3 sellMenuPosition = sellMenu.transform.position;
+						sellMenuPosition.y = -25f;
+						sellMenu.transform.position = sellMenuPosition;
 						menuMoveInfos[3].menuInfo = sellMenu;
 						menuMoveInfos[3].deltaY = 10f;
 						menuMoveInfos[3].time = 0.5f;
@@ -209,10 +206,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[0].time = 0.5f;
 						sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 						sellMenu.init(this, fighterSellData);
-						float y2 = -25f;
-						Vector3 position2 = sellMenu.transform.position;
-						position2.y = y2;
-						sellMenu.transform.position = position2;
+						Vector3 sellMenuPosition = sellMenu.transform.position;
+						sellMenuPosition.y = -25f;
+						sellMenu.transform.position = sellMenuPosition;
 						menuMoveInfos[1].menuInfo = sellMenu;
 						menuMoveInfos[1].deltaY = 10f;
 						menuMoveInfos[1].time = 0.5f;
@@ -277,9 +273,7 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
 		// State is read once, before any yield, so the branch taken is fixed even if state changes
 		// during the animations.
-		MenuState menuState = state;
-
-		switch (menuState)
+		switch (state)
 		{
 			case MenuState.WEAPON_SELECT:
 				menuMoveInfos[0].menuInfo = this;
@@ -341,10 +335,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 					weaponLockedMenu = null;
 					sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 					sellMenu.init(this, fighterSellData);
-					float y = -25f;
-					Vector3 position = sellMenu.transform.position;
-					position.y = y;
-					sellMenu.transform.position = position;
+					Vector3 sellMenuPosition = sellMenu.transform.position;
+					sellMenuPosition.y = -25f;
+					sellMenu.transform.position = sellMenuPosition;
 					menuMoveInfos[0].menuInfo = sellMenu;
 					menuMoveInfos[0].deltaY = 10f;
 					menuMoveInfos[0].time = 0.5f;
@@ -429,10 +422,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[1].time = 0.5f;
 						sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 						sellMenu.init(this, fighterSellData);
-						float y = -25f;
-						Vector3 position = sellMenu.transform.position;
-						position.y = y;
-						sellMenu.transform.position = position;
+						Vector3 sellMenuPosition = sellMenu.transform.position;
+						sellMenuPosition.y = -25f;
+						sellMenu.transform.position = sellMenuPosition;
 						menuMoveInfos[2].menuInfo = sellMenu;
 						menuMoveInfos[2].deltaY = 10f;
 						menuMoveInfos[2].time = 0.5f;
@@ -513,10 +505,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 						menuMoveInfos[2].time = 0.5f;
 						sellMenu = (SellMenu)instantiate(sellMenuGO).GetComponent(typeof(SellMenu));
 						sellMenu.init(this, fighterSellData);
-						float y = -25f;
-						Vector3 position = sellMenu.transform.position;
-						position.y = y;
-						sellMenu.transform.position = position;
+						Vector3 sellMenuPosition = sellMenu.transform.position;
+						sellMenuPosition.y = -25f;
+						sellMenu.transform.position = sellMenuPosition;
 						menuMoveInfos[3].menuInfo = sellMenu;
 						menuMoveInfos[3].deltaY = 10f;
 						menuMoveInfos[3].time = 0.5f;
