@@ -9,10 +9,10 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
         internal int usedUpgradePoints;
         internal TotalUpgradeMenu menu;
 
-        public UnlockGenerator(int usedUpgradePoints, TotalUpgradeMenu self_)
+        public UnlockGenerator(int usedUpgradePoints, TotalUpgradeMenu menu)
         {
             this.usedUpgradePoints = usedUpgradePoints;
-            this.menu = self_;
+            this.menu = menu;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
@@ -29,10 +29,10 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
             internal TotalUpgradeMenu menu;
 
-            public UnlockEnumerator(int usedUpgradePoints, TotalUpgradeMenu self_)
+            public UnlockEnumerator(int usedUpgradePoints, TotalUpgradeMenu menu)
             {
                 this.usedUpgradePoints = usedUpgradePoints;
-                this.menu = self_;
+                this.menu = menu;
             }
 
             /// <summary>
@@ -156,10 +156,10 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
         internal TotalUpgradeMenu menu;
 
-        public LockFighterGenerator(int usedUpgradePoints, TotalUpgradeMenu self_)
+        public LockFighterGenerator(int usedUpgradePoints, TotalUpgradeMenu menu)
         {
             this.usedUpgradePoints = usedUpgradePoints;
-            this.menu = self_;
+            this.menu = menu;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
@@ -172,10 +172,10 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
             internal TotalUpgradeMenu menu;
 
-            public LockFighterEnumerator(int usedUpgradePoints, TotalUpgradeMenu self_)
+            public LockFighterEnumerator(int usedUpgradePoints, TotalUpgradeMenu menu)
             {
                 this.usedUpgradePoints = usedUpgradePoints;
-                this.menu = self_;
+                this.menu = menu;
             }
 
             public override bool MoveNext()
@@ -239,11 +239,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
         internal TotalUpgradeMenu menu;
 
-        public LockWeaponGenerator(int usedUpgradePoints, ActiveWeapon weapon, TotalUpgradeMenu self_)
+        public LockWeaponGenerator(int usedUpgradePoints, ActiveWeapon weapon, TotalUpgradeMenu menu)
         {
             this.usedUpgradePoints = usedUpgradePoints;
             this.weapon = weapon;
-            this.menu = self_;
+            this.menu = menu;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
@@ -264,11 +264,11 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
             internal TotalUpgradeMenu menu;
 
-            public LockWeaponEnumerator(int usedUpgradePoints, ActiveWeapon weapon, TotalUpgradeMenu self_)
+            public LockWeaponEnumerator(int usedUpgradePoints, ActiveWeapon weapon, TotalUpgradeMenu menu)
             {
                 this.usedUpgradePoints = usedUpgradePoints;
                 this.weapon = weapon;
-                this.menu = self_;
+                this.menu = menu;
             }
 
             public override bool MoveNext()
@@ -346,9 +346,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
     {
         internal TotalUpgradeMenu menu;
 
-        public OpenVitalsGenerator(TotalUpgradeMenu self_)
+        public OpenVitalsGenerator(TotalUpgradeMenu menu)
         {
-            this.menu = self_;
+            this.menu = menu;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
@@ -385,9 +385,9 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
             internal TotalUpgradeMenu menu;
 
-            public OpenVitalsEnumerator(TotalUpgradeMenu self_)
+            public OpenVitalsEnumerator(TotalUpgradeMenu menu)
             {
-                this.menu = self_;
+                this.menu = menu;
             }
 
             /// <summary>
@@ -559,10 +559,10 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
         internal TotalUpgradeMenu menu;
 
-        public SelectWeaponGenerator(ActiveWeapon weapon, TotalUpgradeMenu self_)
+        public SelectWeaponGenerator(ActiveWeapon weapon, TotalUpgradeMenu menu)
         {
             this.weapon = weapon;
-            this.menu = self_;
+            this.menu = menu;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
@@ -613,10 +613,10 @@ public partial class TotalUpgradeMenu : LevelMenuInfo
 
             internal TotalUpgradeMenu menu;
 
-            public SelectWeaponEnumerator(ActiveWeapon weapon, TotalUpgradeMenu self_)
+            public SelectWeaponEnumerator(ActiveWeapon weapon, TotalUpgradeMenu menu)
             {
                 this.weapon = weapon;
-                this.menu = self_;
+                this.menu = menu;
             }
 
             public override bool MoveNext()
