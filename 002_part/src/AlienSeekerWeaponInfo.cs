@@ -58,21 +58,12 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 			{
 				Transform t = this.instantiate(this.weaponExplosion).transform;
 				
-				float x;
-				Vector3 v;
-				
-				x = this.gameObject.transform.position.x;
-				v = t.position;
-				v.x = x;
+				Vector3 v = t.position;
+				v.x = this.gameObject.transform.position.x;
 				t.position = v;
 				
-				
-				float y;
-				Vector3 v1;
-				
-				y = this.gameObject.transform.position.y;
-				v1 = t.position;
-				v1.y = y;
+				Vector3 v1 = t.position;
+				v1.y = this.gameObject.transform.position.y;
 				t.position = v1;
 			}
 			
@@ -80,20 +71,12 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 			return;
 		}
 		
-		float x1;
-		Vector3 v2;
-		
-		x1 = myTransform.position.x + this.velocity.x * Time.deltaTime;
-		v2 = myTransform.position;
-		v2.x = x1;
+		Vector3 v2 = myTransform.position;
+		v2.x = myTransform.position.x + this.velocity.x * Time.deltaTime;
 		this.myTransform.position = v2;
 		
-		float y1;
-		Vector3 v3;
-		
-		y1 = myTransform.position.y + this.velocity.y * Time.deltaTime;
-		v3 = myTransform.position;
-		v3.y = y1;
+		Vector3 v3 = myTransform.position;
+		v3.y = myTransform.position.y + this.velocity.y * Time.deltaTime;
 		myTransform.position = v3;
 
 		FlareInfo flareInfo = this.getClosestFlareInfo();

@@ -33,19 +33,12 @@ public class AlienWeaponInfo : InfoComponent
 	
 	public virtual void init(Transform launcherTransform, WeaponConfig config)
 	{
-		float x;
-		Vector3 v;
-		float y;
-		Vector3 v1;
-		
-		x = launcherTransform.position.x + config.position.x;
-		v = this.myTransform.position;
-		v.x = x;
+		Vector3 v = this.myTransform.position;
+		v.x = launcherTransform.position.x + config.position.x;
 		this.myTransform.position = v;
 		
-		y = launcherTransform.position.y + config.position.y;
-		v1 = this.myTransform.position;
-		v1.y = y;
+		Vector3 v1 = this.myTransform.position;
+		v1.y = launcherTransform.position.y + config.position.y;
 		this.myTransform.position = v1;
 		
 		this.direction.x = config.direction.x;
@@ -89,22 +82,12 @@ public class AlienWeaponInfo : InfoComponent
 			{
 				Transform t = instantiate(this.weaponExplosion).transform;
 				
-				float x;
-				Vector3 v;
-				
-				x = transform.position.x;
-				v = t.position;
-				v.x = x;
+				Vector3 v = t.position;
+				v.x = transform.position.x;
 				t.position = v;
 				
-				
-				
-				float y;
-				Vector3 v1;
-				
-				y = transform.position.y;
-				v1 = t.position;
-				v1.y = y;
+				Vector3 v1 = t.position;
+				v1.y = transform.position.y;
 				t.position = v1;
 			}
 			this.destroy();
@@ -119,22 +102,12 @@ public class AlienWeaponInfo : InfoComponent
 				{
 					Transform t = instantiate(this.weaponExplosion).transform;
 					
-					float x;
-					Vector3 v;
-					
-					x = transform.position.x;
-					v = t.position;
-					v.x = x;
+					Vector3 v = t.position;
+					v.x = transform.position.x;
 					t.position = v;
 					
-					
-					
-					float y;
-					Vector3 v1;
-					
-					y = transform.position.y;
-					v1 = t.position;
-					v1.y = y;
+					Vector3 v1 = t.position;
+					v1.y = transform.position.y;
 					t.position = v1;
 				}
 				this.destroy();
