@@ -161,7 +161,7 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 	 * */
 	public virtual FlareInfo getClosestFlareInfo()
 	{
-		FlareInfo type = null;
+		FlareInfo closestFlare = null;
 		if(this.controller)
 		{
 			NonOrderedArray flareInfos = this.controller.getScreenFlareInfos();
@@ -171,7 +171,7 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 			{
 				// Squared distances are compared, so the start value only has to exceed any real
 				// squared distance on screen.
-				float dif = 100000;
+				float closestDist = 100000;
 				float dist = 100000;
 				
 				Vector3 myPosition = this.myTransform.position;
@@ -186,15 +186,15 @@ public class AlienSeekerWeaponInfo : AlienWeaponInfo
 						pos = fl.myTransform.position - myPosition;
 						pos.z = 0; /*Truco, hacemos el vector de dos coordenadas!!*/
 						dist = pos.sqrMagnitude;
-						if(dist < dif)
+						if(dist < closestDist)
 						{
-							dif = dist;
-							type = fl;
+							closestDist = dist;
+							closestFlare = fl;
 						}
 					}
 				}
 			}
 		}
-		return type;
+		return closestFlare;
 	}
 }
