@@ -33,9 +33,8 @@ public class HeatSeekerHandler : PoolComponentListener
 	/// </summary>
 	public virtual void  freed(InfoComponent info)
 	{
-		AlienInfo alienInfo1 = info as AlienInfo;
-		AlienInfo alienInfo2 = alienInfo1;
-		if (alienInfo2)
+		AlienInfo alienInfo = info as AlienInfo;
+		if (alienInfo)
 		{
 			size = heatSeekingInfos.getSize();
 			if (size > 0)
@@ -43,7 +42,7 @@ public class HeatSeekerHandler : PoolComponentListener
 				index=0;
 				while(index < size)
 				{
-					if ((heatSeekingInfos.getElement(index) as HeatSeekingInfo).alienInfo == alienInfo2)
+					if ((heatSeekingInfos.getElement(index) as HeatSeekingInfo).alienInfo == alienInfo)
 					{
 						heatSeekingInfos.remove(index);
 						break;
@@ -51,7 +50,7 @@ public class HeatSeekerHandler : PoolComponentListener
                     index++;
 				}
 			}
-			if (currentHeatSeekingInfo != null && currentHeatSeekingInfo.alienInfo == alienInfo2)
+			if (currentHeatSeekingInfo != null && currentHeatSeekingInfo.alienInfo == alienInfo)
 			{
 				currentHeatSeekingInfo = null;
 			}
