@@ -63,7 +63,7 @@ public class AvexSpWpInfo : WeaponInfo {
 		// The missile can expire mid-flight; the explosion is placed at the missile's x and y.
 		if(life < 0){
 			if(weaponExplosion){
-				Transform explosion = (instantiate(weaponExplosion) as GameObject).transform;
+				Transform explosion = instantiate(weaponExplosion).transform;
 				Vector3 explosionPosition = explosion.position;
 				explosionPosition.x = gameObject.transform.position.x;
 				explosionPosition.y = gameObject.transform.position.y;
@@ -145,7 +145,7 @@ public class AvexSpWpInfo : WeaponInfo {
 		if(alienInfo && !alienInfo.isBuildingComposite()){
 			alienInfo.hit(damage);
 			if(weaponExplosion){
-				Transform explosion = (instantiate(weaponExplosion) as GameObject).transform;
+				Transform explosion = instantiate(weaponExplosion).transform;
 				Vector3 explosionPosition = explosion.position;
 				explosionPosition.x = gameObject.transform.position.x;
 				explosionPosition.y = gameObject.transform.position.y;

@@ -89,7 +89,7 @@ public class RocketRainInfo : InfoComponent {
 		// placed at the rocket's x and y, keeping the prefab's own z.
 		if(life < 0 && !destroySequenceActivated){
 			if(weaponExplosion){
-				Transform explosion = (instantiate(weaponExplosion) as GameObject).transform;
+				Transform explosion = instantiate(weaponExplosion).transform;
 				Vector3 explosionPosition = explosion.position;
 				explosionPosition.x = gameObject.transform.position.x;
 				explosionPosition.y = gameObject.transform.position.y;
