@@ -988,9 +988,8 @@ public class ProfileData{
 		// The refund is added even when no case below matches, or when the stat is already at its
 		// lowest level.
 		upgradePoints += usedUpgradePoints;
-		FighterType fighter = fighterType;
 		//VOL
-		if(fighter == FighterType.Vol105){
+		if(fighterType == FighterType.Vol105){
 			if(upgradeType == UpgradeType.LIFE){
 				// Life and energy are lowered with --. Selling at 0 gives -1, which
 				// upgradeAvailable then never matches.
@@ -1057,7 +1056,7 @@ public class ProfileData{
 			}
 		}else
 		//AVEX
-		if(fighter == FighterType.Avex241){
+		if(fighterType == FighterType.Avex241){
 			if(upgradeType == UpgradeType.LIFE){
 				avexLifeLevel--;
 			}else if(upgradeType == UpgradeType.ENERGY){
@@ -1120,7 +1119,7 @@ public class ProfileData{
 			}
 		}else
 		//SIKORN
-		if(fighter == FighterType.Sikorn312){
+		if(fighterType == FighterType.Sikorn312){
 			if(upgradeType == UpgradeType.LIFE){
 				sikornLifeLevel--;
 			}else if(upgradeType == UpgradeType.ENERGY){
@@ -1183,7 +1182,7 @@ public class ProfileData{
 			}
 		}else
 		//DESTROYER
-		if(fighter == FighterType.Destroyer401){
+		if(fighterType == FighterType.Destroyer401){
 			if(upgradeType == UpgradeType.LIFE){
 				destroyerLifeLevel--;
 			}else if(upgradeType == UpgradeType.ENERGY){
