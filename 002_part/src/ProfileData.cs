@@ -308,9 +308,9 @@ public class ProfileData{
 	public ProfileData(){
 		// The array lengths must be at least what getNumberOfLevels reports for worlds 1 to 4.
 		// resetFields, save, load and clone all index up to that count.
-		this.world0UpgradePoints = new int[20];
-		this.world1UpgradePoints = new int[20];
-		this.world2UpgradePoints = new int[20];
+		this.world0UpgradePoints = new int[W0_NUMBER_OF_LEVELS];
+		this.world1UpgradePoints = new int[W1_NUMBER_OF_LEVELS];
+		this.world2UpgradePoints = new int[W2_NUMBER_OF_LEVELS];
 		this.world3UpgradePoints = new int[W3_NUMBER_OF_LEVELS];
 		// resetFields writes into the arrays, so they have to exist before it runs. The
 		// constructor only sets the fields and does not save. reset() is the version that also
@@ -324,9 +324,9 @@ public class ProfileData{
 	/// </summary>
 	public static int getNumberOfLevels(int world){
 		switch(world){
-			case 1: return 20;
-			case 2: return 20;
-			case 3: return 20;
+			case 1: return W0_NUMBER_OF_LEVELS;
+			case 2: return W1_NUMBER_OF_LEVELS;
+			case 3: return W2_NUMBER_OF_LEVELS;
 			// World 4 uses W3_NUMBER_OF_LEVELS (10), the same constant that sizes
 			// world3UpgradePoints. Every loop bounded by this count stays inside that array.
 			case 4: return W3_NUMBER_OF_LEVELS;
