@@ -1672,13 +1672,12 @@ public class ProfileData{
 		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SCORE, profileIndex), this.score);
 		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_HIDE_PARTICLES, profileIndex), this.hideParticles);
 		
-		var i = 0;
-		// b runs over the 1-based world numbers, but the key uses the 0-based array suffix. World
+		// worldNumber is 1-based, but the key uses the 0-based array suffix. World
 		// 1 level index 4 on profile 0 is stored as "P_W_L_UP_0_0_4". load has to build exactly
 		// the same key.
-		for (var b = 1; b <= 4; b++){
-			for (i = 0; i < ProfileData.getNumberOfLevels(b); i++){
-				switch(b){
+		for (var worldNumber = 1; worldNumber <= 4; worldNumber++){
+			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
+				switch(worldNumber){
 					case 1:
 						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "0"), "_"), i), world0UpgradePoints[i]);
 						break;
@@ -1787,23 +1786,22 @@ public class ProfileData{
 		this.wave = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_WAVE, profileIndex), 1);
 		this.score = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SCORE, profileIndex));
 		this.hideParticles = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_HIDE_PARTICLES, profileIndex));
-		var b = 0;
-		for (var i = 1; i <= 4; i++){
+		for (var worldNumber = 1; worldNumber <= 4; worldNumber++){
 			// The keys must match save exactly: 1-based world loop, 0-based array suffix and level
 			// index.
-			for (b = 0; b < ProfileData.getNumberOfLevels(i); b++){
-				switch(i){
+			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
+				switch(worldNumber){
 					case 1:
-						world0UpgradePoints[b] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "0"), "_"), b));
+						world0UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "0"), "_"), i));
 						break;
 					case 2:
-						world1UpgradePoints[b] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "1"), "_"), b));
+						world1UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "1"), "_"), i));
 						break;
 					case 3:
-						world2UpgradePoints[b] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "2"), "_"), b));
+						world2UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "2"), "_"), i));
 						break;
 					case 4:
-						world3UpgradePoints[b] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "3"), "_"), b));
+						world3UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "3"), "_"), i));
 						break;
 				}
 			}
@@ -1900,10 +1898,9 @@ public class ProfileData{
 		profileData.wave = this.wave;
 		profileData.score = this.score;
 		profileData.hideParticles = this.hideParticles;
-		var i = 0;
-		for (var b = 1; b <= 4; b++){
-			for (i = 0; i < ProfileData.getNumberOfLevels(b); i++){
-				switch(b){
+		for (var worldNumber = 1; worldNumber <= 4; worldNumber++){
+			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
+				switch(worldNumber){
 					case 1:
 						profileData.world0UpgradePoints[i] = this.world0UpgradePoints[i];
 						break;
