@@ -22,8 +22,8 @@ public class ProfileData{
 	[NonSerialized]
 	public const int W3_NUMBER_OF_LEVELS = 10;
 	/// <summary>
-	/// These world strings are not used in the code here. save and load write the array suffixes
-	/// "0" to "3" directly.
+	/// These world strings are the array suffixes "0" to "3" that save and load put in the level
+	/// keys.
 	/// </summary>
 	[NonSerialized]
 	public const string WORLD_0 = "0";
@@ -1665,7 +1665,7 @@ public class ProfileData{
 	public virtual void  save(){
 		// Boo's op_Addition joins a string and an int into text. This gives "_" followed by the
 		// profile index, and it keeps several profiles apart in the same prefs store.
-		var profileIndex = RuntimeServices.op_Addition("_", this.index);
+		var profileIndex = RuntimeServices.op_Addition(UNDER_SCORE, this.index);
 		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_UPGRADE_POINTS, profileIndex), this.upgradePoints);
 		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_WORLD, profileIndex), this.world);
 		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_WAVE, profileIndex), this.wave);
@@ -1679,16 +1679,16 @@ public class ProfileData{
 			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
 				switch(worldNumber){
 					case 1:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "0"), "_"), i), world0UpgradePoints[i]);
+						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_0), UNDER_SCORE), i), world0UpgradePoints[i]);
 						break;
 					case 2:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "1"), "_"), i), world1UpgradePoints[i]);
+						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_1), UNDER_SCORE), i), world1UpgradePoints[i]);
 						break;
 					case 3:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "2"), "_"), i), world2UpgradePoints[i]);
+						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_2), UNDER_SCORE), i), world2UpgradePoints[i]);
 						break;
 					case 4:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "3"), "_"), i), world3UpgradePoints[i]);
+						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_3), UNDER_SCORE), i), world3UpgradePoints[i]);
 						break;
 				}
 			}
@@ -1780,7 +1780,7 @@ public class ProfileData{
 	/// everything else. That 0 turns into LOCKED and STANDARD, which matches a new profile.
 	/// </summary>
 	public virtual void  load(){
-		var profileIndex = RuntimeServices.op_Addition("_", this.index);
+		var profileIndex = RuntimeServices.op_Addition(UNDER_SCORE, this.index);
 		this.upgradePoints = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_UPGRADE_POINTS, profileIndex), 100);
 		this.world = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_WORLD, profileIndex), 1);
 		this.wave = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_WAVE, profileIndex), 1);
@@ -1792,16 +1792,16 @@ public class ProfileData{
 			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
 				switch(worldNumber){
 					case 1:
-						world0UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "0"), "_"), i));
+						world0UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_0), UNDER_SCORE), i));
 						break;
 					case 2:
-						world1UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "1"), "_"), i));
+						world1UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_1), UNDER_SCORE), i));
 						break;
 					case 3:
-						world2UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "2"), "_"), i));
+						world2UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_2), UNDER_SCORE), i));
 						break;
 					case 4:
-						world3UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), "_"), "3"), "_"), i));
+						world3UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_3), UNDER_SCORE), i));
 						break;
 				}
 			}
