@@ -310,14 +310,12 @@ public class FighterInfo : InfoComponent {
                     // fighter is hidden.
                     Transform fighterExplosionTransform = instantiate(fighterExplosion).transform;
 
-                    float coord = gameObject.transform.position.x;
                     Vector3 pos = fighterExplosionTransform.position;
-                    pos.x = coord;
+                    pos.x = gameObject.transform.position.x;
                     fighterExplosionTransform.position = pos;
 
-                    coord = gameObject.transform.position.y;
                     pos = fighterExplosionTransform.position;
-                    pos.y = coord;
+                    pos.y = gameObject.transform.position.y;
                     fighterExplosionTransform.position = pos;
                 }
 
