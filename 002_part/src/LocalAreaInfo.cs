@@ -34,20 +34,20 @@ public class LocalAreaInfo : MonoBehaviour
 				temp.x = x - (transform.position.x + offset.x);
 				temp.y = y - (transform.position.y + offset.y);
 				
-				return (!((temp.sqrMagnitude > (radius * radius))));
+				return !(temp.sqrMagnitude > radius * radius);
 			case AreaType.RECTANGLE:
 				temp.x = transform.position.x + offset.x - (width / 2f);
 				temp.y = transform.position.y + offset.y - (height / 2f);
 				temp2.x = transform.position.x + offset.x + (width / 2f);
 				temp2.y = transform.position.y + offset.y + (height / 2f);
 				
-				if (!((temp.x > x)))
+				if (!(temp.x > x))
 				{
-					if (!((temp2.x < x)))
+					if (!(temp2.x < x))
 					{
-						if (!((temp.y > y)))
+						if (!(temp.y > y))
 						{
-							return (!((temp2.y < y)));
+							return !(temp2.y < y);
 						}
 					}
 				}
