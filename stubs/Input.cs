@@ -86,8 +86,6 @@ namespace UnityEngine
 		/// <summary>Screen.width / Screen.height.</summary>
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
-		public int GetScreenWidth() { return Screen.width; }
-
 		/// <summary>Screen pixels (z: distance in front of the camera) to a world point.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 screen)
 		{

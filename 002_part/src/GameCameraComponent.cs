@@ -95,7 +95,7 @@ public class GameCameraComponent : MonoBehaviour
 	public virtual float getFontMultiplier()
 	{
 		// Based on screen pixels, unlike the world-based width multiplier.
-		return (((float) GetComponent<Camera>().GetScreenWidth() * 1f) / designFontScreenWidth);
+		return ((Screen.width * 1f) / designFontScreenWidth);
 	}
 	
 	/*
