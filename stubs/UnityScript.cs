@@ -1,4 +1,4 @@
-// Stand-in for UnityScript's runtime (UnityScript.Lang.Array, Extensions, UnityRuntimeServices)
+// Stand-in for UnityScript's runtime (UnityScript.Lang.Array, UnityRuntimeServices)
 // for this project, whose scripts were compiled from UnityScript.
 using System;
 using System.Collections;
@@ -27,11 +27,6 @@ namespace UnityScript.Lang
 				result.SetValue(items[i], i);
 			return result;
 		}
-	}
-
-	public static class Extensions
-	{
-		public static int get_length(System.Array a) { return a.Length; }
 	}
 
 	public static class UnityRuntimeServices

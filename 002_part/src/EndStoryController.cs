@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 [Serializable]
 public class EndStoryController : StartMenuInfo
 {
@@ -37,7 +36,7 @@ public class EndStoryController : StartMenuInfo
 		gameCameraComponent.camera.backgroundColor = backgroundColor3;
 		this.time = 0;
 		continueButton.transform.position = this.startMenuController.getGameCameraComponent().getControlPositionVector(this.continueButtonPosition, continueButton.transform.position.z);
-		for (i = 0; i < Extensions.get_length(this.activateObjects); i++)
+		for (i = 0; i < this.activateObjects.Length; i++)
 		{
 			this.activateObjects[i].@object.SetActive(false);
 		}
@@ -78,7 +77,7 @@ public class EndStoryController : StartMenuInfo
 	{
 		base.Update();
 		this.time += Time.deltaTime;
-		for (int i = 0; i < Extensions.get_length(this.activateObjects); i++)
+		for (int i = 0; i < this.activateObjects.Length; i++)
 		{
 			if (!activateObjects[i].@object.activeInHierarchy && !(time < activateObjects[i].startTime))
 			{
