@@ -40,7 +40,6 @@ public class AppController : MonoBehaviour {
 		}
 	}
 	public virtual void Update() {
-		AppController app = this;
 		if(this.state == AppControllerState.LOGO && this.startLogo) {
 			this.logoWaitTime += UnityEngine.Time.deltaTime;
 			// Leaves LOGO on the first frame with a positive deltaTime. The state change comes
@@ -48,7 +47,7 @@ public class AppController : MonoBehaviour {
 			// loading screen.
 			if(!(this.logoWaitTime <= 0f)) {
 				this.state = AppControllerState.GAME_START;
-				app.mainMenu(false);
+				this.mainMenu(false);
 			}
 		}
 	}
@@ -81,8 +80,7 @@ public class AppController : MonoBehaviour {
 		this.mainMenu();
 	}
 	public virtual void mainMenu() {
-		AppController app = this;
-		app.mainMenu(true);
+		this.mainMenu(true);
 	}
 	private void mainMenu(bool showLoadingScreen) {
 		if(showLoadingScreen) {
