@@ -82,8 +82,7 @@ public class SellMenu : LevelMenuInfo
     // i is the next free slot; each shown item takes one, so the fighter itself sits after any
     // weapons, for example laser at slot 0, heat seeker at 1, fighter at 2.
     var i = 0;
-    FighterType fighterType = sellData.fighterType;
-    switch(fighterType)
+    switch(sellData.fighterType)
     {
       // Vol105 offers only its weapons, never the fighter itself, and so uses at most two slots.
       case FighterType.Vol105:
