@@ -15,28 +15,23 @@ public class EndStoryController : StartMenuInfo
 	{
         base.reset(original);
 		GameCameraComponent gameCameraComponent = startMenuController.getGameCameraComponent();
-		int i = 0;
-		float z = -300f;
 		Vector3 position = gameCameraComponent.camera.transform.position;
-		position.z = z;
+		position.z = -300f;
 		gameCameraComponent.camera.transform.position = position;
 		// Each colour channel is copied out, changed and written back, since Color is a struct and
 		// the camera property returns a copy.
-		float r = 15 / 255.0f;
 		UnityEngine.Color backgroundColor = gameCameraComponent.camera.backgroundColor;
-		backgroundColor.r = r;
+		backgroundColor.r = 15 / 255.0f;
 		gameCameraComponent.camera.backgroundColor = backgroundColor;
-		float g = 0;
 		UnityEngine.Color backgroundColor2 = gameCameraComponent.camera.backgroundColor;
-		backgroundColor2.g = g;
+		backgroundColor2.g = 0;
 		gameCameraComponent.camera.backgroundColor = backgroundColor2;
-		float b = 25 / 255.0f;
 		UnityEngine.Color backgroundColor3 = gameCameraComponent.camera.backgroundColor;
-		backgroundColor3.b = b;
+		backgroundColor3.b = 25 / 255.0f;
 		gameCameraComponent.camera.backgroundColor = backgroundColor3;
 		this.time = 0;
 		continueButton.transform.position = this.startMenuController.getGameCameraComponent().getControlPositionVector(this.continueButtonPosition, continueButton.transform.position.z);
-		for (i = 0; i < this.activateObjects.Length; i++)
+		for (int i = 0; i < this.activateObjects.Length; i++)
 		{
 			this.activateObjects[i].@object.SetActive(false);
 		}
@@ -52,9 +47,8 @@ public class EndStoryController : StartMenuInfo
     public override void clean()
 	{
 		GameCameraComponent gameCameraComponent = this.startMenuController.getGameCameraComponent();
-		float z = -150f;
 		Vector3 position = gameCameraComponent.camera.transform.position;
-		position.z = z;
+		position.z = -150f;
 		gameCameraComponent.camera.transform.position = position;
 		gameCameraComponent.camera.backgroundColor = Color.black;
 	}
@@ -63,8 +57,7 @@ public class EndStoryController : StartMenuInfo
 	/// </summary>
 	public override void processInput(int index)
 	{
-		int num = index;
-		if (num == 0)
+		if (index == 0)
 		{
 			this.mainMenu();
 		}
