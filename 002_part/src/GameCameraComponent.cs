@@ -55,12 +55,12 @@ public class GameCameraComponent : MonoBehaviour
 	{
 		if (!(initialized))
 		{
-			frustomHeight = (float) GetComponent<Camera>().orthographicSize * 2;
-			frustomWidth = ((float) GetComponent<Camera>().aspect * (float) GetComponent<Camera>().orthographicSize) * 2;
+			frustomHeight = GetComponent<Camera>().orthographicSize * 2;
+			frustomWidth = (GetComponent<Camera>().aspect * GetComponent<Camera>().orthographicSize) * 2;
 
 			// Ratio of actual visible world width to designWidth. With aspect 2, orthographicSize
 			// 5 and designWidth 16: 20 / 16 = 1.25.
-			widthMultiplier = ((float) GetComponent<Camera>().aspect) / (designWidth / (GetComponent<Camera>().orthographicSize*2));
+			widthMultiplier = (GetComponent<Camera>().aspect) / (designWidth / (GetComponent<Camera>().orthographicSize*2));
 			
 			frustomHeightDiv2 = frustomHeight / 2;
 			frustomWidthDiv2 = frustomWidth / 2;
