@@ -842,10 +842,10 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			sequenceInfoSet.templateSequenceInfos, sequenceInfoSet.sequenceInfos);
 		// Slots 3 and 4 both hold this controller, which serves both game events and method
 		// invocations from sequence units.
-		builder.setContextObject(1, poolComponent);
-		builder.setContextObject(2, new CompositeSequenceBuilder());	// se generan los patrones compuestos
-		builder.setContextObject(3, this);								// Controller para control de Game Event (ayudantes, etc...)
-		builder.setContextObject(4, this);								// Controller para control de invocaciones a metodos en SequenceUnits
+		builder.setContextObject(FrameworkConstants.POOL_COMPONENT_INDEX, poolComponent);
+		builder.setContextObject(FrameworkConstants.BUILDER_DELEGATE_INDEX, new CompositeSequenceBuilder());	// se generan los patrones compuestos
+		builder.setContextObject(FrameworkConstants.CONTROLLER_INDEX, this);								// Controller para control de Game Event (ayudantes, etc...)
+		builder.setContextObject(FrameworkConstants.INVOKE_HANDLER_INDEX, this);								// Controller para control de invocaciones a metodos en SequenceUnits
 		return builder.build();	// Se montan las oleadas que hay en el SequenceInfoSet
 	}
 	
