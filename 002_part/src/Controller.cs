@@ -324,8 +324,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 	// Update is called once per frame
 	public virtual void  Update ()
 	{		
-        ControllerState i = state;
-        if (i == ControllerState.PLAYING) updatePlaying();
+        if (state == ControllerState.PLAYING) updatePlaying();
 	}
 	
 	// Controlar cuando se esta jugando
@@ -1525,8 +1524,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			// The life added is the maximum less the damage just taken. Example: max 200 and
 			// damage 30 add 170, so after the hit is applied the fighter ends at most at full life
 			// minus that hit.
-			int maxLifeAux = maxLife - damage;
-			fighterInfo.addLife(maxLifeAux);
+			fighterInfo.addLife(maxLife - damage);
 			return true;
 		}
 		else
@@ -1732,14 +1730,13 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		}
 		
 		// Create new fighter
-		FighterType t = newFighterType;
-		if(t == FighterType.Vol105)
+		if(newFighterType == FighterType.Vol105)
 			life = volLife;
-		else if(t == FighterType.Avex241)
+		else if(newFighterType == FighterType.Avex241)
 			life = avexLife;
-		else if(t == FighterType.Sikorn312)
+		else if(newFighterType == FighterType.Sikorn312)
 			life = sikornLife;
-		else if(t == FighterType.Destroyer401)
+		else if(newFighterType == FighterType.Destroyer401)
 			life = destroyerLife;
 		
 		// The pool key is the enum name, so prefab names must match the FighterType member names
