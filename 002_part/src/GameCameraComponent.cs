@@ -32,7 +32,7 @@ public class GameCameraComponent : MonoBehaviour
 	{
 		init();
 		//stretch all object on screen (for different resolution support)
-		GameObject[] stretchableObjects = GameObject.FindGameObjectsWithTag("Stretch");
+		GameObject[] stretchableObjects = GameObject.FindGameObjectsWithTag(FrameworkConstants.STRETCH_TAG);
 		GameObject go;
 		for (int i = 0; i < stretchableObjects.Length; i++)
 		{
