@@ -45,7 +45,7 @@ public class AppController : MonoBehaviour {
 			// Leaves LOGO on the first frame with a positive deltaTime. The state change comes
 			// before mainMenu(false), so the switch happens only once and is made without a
 			// loading screen.
-			if(!(this.logoWaitTime <= 0f)) {
+			if(!(this.logoWaitTime <= LOGO_WAIT_TIME)) {
 				this.state = AppControllerState.GAME_START;
 				this.mainMenu(false);
 			}
