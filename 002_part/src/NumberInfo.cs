@@ -152,11 +152,11 @@ public class NumberInfo : InfoComponent
 	
 	public virtual void  cleanNumbers()
 	{
-		// The unity bool cast skips slots that are empty or whose object has already been
+		// The unity bool conversion skips slots that are empty or whose object has already been
 		// destroyed.
 		for (int i = 0; i < numberObjects.Length; i++)
 		{
-			if ((bool) (numberObjects[i]))
+			if (numberObjects[i])
 			{
 				numberObjects[i].destroy();
 				numberObjects[i] = null;

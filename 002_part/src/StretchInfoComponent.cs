@@ -84,7 +84,7 @@ public class StretchInfoComponent : InfoComponent
 			widthMultiplier = maxStretchFactor;
 		}
 		
-		if ((bool) scriptObject)
+		if (scriptObject)
 		{
 			for (int i = 0; i < objectsToStretch.Length; i++)
 			{
