@@ -129,10 +129,10 @@ public class AppController : MonoBehaviour {
 	/// loading screen is then spawned at z = -50.
 	/// </summary>
 	public virtual void openLoadingScreen() {
-		GameObject[] go = UnityEngine.Object.FindObjectsOfType(typeof(GameObject)) as GameObject[];
-		foreach(GameObject fooObj in go) {
-			if(fooObj != this.gameObject && fooObj.GetComponent(typeof(GameCameraComponent)) == null) {
-				UnityEngine.Object.Destroy(fooObj);
+		GameObject[] sceneObjects = UnityEngine.Object.FindObjectsOfType(typeof(GameObject)) as GameObject[];
+		foreach(GameObject sceneObject in sceneObjects) {
+			if(sceneObject != this.gameObject && sceneObject.GetComponent(typeof(GameCameraComponent)) == null) {
+				UnityEngine.Object.Destroy(sceneObject);
 			}
 		}
 		if(!System.String.IsNullOrEmpty(this.loadingScreenResource)) {
