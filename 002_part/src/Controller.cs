@@ -274,10 +274,10 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		}
 		
 		// Free HUD
-		foreach(InfoComponent ua in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 
+		foreach(InfoComponent infoComponent in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 
 		{		
-			if(!(ua as BackgroundInfo))							// Only free 1 background, right now 1 background for everything
-				ua.destroy();
+			if(!(infoComponent as BackgroundInfo))							// Only free 1 background, right now 1 background for everything
+				infoComponent.destroy();
 		}
 		
 		// Borrar stands, con sus colores correspondientes
@@ -377,8 +377,8 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		Time.timeScale = 0;
 
 		//Objeto pausados, todos los InfoComponent (info de objeto), PAUSE
-		foreach(InfoComponent ua in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 									
-			ua.setPaused(true);
+		foreach(InfoComponent infoComponent in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 									
+			infoComponent.setPaused(true);
 		
 		// Guardar posicion original de la camara y hacer zoom
 		originalCameraZ = gameCameraComponent.transform.position.z;
@@ -441,8 +441,8 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		// Time is restored before the objects are unpaused, so they resume with normal deltas.
 		Time.timeScale = 1;
 		
-		foreach(InfoComponent ua in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 		
-			ua.setPaused(false);
+		foreach(InfoComponent infoComponent in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 		
+			infoComponent.setPaused(false);
 		
 		// Destruir menu de pause o exit
 		if(pauseMenu)
@@ -519,8 +519,8 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			gameCameraComponent.transform.position = gameCameraComponentVector3;
 		}		
 		Time.timeScale = 1;
-		foreach(InfoComponent ua in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 		
-			ua.setPaused(false);
+		foreach(InfoComponent infoComponent in (InfoComponent[])FindObjectsOfType(typeof(InfoComponent))) 		
+			infoComponent.setPaused(false);
 		appController.mainMenu();			// Ir a menu principal
 	}
 	
@@ -1970,9 +1970,9 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 	public virtual void addWeaponStands ()
 	{
 		ProfileData profileData = getProfileData();
-		FighterType t = fighterInfo.type;
+		FighterType fighterType = fighterInfo.type;
 		
-		if(t == FighterType.Vol105)
+		if(fighterType == FighterType.Vol105)
 		{
 			bulletStand = poolComponent.create(weaponsConfig.volBulletStand);
 			specialStand = poolComponent.create(weaponsConfig.volSpecialStand);
@@ -1981,7 +1981,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			if(profileData.volHeatSeekerState == WeaponState.UNLOCKED)
 				heatSeekerStand = poolComponent.create(weaponsConfig.volHeatSeekerStand);
 		}
-		else if(t == FighterType.Avex241)
+		else if(fighterType == FighterType.Avex241)
 		{
 			bulletStand = poolComponent.create(weaponsConfig.avexBulletStand);
 			specialStand = poolComponent.create(weaponsConfig.avexSpecialStand);
@@ -1990,7 +1990,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			if(profileData.avexHeatSeekerState == WeaponState.UNLOCKED)
 				heatSeekerStand = poolComponent.create(weaponsConfig.avexHeatSeekerStand);
 		}
-		else if(t == FighterType.Sikorn312)
+		else if(fighterType == FighterType.Sikorn312)
 		{
 			bulletStand = poolComponent.create(weaponsConfig.sikornBulletStand);
 			specialStand = poolComponent.create(weaponsConfig.sikornSpecialStand);
@@ -1999,7 +1999,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			if(profileData.sikornHeatSeekerState == WeaponState.UNLOCKED)
 				heatSeekerStand = poolComponent.create(weaponsConfig.sikornHeatSeekerStand);
 		}
-		else if(t == FighterType.Destroyer401)
+		else if(fighterType == FighterType.Destroyer401)
 		{
 			bulletStand = poolComponent.create(weaponsConfig.destroyerBulletStand);
 			specialStand = poolComponent.create(weaponsConfig.destroyerSpecialStand);
