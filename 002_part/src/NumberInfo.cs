@@ -40,7 +40,7 @@ public class NumberInfo : InfoComponent
 		clean();
 		float startX = 0;
 		
-		InfoComponent go = null;
+		InfoComponent digitInfo = null;
 		Transform transform = null;
 		
         // if no number, it destroyes the object            
@@ -90,10 +90,10 @@ public class NumberInfo : InfoComponent
 			// on its own width.
 			for (int i = digitsCount - 1; i >= 0; i--)
 			{
-				go = (InfoComponent) instantiate(numbers[digits[i]].gameObject).GetComponent( typeof(InfoComponent) );
+				digitInfo = (InfoComponent) instantiate(numbers[digits[i]].gameObject).GetComponent( typeof(InfoComponent) );
 				
-				numberObjects[i] = go;
-				transform = go.transform;
+				numberObjects[i] = digitInfo;
+				transform = digitInfo.transform;
 				// Setting the world position before parenting keeps the digit at this object's
 				// place before the local x is set.
 				transform.position = this.transform.position;
@@ -124,10 +124,10 @@ public class NumberInfo : InfoComponent
 					startX = - numbers[0].widthWorld * scale;
 					break;
 			}
-			go = (InfoComponent) instantiate(numbers[0].gameObject).GetComponent( typeof(InfoComponent) );
+			digitInfo = (InfoComponent) instantiate(numbers[0].gameObject).GetComponent( typeof(InfoComponent) );
 			
-			numberObjects[0] = go;
-			transform = go.transform;
+			numberObjects[0] = digitInfo;
+			transform = digitInfo.transform;
 			transform.position = this.transform.position;
 			transform.parent = this.transform;
 			transform.localScale = Vector3.one * scale;
