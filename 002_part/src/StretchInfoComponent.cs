@@ -75,16 +75,16 @@ public class StretchInfoComponent : InfoComponent
 	public virtual void  stretch()
 	{
 		initOriginalScales();
-		GameCameraComponent scriptObject = (GameCameraComponent) (UnityEngine.Object.FindObjectOfType(typeof(GameCameraComponent)));
+		GameCameraComponent gameCamera = (GameCameraComponent) (UnityEngine.Object.FindObjectOfType(typeof(GameCameraComponent)));
 		
-		float widthMultiplier = scriptObject ? scriptObject.getWidthMultiplier() : 1;
+		float widthMultiplier = gameCamera ? gameCamera.getWidthMultiplier() : 1;
 		// The cap applies only to enlarging; a multiplier below maxStretchFactor is used as is.
 		if (useMaxStretchFactor && !(widthMultiplier <= maxStretchFactor))
 		{
 			widthMultiplier = maxStretchFactor;
 		}
 		
-		if (scriptObject)
+		if (gameCamera)
 		{
 			for (int i = 0; i < objectsToStretch.Length; i++)
 			{
