@@ -384,18 +384,16 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		originalCameraZ = gameCameraComponent.transform.position.z;
 		// The camera is moved 280 units along z for the menu zoom. Its z is saved so
 		// continuePlaying and mainmenu can put it back.
-		float z = gameCameraComponent.transform.position.z + 280;
 		Vector3 gameCameraComponentVector3 = gameCameraComponent.transform.position;
-		gameCameraComponentVector3.z = z;
+		gameCameraComponentVector3.z += 280;
 		gameCameraComponent.transform.position = gameCameraComponentVector3;
 		
 		//Guardar posicion del boton de ayuda
 		helpButtonOriginalZ = helpButton.transform.position.z;
 		// The help button is pushed to z 135 so it stays in front of the paused scene, at the same
 		// depth as the menus.
-		z = 135;
 		Vector3 helpButtonVector3 = helpButton.transform.position;
-		helpButtonVector3.z = z;			// posicion valores maximos positivos en caso de superponerse objetos de distinto tipo, el de la derecha será el de más valor (el que tapa)
+		helpButtonVector3.z = 135;			// posicion valores maximos positivos en caso de superponerse objetos de distinto tipo, el de la derecha será el de más valor (el que tapa)
 		helpButton.transform.position = helpButtonVector3;
 		
 		// Mostrar ventanas correspondientes si se ha pulsado pausa o volver atrás en móviles
@@ -403,18 +401,16 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		{
 			pauseMenu = (PauseMenu)poolComponent.create(levelMenuData.pauseMenu).GetComponent(typeof(PauseMenu));
             pauseMenu.transform.position.Set(0, 0, 135);
-            z = 135;
             Vector3 pauseMenuVector3 = pauseMenu.transform.position;
-            pauseMenuVector3.z = z;
+            pauseMenuVector3.z = 135;
             pauseMenu.transform.position = pauseMenuVector3;
 		}
 		else if(state == ControllerState.CHECK_EXIT)
 		{
 			exitMenu = (ExitMenu)poolComponent.create(levelMenuData.exitMenu).GetComponent(typeof(ExitMenu));
 			exitMenu.transform.position.Set(0, 0, 135);
-            z = 135;
             Vector3 exitMenuVector3 = exitMenu.transform.position;
-            exitMenuVector3.z = z;
+            exitMenuVector3.z = 135;
             exitMenu.transform.position = exitMenuVector3;
 		}
 		else if(state == ControllerState.GAME_HELP)
