@@ -39,9 +39,8 @@ public class GameCameraComponent : MonoBehaviour
 			go = stretchableObjects[i];
 			if (go.transform.localScale.x == 1f)
 			{
-				var xscale = go.transform.localScale.x * widthMultiplier;
 				var localScale = go.transform.localScale;
-				localScale.x = xscale;
+				localScale.x *= widthMultiplier;
 				go.transform.localScale = localScale;
 			}
 		}

@@ -100,9 +100,8 @@ public class NumberInfo : InfoComponent
 				transform.parent = this.transform;
 				transform.localScale = Vector3.one * scale;
 				
-                var pos = startX + (numbers[digits[i]].widthWorld / 2f)*scale;
 				var localPosition = transform.localPosition;
-				localPosition.x = pos;
+				localPosition.x = startX + (numbers[digits[i]].widthWorld / 2f)*scale;
 				transform.localPosition = localPosition;
 						
 				startX += (numbers[digits[i]].widthWorld + space) * scale;
@@ -132,9 +131,8 @@ public class NumberInfo : InfoComponent
 			transform.parent = this.transform;
 			transform.localScale = Vector3.one * scale;
 			
-			var pos1 = startX + (numbers[0].widthWorld / 2f)*scale;
 			var localPosition1 = transform.localPosition;
-			localPosition1.x = pos1;
+			localPosition1.x = startX + (numbers[0].widthWorld / 2f)*scale;
 			transform.localPosition = localPosition1;
 
 		}

@@ -52,9 +52,8 @@ public class StretchInfoComponent : InfoComponent
 	{
 		for (int i = 0; i < objectsToStretch.Length; i++)
 		{
-			var scale = originalScales[i];
 			var localScale = objectsToStretch[i].localScale;
-            localScale.x = scale;
+            localScale.x = originalScales[i];
             objectsToStretch[i].localScale = localScale;
 		}
 	}
@@ -92,9 +91,8 @@ public class StretchInfoComponent : InfoComponent
 				// twice.
 				if (objectsToStretch[i].localScale.x == originalScales[i])
 				{
-					var xscale = objectsToStretch[i].localScale.x * widthMultiplier;
 					var localScale = objectsToStretch[i].localScale;
-					localScale.x = xscale;
+					localScale.x *= widthMultiplier;
 					objectsToStretch[i].localScale = localScale;
 				}
 			}
