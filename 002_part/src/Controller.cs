@@ -1135,11 +1135,11 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 	// Para ver si un objeto esta dentro de la pantalla o fuera de la pantalla, se utiliza para los flares y al controlar si los enemigos están dentro para hacer light image horizontal
 	public virtual bool checkCompletelyOutSideScreen (InfoComponent infoComponent)
 	{
-		Vector3 vector3 = infoComponent.transform.position;
+		Vector3 position = infoComponent.transform.position;
 		
 		// The extended limits sit MAX_OFFSET (3) outside the view. Example: a half-height of 20
 		// makes the top limit 23. An object counts as gone only past that margin.
-		if(vector3.y > topMaxLimit || vector3.y < bottomMaxLimit || vector3.x < leftMaxLimit || vector3.x > rightMaxLimit)
+		if(position.y > topMaxLimit || position.y < bottomMaxLimit || position.x < leftMaxLimit || position.x > rightMaxLimit)
 			return true;
 		else
 			return false;
@@ -1148,9 +1148,9 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 	// Para ver si un objeto esta dentro de la pantalla o fuera de la pantalla
 	public virtual bool checkCompletelyOutSideScreen (Transform objTransform)
 	{
-		Vector3 vector3 = objTransform.position;
+		Vector3 position = objTransform.position;
 
-		if(vector3.y > topMaxLimit || vector3.y < bottomMaxLimit || vector3.x < leftMaxLimit || vector3.x > rightMaxLimit)
+		if(position.y > topMaxLimit || position.y < bottomMaxLimit || position.x < leftMaxLimit || position.x > rightMaxLimit)
 			return true;
 		else
 			return false;
@@ -1159,11 +1159,11 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 	// Para ver si un objeto esta fuera de la pantalla, se utiliza para los flares y al controlar si los enemigos están dentro para hacer light image horizontal
 	public virtual bool checkOutSideScreen (InfoComponent infoComponent)
 	{
-		Vector3 vector3 = infoComponent.transform.position;
+		Vector3 position = infoComponent.transform.position;
 
 		// This uses the plain view edges, so an object counts as outside as soon as it crosses the
 		// visible border.
-		if(vector3.y > topLimit || vector3.y < bottomLimit || vector3.x < leftLimit || vector3.x > rightLimit)
+		if(position.y > topLimit || position.y < bottomLimit || position.x < leftLimit || position.x > rightLimit)
 		{
 			return true;
 		}
