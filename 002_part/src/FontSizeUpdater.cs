@@ -9,7 +9,7 @@ public class FontSizeUpdater : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		GUIText gUIText = (GUIText)this.GetComponent(typeof(GUIText));
-		gUIText.fontSize = (int)(gUIText.fontSize * ((GameCameraComponent)UnityEngine.Object.FindObjectOfType(typeof(GameCameraComponent))).getFontMultiplier());
+		GUIText textComponent = (GUIText)this.GetComponent(typeof(GUIText));
+		textComponent.fontSize = (int)(textComponent.fontSize * ((GameCameraComponent)UnityEngine.Object.FindObjectOfType(typeof(GameCameraComponent))).getFontMultiplier());
 	}
 }
