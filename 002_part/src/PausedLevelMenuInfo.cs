@@ -27,10 +27,10 @@ public class PausedLevelMenuInfo : LevelMenuInfo
     dtTime = time - dtTime;
     // Every child animation is driven by hand from real elapsed time, as they would not advance
     // while paused; the lookup runs each frame, so children added later are included.
-    Component[] animators = gameObject.GetComponentsInChildren(typeof(Animation));
-    for(var i = 0; i < animators.Length; i++)
+    Component[] animations = gameObject.GetComponentsInChildren(typeof(Animation));
+    for(var i = 0; i < animations.Length; i++)
     {
-      var anim = animators[i] as Animation;
+      var anim = animations[i] as Animation;
       foreach(AnimationState animState in anim)
       {
         animState.time = time;
