@@ -743,7 +743,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 		addFighterStands();
 		
 		// Se pone a 0 en el mundo 4 las bombas, el rocket rain y las plasma Balls
-		if(world == 4 && wave == 10)
+		if(world == 4 && wave == ProfileData.W3_NUMBER_OF_LEVELS)
 		{
 			bombs = 0;
 			rocketRains = 0;
@@ -897,7 +897,7 @@ public class Controller : MonoBehaviour, PoolComponentListener, ISequenceInvokeH
 			else if(world == 3)
 				musicPath = appController.worlds[2].music;
 			else if(world == 4)
-				if(levelData.level == 10)	// last wave
+				if(levelData.level == ProfileData.W3_NUMBER_OF_LEVELS)	// last wave
 					musicPath = appController.quenaMusic;
 				else
 					musicPath = appController.worlds[3].music;
