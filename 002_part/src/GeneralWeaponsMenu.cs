@@ -23,8 +23,7 @@ public class GeneralWeaponsMenu : LevelMenuInfo
     // After the decrement, index 0 means offLeds[0] and onLeds[0]; both arrays must have at least
     // offLeds.Length entries.
     index--;
-    var i = 0;
-    for(i = 0; i < offLeds.Length; i++)
+    for(var i = 0; i < offLeds.Length; i++)
     {
       if(i == index)
       {
