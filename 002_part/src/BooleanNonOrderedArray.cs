@@ -137,10 +137,7 @@ public class BooleanNonOrderedArray
     public virtual void add(bool e)
     {
         ensureCapacity(size + 1);
-        bool[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = e;
+        elementData[size++] = e;
     }
 
     /// <summary>
@@ -154,10 +151,7 @@ public class BooleanNonOrderedArray
             ensureCapacity(size + 1);
             bool displaced = elementData[index];
             elementData[index] = element;
-            bool[] array = elementData;
-            int num;
-            size = (num = size) + 1;
-            array[num] = displaced;
+            elementData[size++] = displaced;
         }
         else
         {
@@ -179,10 +173,7 @@ public class BooleanNonOrderedArray
         }
         bool displaced = elementData[0];
         elementData[0] = e;
-        bool[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = displaced;
+        elementData[size++] = displaced;
     }
 
     /// <summary>

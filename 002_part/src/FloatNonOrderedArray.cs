@@ -142,10 +142,7 @@ public class FloatNonOrderedArray
     public virtual void add(float e)
     {
         ensureCapacity(size + 1);
-        float[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = e;
+        elementData[size++] = e;
     }
 
     /// <summary>
@@ -176,10 +173,7 @@ public class FloatNonOrderedArray
             ensureCapacity(size + 1);
             float displaced = elementData[index];
             elementData[index] = element;
-            float[] array = elementData;
-            int num;
-            size = (num = size) + 1;
-            array[num] = displaced;
+            elementData[size++] = displaced;
         }
         else
         {
@@ -201,10 +195,7 @@ public class FloatNonOrderedArray
         }
         float displaced = elementData[0];
         elementData[0] = e;
-        float[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = displaced;
+        elementData[size++] = displaced;
     }
 
     /// <summary>

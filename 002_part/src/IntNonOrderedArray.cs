@@ -142,10 +142,7 @@ public class IntNonOrderedArray
     public virtual void add(int e)
     {
         ensureCapacity(size + 1);
-        int[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = e;
+        elementData[size++] = e;
     }
 
     public virtual int indexOf(int o)
@@ -174,10 +171,7 @@ public class IntNonOrderedArray
             ensureCapacity(size + 1);
             int displaced = elementData[index];
             elementData[index] = element;
-            int[] array = elementData;
-            int num;
-            size = (num = size) + 1;
-            array[num] = displaced;
+            elementData[size++] = displaced;
         }
         else
         {
@@ -199,10 +193,7 @@ public class IntNonOrderedArray
         }
         int displaced = elementData[0];
         elementData[0] = e;
-        int[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = displaced;
+        elementData[size++] = displaced;
     }
 
     /// <summary>

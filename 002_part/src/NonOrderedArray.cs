@@ -148,10 +148,7 @@ public class NonOrderedArray
     public virtual void add(object e)
     {
         ensureCapacity(size + 1);
-        object[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = e;
+        elementData[size++] = e;
     }
 
     public virtual int indexOf(object o)
@@ -194,10 +191,7 @@ public class NonOrderedArray
             ensureCapacity(size + 1);
             object displaced = elementData[index];
             elementData[index] = element;
-            object[] array = elementData;
-            int num;
-            size = (num = size) + 1;
-            array[num] = displaced;
+            elementData[size++] = displaced;
         }
         else
         {
@@ -218,10 +212,7 @@ public class NonOrderedArray
         }
         object displaced = elementData[0];
         elementData[0] = e;
-        object[] array = elementData;
-        int num;
-        size = (num = size) + 1;
-        array[num] = displaced;
+        elementData[size++] = displaced;
     }
 
     /// <summary>
