@@ -20,12 +20,12 @@ public class BooleanNonOrderedArray
     protected int size;
 
     public BooleanNonOrderedArray()
-        : this(10, 5)
+        : this(INITIAL_CAPACITY, INCREMENT)
     {
     }
 
     public BooleanNonOrderedArray(int initialCapacity)
-        : this(initialCapacity, 5)
+        : this(initialCapacity, INCREMENT)
     {
     }
 

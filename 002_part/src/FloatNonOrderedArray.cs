@@ -20,12 +20,12 @@ public class FloatNonOrderedArray
     protected int size;
 
     public FloatNonOrderedArray()
-        : this(10, 5)
+        : this(INITIAL_CAPACITY, INCREMENT)
     {
     }
 
     public FloatNonOrderedArray(int initialCapacity)
-        : this(initialCapacity, 5)
+        : this(initialCapacity, INCREMENT)
     {
     }
 

@@ -20,12 +20,12 @@ public class IntNonOrderedArray
     protected int size;
 
     public IntNonOrderedArray()
-        : this(10, 5)
+        : this(INITIAL_CAPACITY, INCREMENT)
     {
     }
 
     public IntNonOrderedArray(int initialCapacity)
-        : this(initialCapacity, 5)
+        : this(initialCapacity, INCREMENT)
     {
     }
 

@@ -23,12 +23,12 @@ public class NonOrderedArray
     protected int size;
 
     public NonOrderedArray()
-        : this(10, 5)
+        : this(INITIAL_CAPACITY, INCREMENT)
     {
     }
 
     public NonOrderedArray(int initialCapacity)
-        : this(initialCapacity, 5)
+        : this(initialCapacity, INCREMENT)
     {
     }
 

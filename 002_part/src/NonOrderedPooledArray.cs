@@ -10,7 +10,7 @@ public class NonOrderedPooledArray : NonOrderedArray
     protected Pool pool;
 
     public NonOrderedPooledArray(PoolObjectFactory factory)
-        : this(factory, 10, 5)
+        : this(factory, INITIAL_CAPACITY, INCREMENT)
     {
     }
 
@@ -23,7 +23,7 @@ public class NonOrderedPooledArray : NonOrderedArray
     }
 
     public NonOrderedPooledArray(PoolObjectFactory factory, int initialCapacity)
-        : this(factory, initialCapacity, 5)
+        : this(factory, initialCapacity, INCREMENT)
     {
     }
 

@@ -19,7 +19,7 @@ public class Pool
     private int maxCachedObjects;
 
     public Pool(PoolObjectFactory factory, int initialCapacity)
-        : this(factory, initialCapacity, 5)
+        : this(factory, initialCapacity, NonOrderedArray.INCREMENT)
     {
     }
 
