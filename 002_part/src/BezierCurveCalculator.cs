@@ -41,7 +41,7 @@ public class BezierCurveCalculator {
     int j = 0;
     int k = 0;
     for (i = 0; i <= numSamples; i++) {
-      y[i] = (i * 1f / ((float) (numSamples)));
+      y[i] = (i * 1f / numSamples);
       pos2.x = cubicBezierPoint(p1.x, c1.x, c2.x, p2.x, y[i]);
       pos2.y = cubicBezierPoint(p1.y, c1.y, c2.y, p2.y, y[i]);
       // Accumulates chord lengths between successive samples; with 1000 samples the polyline
@@ -55,7 +55,7 @@ public class BezierCurveCalculator {
       x[i] = x[i] / totalLength;
     float[] x2 = new float[numInterpSamples + 1];
     for (i = 0; i <= numInterpSamples; i++)
-      x2[i] = i * 1f / ((float) (numInterpSamples));
+      x2[i] = i * 1f / numInterpSamples;
     float[] interpLengths = new float[numInterpSamples + 1];
     interpLengths[0] = 0;
     interpLengths[numInterpSamples] = 1;

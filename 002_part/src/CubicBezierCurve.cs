@@ -13,7 +13,7 @@ public class CubicBezierCurve {
   [NonSerialized]
   private static readonly CubicBezierCurvePoolObjectFactory POOL_OBJECT_FACTORY = new CubicBezierCurvePoolObjectFactory();
   public static PoolObjectFactory getPoolObjectFactory () {
-    return (PoolObjectFactory)POOL_OBJECT_FACTORY;
+    return POOL_OBJECT_FACTORY;
   }
   public virtual void mirrorX () {
     p1.y = -p1.y;

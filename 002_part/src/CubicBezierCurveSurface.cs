@@ -4,13 +4,13 @@ using UnityEngine;
 [Serializable]
 public class CubicBezierCurveSurface {
   [NonSerialized]
-  protected const float DEFAULT_PRECISION = (float)0.1;
+  protected const float DEFAULT_PRECISION = 0.1f;
   protected readonly Pool pool;
   protected NonOrderedPooledArray quadraticCurves;
   protected CubicBezierCurve curve;
   public CubicBezierCurveSurface (Pool _pool) {
     pool = _pool;
-    quadraticCurves = new NonOrderedPooledArray((PoolObjectFactory)QuadraticBezierCurve.getPoolObjectFactory());
+    quadraticCurves = new NonOrderedPooledArray(QuadraticBezierCurve.getPoolObjectFactory());
   }
   /// <summary>
   /// Builds only once; later changes must go through update, and clean must run before init takes
@@ -27,11 +27,11 @@ public class CubicBezierCurveSurface {
   /// nearesetPoints must have room for one entry per quadratic piece; returns how many were filled.
   /// </summary>
   public virtual int calculateNearestPoint (QuadBezierNearestPointCalculator calculator, Vector2 point, Vector2[] nearesetPoints) {
-    int size = ((NonOrderedArray)quadraticCurves).getSize();
+    int size = quadraticCurves.getSize();
     int found = 0;
     int i = 0;
     for (i = 0; i < size; i++) {
-      if ((((NonOrderedArray)quadraticCurves).getElement(i) as QuadraticBezierCurve).calculateNearestPoint(calculator, point)) {
+      if ((quadraticCurves.getElement(i) as QuadraticBezierCurve).calculateNearestPoint(calculator, point)) {
         nearesetPoints[found++].Set(calculator.nearestPos.x, calculator.nearestPos.y);
       }
     }

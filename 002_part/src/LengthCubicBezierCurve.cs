@@ -10,7 +10,7 @@ public class LengthCubicBezierCurve : CubicBezierCurve {
   [NonSerialized]
   private static readonly LengthCubicBezierCurvePoolObjectFactory LENGTH_POOL_OBJECT_FACTORY = new LengthCubicBezierCurvePoolObjectFactory();
   public static PoolObjectFactory getLengthPoolObjectFactory () {
-    return (PoolObjectFactory)LENGTH_POOL_OBJECT_FACTORY;
+    return LENGTH_POOL_OBJECT_FACTORY;
   }
   public virtual void setLength (float _length, float _lengthC1, float _lengthC2) {
     length = _length;
@@ -22,6 +22,6 @@ public class LengthCubicBezierCurve : CubicBezierCurve {
   /// calculateCubicBezierLengthInfo.
   /// </summary>
   public virtual float getLengthT (float t) {
-    return BezierCurveCalculator.cubicBezierPoint((float) 0, lengthC1, lengthC2, 1f, t);
+    return BezierCurveCalculator.cubicBezierPoint(0, lengthC1, lengthC2, 1f, t);
   }
 }

@@ -97,7 +97,7 @@ public class PoolComponent : MonoBehaviour
         InfoComponent info = getInfo(prefab);
         if (!(info == null))
         {
-            Pool pool = pools[info.getIndex()] as Pool;
+            Pool pool = pools[info.getIndex()];
             GameObject cachedObject = pool.cacheNewObject() as GameObject;
             InfoComponent cachedObjectInfo = getInfo(cachedObject);
             cachedObjectInfo.setPoolComponent(this);
@@ -117,7 +117,7 @@ public class PoolComponent : MonoBehaviour
         {
             return null;
         }
-        Pool pool = pools[prefabInfo.getIndex()] as Pool;
+        Pool pool = pools[prefabInfo.getIndex()];
         GameObject go = pool.newObject() as GameObject;
         // Pooled instances keep the transform they had when last used, so it is reset before
         // anything sees the object.
@@ -150,7 +150,7 @@ public class PoolComponent : MonoBehaviour
         if (!(infoComponent == null))
         {
             infoComponent.clean();
-            Pool pool = pools[infoComponent.getIndex()] as Pool;
+            Pool pool = pools[infoComponent.getIndex()];
             go.SetActive(false);
             int listenerCount = listeners.getSize();
             if (listenerCount > 0)

@@ -72,7 +72,7 @@ public class Segment : Line
 		{
 			tt = 0;
 		}
-		return (float) tt;	
+		return tt;	
 	}
 	
 	public static float pointToSegEucDist(float pointX,

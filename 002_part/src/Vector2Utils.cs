@@ -33,7 +33,7 @@ public class Vector2Utils
         p2x -= p1x;
         p2y -= p1y;
         
-        return (float) Mathf.Sqrt((p2x * p2x) + (p2y * p2y));
+        return Mathf.Sqrt((p2x * p2x) + (p2y * p2y));
     }
     /// <summary>
     /// Squared distance between 2 points with 2 parameters - Vectors
