@@ -55,7 +55,7 @@ public class Sequencer
         var su = (SequenceUnit)null;
         for (var i = 0; i < sequenceUnits.length; i++)
         {
-            su = ((SequenceUnit)(sequenceUnits[i] as SequenceUnit));
+            su = sequenceUnits[i] as SequenceUnit;
             su.visit(visitor);
         }
     }
@@ -66,13 +66,13 @@ public class Sequencer
     /// </summary>
     public virtual void updateIndex(int newIndex)
     {
-        var su = ((SequenceUnit)(sequenceUnits[newIndex] as SequenceUnit));
+        var su = sequenceUnits[newIndex] as SequenceUnit;
         time = su.getStartTime();
         index = newIndex;
         updateState(SequencerState.RUNNING);
         for (var i = 0; i < currentUnits.length; i++)
         {
-            su = ((SequenceUnit)(currentUnits[i] as SequenceUnit));
+            su = currentUnits[i] as SequenceUnit;
             su.clean();
         }
 
@@ -97,7 +97,7 @@ public class Sequencer
         var su = (SequenceUnit)null;
         for (var i = 0; i < sequenceUnits.length; i++)
         {
-            su = ((SequenceUnit)(sequenceUnits[i] as SequenceUnit));
+            su = sequenceUnits[i] as SequenceUnit;
             su.init(context);
         }
     }
@@ -154,7 +154,7 @@ public class Sequencer
         var su = (SequenceUnit)null;
         for (; i < currentUnits.length; i++)
         {
-            su = ((SequenceUnit)(currentUnits[i] as SequenceUnit));
+            su = currentUnits[i] as SequenceUnit;
             su.clean();
         }
 
@@ -171,7 +171,7 @@ public class Sequencer
 
     public virtual SequenceUnit getSequenceUnitByIndex(int index)
     {
-        return ((SequenceUnit)(sequenceUnits[index] as SequenceUnit));
+        return sequenceUnits[index] as SequenceUnit;
     }
 
     public virtual SequenceUnit[] getCurrentUnits()
@@ -195,7 +195,7 @@ public class Sequencer
         var su = (SequenceUnit)null;
         for (var i = 0; i < currentUnits.length;)
         {
-            su = ((SequenceUnit)(currentUnits[i] as SequenceUnit));
+            su = currentUnits[i] as SequenceUnit;
             var suFinished = su.update(dt);
             if (suFinished)
             {
@@ -231,7 +231,7 @@ public class Sequencer
         var su = (SequenceUnit)null;
         while (index < sequenceUnits.length)
         {
-            su = ((SequenceUnit)(sequenceUnits[index] as SequenceUnit));
+            su = sequenceUnits[index] as SequenceUnit;
             if (!(su.getStartTime() > time))
             {
                 su.start();
@@ -625,7 +625,7 @@ public class SequenceUnit
     {
         var prefabGOAux = getPoolComponent().create(prefab);
         // The prefab must carry a SequenceUnitInfoComponent, or the next line fails.
-        var suic = ((SequenceUnitInfoComponent)(prefabGOAux.GetComponent(typeof(SequenceUnitInfoComponent)) as SequenceUnitInfoComponent));
+        var suic = prefabGOAux.GetComponent(typeof(SequenceUnitInfoComponent)) as SequenceUnitInfoComponent;
         suic.setSequenceUnit(this);
         return prefabGOAux;
     }

@@ -74,7 +74,7 @@ public class SequenceBuilder
 							tempObject = RuntimeServices.Coerce(tempObject, typeof(IDelegateSequenceBuilder));
 						}
 						IDelegateSequenceBuilder builder = (IDelegateSequenceBuilder) tempObject;
-						if ((object) builder != null)
+						if (builder != null)
 						{
 							sequenceUnit = builder.build(this, sequenceInfo);
 						}

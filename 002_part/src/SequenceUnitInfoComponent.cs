@@ -22,8 +22,8 @@ public class SequenceUnitInfoComponent : InfoComponent
 		
 		xscale = 1f;
 		// Positions are later scaled by this camera multiplier in LateUpdate.
-		GameCameraComponent cameraComponent = (GameCameraComponent) poolComponent.getController().getGameCameraController();
-		if ((bool) cameraComponent)
+		GameCameraComponent cameraComponent = poolComponent.getController().getGameCameraController();
+		if (cameraComponent)
 		{
 			xscale = cameraComponent.getWidthMultiplier();
 		}
