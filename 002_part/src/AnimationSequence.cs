@@ -302,7 +302,7 @@ public class AnimationSequenceInfo : SequenceInfo
     {
         // The type value must match SequenceInfo.ANIMATION_TYPE, or isValid and the builder will
         // not treat this as an animation.
-        type = 1;
+        type = ANIMATION_TYPE;
         // A speed of 1 plays the clip at its normal rate.
         speed = 1;
     }
@@ -316,7 +316,7 @@ public class GroupSequenceInfo : SequenceInfo
     public GroupSequenceInfo()
     {
         // Matches GROUP_TYPE.
-        type = 2;
+        type = GROUP_TYPE;
         sequenceInfos = new Array();
     }
 }

@@ -31,7 +31,7 @@ public class PoolComponent : MonoBehaviour
     /// </summary>
     public static PoolComponent getPoolComponent()
     {
-        GameObject goWithTag = GameObject.FindGameObjectWithTag("Pool");
+        GameObject goWithTag = GameObject.FindGameObjectWithTag(FrameworkConstants.POOL_TAG);
         return (goWithTag == null) ? null : (PoolComponent)goWithTag.GetComponent(typeof(PoolComponent));
     }
 

@@ -32,7 +32,7 @@ public class SequenceBuilder
 	{
 		var sequencer = new Sequencer(context);
 		// Slot 0 is SEQUENCER_INDEX, so units can reach their sequencer through the context.
-		setContextObject(0, sequencer);
+		setContextObject(FrameworkConstants.SEQUENCER_INDEX, sequencer);
 		if (sequenceInfos != null)
 		{
 			SequenceInfo sequenceInfo = null;
@@ -46,17 +46,17 @@ public class SequenceBuilder
 				// 1 animation, 2 group, 3 template reference; any other type goes to the delegate
 				// builder in slot 2.
 				int type = sequenceInfo.type;
-				if (type == 1)
+				if (type == SequenceInfo.ANIMATION_TYPE)
 				{
 					sequenceUnit = new AnimationSequenceUnit(sequenceInfo as AnimationSequenceInfo);
 				}
 				else
-					if (type == 2)
+					if (type == SequenceInfo.GROUP_TYPE)
 				{
 					sequenceUnit = new GroupSequenceUnit(sequenceInfo as GroupSequenceInfo);
 				}
 				else
-					if (type == 3)
+					if (type == SequenceInfo.REFERENCE_TYPE)
 				{
 					ReferenceSequenceInfo refSequenceInfo = (sequenceInfo as ReferenceSequenceInfo);
 					// Unknown template ids are skipped without error.
@@ -68,7 +68,7 @@ public class SequenceBuilder
 				else
 					{
 						object tempObject;
-						tempObject = context.getContextObject(2);
+						tempObject = context.getContextObject(FrameworkConstants.BUILDER_DELEGATE_INDEX);
 						if (! (tempObject is IDelegateSequenceBuilder))
 						{
 							tempObject = RuntimeServices.Coerce(tempObject, typeof(IDelegateSequenceBuilder));
