@@ -181,10 +181,10 @@ public class CubicBezierCurve {
       // Each split acts on the remaining tail, so the global parameter is rescaled into its local
       // 0..1 range, e.g. 0.5 after 0.25 becomes (0.5-0.25)/0.75 = 1/3.
       cv.splitCurve((@params[i] - lastParam) / (1 - lastParam), temp, cv);
-      (results.@add() as CubicBezierCurve).setCurve(temp);
+      (results.add() as CubicBezierCurve).setCurve(temp);
       lastParam = @params[i];
     }
-    (results.@add() as CubicBezierCurve).setCurve(cv);
+    (results.add() as CubicBezierCurve).setCurve(cv);
     pool.free(temp);
     pool.free(cv);
   }
@@ -230,8 +230,8 @@ public class CubicBezierCurve {
       pool.free(temp1);
       pool.free(temp2);
     } else {
-      ta.@add(tMin);
-      ta.@add(tMax);
+      ta.add(tMin);
+      ta.add(tMax);
     }
   }
   public virtual void adaptiveHalvingForDegreeReduction (Pool pool, float tMin, float tMax, float squareTolerance, NonOrderedPooledArray quadraticCurves) {
@@ -245,7 +245,7 @@ public class CubicBezierCurve {
       pool.free(cfirst);
       pool.free(csecond);
     } else {
-      QuadraticBezierCurve qb = quadraticCurves.@add() as QuadraticBezierCurve;
+      QuadraticBezierCurve qb = quadraticCurves.add() as QuadraticBezierCurve;
       applyMidPointApprox(qb);
     }
   }
