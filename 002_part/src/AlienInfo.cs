@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ExtensionMethods;
 
 
 [Serializable]
@@ -218,7 +217,7 @@ public class AlienInfo : SequenceUnitInfoComponent
 	{
 		if(this.weaponConfig != null)
 		{
-			for(int i = 0; i < this.weaponConfig.get_length(); i++)
+			for(int i = 0; i < this.weaponConfig.Length; i++)
 			{
 				GameObject gonew = this.instantiate(this.weapon);
 				AlienWeaponInfo weaponInfo = (AlienWeaponInfo)gonew.GetComponent(typeof(AlienWeaponInfo));
@@ -232,7 +231,7 @@ public class AlienInfo : SequenceUnitInfoComponent
 	{
 		if(this.weaponConfig2 != null)
 		{
-			for(int i = 0; i < this.weaponConfig2.get_length(); i++)
+			for(int i = 0; i < this.weaponConfig2.Length; i++)
 			{
 				GameObject gonew = this.instantiate(this.weapon2);
 				AlienWeaponInfo weaponInfo = (AlienWeaponInfo)gonew.GetComponent(typeof(AlienWeaponInfo));

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ExtensionMethods;
 
 [Serializable]
 public class ChildComposite  
@@ -56,8 +55,8 @@ public class ChildComposite
 		
 		if(this.animations != null)
 		{
-			clonedComposite.animations = new ChildPropertyAnimation[this.animations.get_length()];
-			for(int i = 0; i < this.animations.get_length(); i++)
+			clonedComposite.animations = new ChildPropertyAnimation[this.animations.Length];
+			for(int i = 0; i < this.animations.Length; i++)
 				clonedComposite.animations[i] = this.animations[i].clone();
 		}
 		
@@ -73,7 +72,7 @@ public class ChildComposite
 		int i = 0;
 		this.child.mirrorX();
 		
-		for(i = 0; i < this.animations.get_length(); i++)
+		for(i = 0; i < this.animations.Length; i++)
 			this.animations[i].mirrorX();
 	}
 	
@@ -83,7 +82,7 @@ public class ChildComposite
 		int i = 0;
 		this.child.mirrorY();
 		
-		for(i = 0; i < this.animations.get_length(); i++)
+		for(i = 0; i < this.animations.Length; i++)
 			this.animations[i].mirrorY();
 	}
 	
@@ -93,7 +92,7 @@ public class ChildComposite
 		int i = 0;
 		this.child.mirrorXY();
 		
-		for(i = 0; i < this.animations.get_length(); i++)
+		for(i = 0; i < this.animations.Length; i++)
 			this.animations[i].mirrorXY();
 	}
 		
@@ -137,11 +136,11 @@ public class ChildComposite
 		if(this.ready)
 		{
 			// A part without curves counts as done right away.
-			if(this.animations.get_length() == 0)
+			if(this.animations.Length == 0)
 				return true;
 				
 			ChildPropertyAnimation animation = null;
-			for(i = 0; i < this.animations.get_length(); i++)
+			for(i = 0; i < this.animations.Length; i++)
 			{
 				animation = this.animations[i];
 				ChildProperty property = animation.property;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ExtensionMethods;
 
 /// <summary>
 /// Which local value of the part a curve drives: x, y or z rotation in degrees.
@@ -27,7 +26,7 @@ public class ChildPropertyAnimation
 		
 		/*Creamos una copia de los keys del animation curve original*/
 		Keyframe[] clonedKeys = new Keyframe[this.animationCurve.length];
-		for(int i = 0; i < clonedKeys.get_length(); i++)
+		for(int i = 0; i < clonedKeys.Length; i++)
 		{
 			clonedKeys[i] = this.animationCurve[i];
 		}
@@ -49,7 +48,7 @@ public class ChildPropertyAnimation
 		{
 			Keyframe key = new Keyframe();
 			Keyframe[] keys = this.animationCurve.keys;
-			for(int i = 0; i < keys.get_length(); i++)
+			for(int i = 0; i < keys.Length; i++)
 			{
 				key = keys[i];
 				key.value = -key.value;
@@ -73,7 +72,7 @@ public class ChildPropertyAnimation
 		{
 			Keyframe key = new Keyframe();
 			Keyframe[] keys = this.animationCurve.keys;
-			for(int i = 0; i < keys.get_length(); i++)
+			for(int i = 0; i < keys.Length; i++)
 			{
 				key = keys[i];
 				key.value = -key.value;
@@ -92,7 +91,7 @@ public class ChildPropertyAnimation
 		// Mirroring on both axes negates every curve, including rotation, along with its tangents.
 		Keyframe key = new Keyframe();
 		Keyframe[] keys = this.animationCurve.keys;
-		for(int i = 0; i < keys.get_length(); i++)
+		for(int i = 0; i < keys.Length; i++)
 		{
 			key = keys[i];
 			key.value = -key.value;
