@@ -57,10 +57,9 @@ public class AlienInfo : SequenceUnitInfoComponent
 			this.damagedParticleSystem.SetActive(false);
 			
 		// Clears any z rotation left from the previous use of this pooled object.
-		float z = 0; 
 		Quaternion q = this.myTransform.rotation;
 		Vector3 euler = q.eulerAngles;
-		euler.z = z;
+		euler.z = 0;
 		q.eulerAngles = euler;
 		this.myTransform.rotation = q;
 		

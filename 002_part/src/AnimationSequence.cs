@@ -514,8 +514,7 @@ public class GroupSequenceUnit : SequenceUnit
         }
 
         groupSequencer.update(dt);
-        var r = groupSequencer.getState() == SequencerState.FINISHED;
-        return r;
+        return groupSequencer.getState() == SequencerState.FINISHED;
     }
 
     public override void clean()

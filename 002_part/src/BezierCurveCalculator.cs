@@ -31,12 +31,8 @@ public class BezierCurveCalculator {
     int numInterpSamples = 200;
     float[] y = new float[numSamples + 1];
     float[] x = new float[numSamples + 1];
-    Vector2 pos0;
-    pos0 = new Vector2();
-    Vector2 pos = pos0;
-    Vector2 pos20;
-    pos20 = new Vector2();
-    Vector2 pos2 = pos20;
+    Vector2 pos = new Vector2();
+    Vector2 pos2 = new Vector2();
     int i = 0;
     int j = 0;
     int k = 0;
@@ -73,8 +69,7 @@ public class BezierCurveCalculator {
       // length is reached.
       interpLengths[i] = (((y[index] - y[index - 1]) / (x[index] - x[index - 1])) * (t - x[index - 1])) + y[index - 1];
     }
-    float[] samples;
-    samples = new float[numInterpSamples + 1];
+    float[] samples = new float[numInterpSamples + 1];
     float minError = float.MaxValue;
     float error = 0;
     float bestC1 = -1;

@@ -42,9 +42,7 @@ public class ChildPropertyAnimation
 	{
 		// Flipping across the x axis negates Y and the rotation, since a mirrored part turns the
 		// other way; X stays.
-		ChildProperty childProperty = this.property;
-		
-		if(childProperty == ChildProperty.Y || childProperty == ChildProperty.ROTATION)
+		if(this.property == ChildProperty.Y || this.property == ChildProperty.ROTATION)
 		{
 			Keyframe key = new Keyframe();
 			Keyframe[] keys = this.animationCurve.keys;
@@ -64,11 +62,9 @@ public class ChildPropertyAnimation
 	
 	public virtual void mirrorY()
 	{
-		ChildProperty childProperty = this.property;
-		
 		// Flipping across the y axis negates X and the rotation, since a mirrored part turns the
 		// other way.
-		if(childProperty == ChildProperty.X || childProperty == ChildProperty.ROTATION)
+		if(this.property == ChildProperty.X || this.property == ChildProperty.ROTATION)
 		{
 			Keyframe key = new Keyframe();
 			Keyframe[] keys = this.animationCurve.keys;

@@ -33,10 +33,9 @@ public class CurvePropertyAnimation
     
     public virtual void  mirrorX()
     {
-        CurveProperty p = this.property;
         // Only y-based properties are negated across the horizontal axis; every other property
         // returns unchanged.
-        switch (p){
+        switch (this.property){
             case CurveProperty.P1Y:
                 break;
             case CurveProperty.P2Y:
@@ -75,9 +74,8 @@ public class CurvePropertyAnimation
     
     public virtual void  mirrorY()
     {
-        CurveProperty p = this.property;
         // Only x-based properties are negated across the vertical axis.
-        switch (p){
+        switch (this.property){
             case CurveProperty.P1X:
                 break;
             case CurveProperty.P2X:

@@ -98,13 +98,9 @@ public class QuadBezierNearestPointCalculator {
     pos.x = p0.x - x;
     pos.y = p0.y - y;
     float third_a;
-    third_a = default(float);
     float third_b;
-    third_b = default(float);
     float third_c;
-    third_c = default(float);
     float third_d;
-    third_d = default(float);
     if (!(Mathf.Abs(xMax - xMin) <= Mathf.Abs(yMax - yMin))) {
       third_a = B.x * B.x;
       third_b = 3 * (A.x * B.x);
