@@ -78,17 +78,17 @@ public class QuadBezierNearestPointCalculator {
     }
   }
   public virtual bool hitTest (float bxMin, float bxMax, float byMin, float byMax) {
-    int num;
+    bool hit;
     if (((bxMax < xMin) || !(bxMin <= xMax))) {
-      num = 0;
+      hit = false;
     } else {
       if (((byMax < yMin) || !(byMin <= yMax))) {
-        num = 0;
+        hit = false;
       } else {
-        num = 1;
+        hit = true;
       }
     }
-    return num != 0;
+    return hit;
   }
   /// <summary>
   /// Projects onto only the wider axis and solves where that component of (curve - point) times its
@@ -112,9 +112,9 @@ public class QuadBezierNearestPointCalculator {
       third_c = ((2 * A.y) * A.y) + (pos.y * B.y);
       third_d = pos.y * A.y;
     }
-    int result;
+    bool result;
     if (!thirdDegreeEquation(third_a, third_b, third_c, third_d)) {
-      result = 0;
+      result = false;
     } else {
       float t = 0;
       float d = 0;
@@ -156,19 +156,19 @@ public class QuadBezierNearestPointCalculator {
           bestDist *= -1;
         }
         nearestDist = bestDist;
-        result = 1;
+        result = true;
       } else {
-        result = 0;
+        result = false;
       }
     }
-    return result != 0;
+    return result;
   }
   /// <summary>
   /// Cardano's method, normalised to a depressed cubic; roots go to s1..s3 and their number to
   /// count. Near-zero a falls back to a quadratic or linear solve.
   /// </summary>
   public virtual bool thirdDegreeEquation (float a, float b, float c, float d) {
-    int result;
+    bool result;
     if (!(Mathf.Abs(a) <= zeroMax)) {
       float div = a;
       a = b / div;
@@ -188,7 +188,7 @@ public class QuadBezierNearestPointCalculator {
         TB = TB < 0 ? -Mathf.Pow(-TB, 1 / 3f) : Mathf.Pow(TB, 1 / 3f);
         s1 = TA + TB + subp;
         count = 1;
-        result = 1;
+        result = true;
       } else {
         // Negative discriminant gives three real roots via the trigonometric form; the offsets are
         // 2π/3 and 4π/3.
@@ -199,7 +199,7 @@ public class QuadBezierNearestPointCalculator {
           s2 = (TA0 * Mathf.Cos(TB0 - 2.0943952f)) + subp;
           s3 = (TA0 * Mathf.Cos(TB0 - 4.1887903f)) + subp;
           count = 3;
-          result = 1;
+          result = true;
         } else {
           // Zero discriminant gives a double root, -W, and a single root, 2W.
           float W;
@@ -211,7 +211,7 @@ public class QuadBezierNearestPointCalculator {
           s1 = (2 * W) + subp;
           s2 = -W + subp;
           count = 2;
-          result = 1;
+          result = true;
         }
       }
     } else {
@@ -220,32 +220,32 @@ public class QuadBezierNearestPointCalculator {
       c = d;
       if (!(Mathf.Abs(a) > zeroMax)) {
         if (!(Mathf.Abs(b) > zeroMax)) {
-          result = 0;
+          result = false;
         } else {
           s1 = -c / b;
           count = 1;
-          result = 1;
+          result = true;
         }
       } else {
         float div0 = b * b - (4 * a * c);
         if (!(div0 > -zeroMax)) {
-          result = 0;
+          result = false;
         } else {
           if (!(div0 <= zeroMax)) {
             div0 = Mathf.Sqrt(div0);
             s1 = (-b - div0) / (2 * a);
             s2 = (-b + div0) / (2 * a);
             count = 2;
-            result = 1;
+            result = true;
           } else {
             s1 = -b / (2 * a);
             count = 1;
-            result = 1;
+            result = true;
           }
         }
       }
     }
-    return result != 0;
+    return result;
   }
   /// <summary>
   /// Returns the shared pos field by value; each call overwrites it.
