@@ -137,84 +137,83 @@ public class CurveAliensContainer
 			for( i = 0; i < curvePropertyAnimations.Length; i++ )
 			{
 				property = curvePropertyAnimations[i];
-				var curveProperty = property;
-				if( curveProperty.property == CurveProperty.P1X )
+				if( property.property == CurveProperty.P1X )
 				{
 					animatedCurve.p1.x = ( curve.p1.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P2X )
+				else if( property.property == CurveProperty.P2X )
 				{
 					animatedCurve.p2.x = ( curve.p2.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.C1X )
+				else if( property.property == CurveProperty.C1X )
 				{
 					animatedCurve.c1.x = ( curve.c1.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.C2X )
+				else if( property.property == CurveProperty.C2X )
 				{
 					animatedCurve.c2.x = ( curve.c2.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P1C1X )
+				else if( property.property == CurveProperty.P1C1X )
 				{
 					animatedCurve.p1.x = ( curve.p1.x + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c1.x = ( curve.c1.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P2C2X )
+				else if( property.property == CurveProperty.P2C2X )
 				{
 					animatedCurve.p2.x = ( curve.p2.x + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c2.x = ( curve.c2.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P1C1C2X )
+				else if( property.property == CurveProperty.P1C1C2X )
 				{
 					animatedCurve.p1.x = ( curve.p1.x + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c1.x = ( curve.c1.x + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c2.x = ( curve.c2.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P2C1C2X )
+				else if( property.property == CurveProperty.P2C1C2X )
 				{
 					animatedCurve.p2.x = ( curve.p2.x + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c1.x = ( curve.c1.x + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c2.x = ( curve.c2.x + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P1Y )
+				else if( property.property == CurveProperty.P1Y )
 				{
 					animatedCurve.p1.y = ( curve.p1.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P2Y )
+				else if( property.property == CurveProperty.P2Y )
 				{
 					animatedCurve.p2.y = ( curve.p2.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.C1Y )
+				else if( property.property == CurveProperty.C1Y )
 				{
 					animatedCurve.c1.y = ( curve.c1.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.C2Y )
+				else if( property.property == CurveProperty.C2Y )
 				{
 					animatedCurve.c2.y = ( curve.c2.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P1C1Y )
+				else if( property.property == CurveProperty.P1C1Y )
 				{
 					animatedCurve.p1.y = ( curve.p1.y + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c1.y = ( curve.c1.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P2C2Y )
+				else if( property.property == CurveProperty.P2C2Y )
 				{
 					animatedCurve.p2.y = ( curve.p2.y + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c2.y = ( curve.c2.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P1C1C2Y )
+				else if( property.property == CurveProperty.P1C1C2Y )
 				{
 					animatedCurve.p1.y = ( curve.p1.y + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c1.y = ( curve.c1.y + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c2.y = ( curve.c2.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.P2C1C2Y )
+				else if( property.property == CurveProperty.P2C1C2Y )
 				{
 					animatedCurve.p2.y = ( curve.p2.y + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c1.y = ( curve.c1.y + property.animationCurve.Evaluate( time ) );
 					animatedCurve.c2.y = ( curve.c2.y + property.animationCurve.Evaluate( time ) );
 				}
-				else if( curveProperty.property == CurveProperty.T )
+				else if( property.property == CurveProperty.T )
 				{
 					tOffset = property.animationCurve.Evaluate( time );
 				}
