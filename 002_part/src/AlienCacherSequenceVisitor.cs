@@ -46,67 +46,67 @@ public class AlienCacherSequenceVisitor : AbstractCompositeSequenceUnitVisitor
 				int index = i;
 				if (index == 0)
 				{
-					poolComponent.cache("Alfa");
+					poolComponent.cache(Alfa);
 				}
 				else if (index == 1)
 				{
-					poolComponent.cache("Astrino");
+					poolComponent.cache(Astrino);
 				}
 				else if (index == 2)
 				{
-					poolComponent.cache("BabyAlfa");
+					poolComponent.cache(BabyAlfa);
 				}
 				else if (index == 3)
 				{
-					poolComponent.cache("Buota");
+					poolComponent.cache(Buota);
 				}
 				else if (index == 4)
 				{
-					poolComponent.cache("Capiton");
+					poolComponent.cache(Capiton);
 				}
 				else if (index == 5)
 				{
-					poolComponent.cache("Destron");
+					poolComponent.cache(Destron);
 				}
 				else if (index == 6)
 				{
-					poolComponent.cache("Eve");
+					poolComponent.cache(Eve);
 				}
 				else if (index == 7)
 				{
-					poolComponent.cache("Evetra");
+					poolComponent.cache(Evetra);
 				}
 				else if (index == 8)
 				{
-					poolComponent.cache("Eyatera");
+					poolComponent.cache(Eyatera);
 				}
 				else if (index == 9)
 				{
-					poolComponent.cache("Gamtron");
+					poolComponent.cache(Gamtron);
 				}
 				else if (index == 10)
 				{
-					poolComponent.cache("Guard");
+					poolComponent.cache(Guard);
 				}
 				else if (index == 11)
 				{
-					poolComponent.cache("Kaptivon");
+					poolComponent.cache(Kaptivon);
 				}
 				else if (index == 12)
 				{
-					poolComponent.cache("MotherKaptivon");
+					poolComponent.cache(MotherKaptivon);
 				}
 				else if (index == 13)
 				{
-					poolComponent.cache("Pedastron");
+					poolComponent.cache(Pedastron);
 				}
 				else if (index == 14)
 				{
-					poolComponent.cache("Spidera");
+					poolComponent.cache(Spidera);
 				}
 				else if (index == 15)
 				{
-					poolComponent.cache("Quena");
+					poolComponent.cache(Quena);
 				}
 			}
 		}
@@ -153,22 +153,22 @@ public class AlienCacherSequenceVisitor : AbstractCompositeSequenceUnitVisitor
 	public static int getArrayIndex(string name)
 	{
 		return
-			(!(name.Equals("Alfa")) 
-			? (!(name.Equals("Astrino")) 
-			? (!(name.Equals("BabyAlfa")) 
-			? (!(name.Equals("Buota")) 
-			? (!(name.Equals("Capiton")) 
-			? (!(name.Equals("Destron")) 
-			? (!(name.Equals("Eve")) 
-			? (!(name.Equals("Evetra")) 
-			? (!(name.Equals("Eyatera")) 
-			? (!(name.Equals("Gamtron")) 
-			? (!(name.Equals("Guard")) 
-			? (!(name.Equals("Kaptivon")) 
-			? (!(name.Equals("MotherKaptivon")) 
-			? (!(name.Equals("Pedastron")) 
-			? (!(name.Equals("Spidera")) 
-			? (!(name.Equals("Quena")) 
+			(!(name.Equals(Alfa)) 
+			? (!(name.Equals(Astrino)) 
+			? (!(name.Equals(BabyAlfa)) 
+			? (!(name.Equals(Buota)) 
+			? (!(name.Equals(Capiton)) 
+			? (!(name.Equals(Destron)) 
+			? (!(name.Equals(Eve)) 
+			? (!(name.Equals(Evetra)) 
+			? (!(name.Equals(Eyatera)) 
+			? (!(name.Equals(Gamtron)) 
+			? (!(name.Equals(Guard)) 
+			? (!(name.Equals(Kaptivon)) 
+			? (!(name.Equals(MotherKaptivon)) 
+			? (!(name.Equals(Pedastron)) 
+			? (!(name.Equals(Spidera)) 
+			? (!(name.Equals(Quena)) 
 			? -1
 			: 15)
 			: 14)
