@@ -43,68 +43,67 @@ public class AlienCacherSequenceVisitor : AbstractCompositeSequenceUnitVisitor
 		{
 			for (j = 0; j < this.alienMaxCount[i]; j++)
 			{
-				int index = i;
-				if (index == 0)
+				if (i == 0)
 				{
 					poolComponent.cache(Alfa);
 				}
-				else if (index == 1)
+				else if (i == 1)
 				{
 					poolComponent.cache(Astrino);
 				}
-				else if (index == 2)
+				else if (i == 2)
 				{
 					poolComponent.cache(BabyAlfa);
 				}
-				else if (index == 3)
+				else if (i == 3)
 				{
 					poolComponent.cache(Buota);
 				}
-				else if (index == 4)
+				else if (i == 4)
 				{
 					poolComponent.cache(Capiton);
 				}
-				else if (index == 5)
+				else if (i == 5)
 				{
 					poolComponent.cache(Destron);
 				}
-				else if (index == 6)
+				else if (i == 6)
 				{
 					poolComponent.cache(Eve);
 				}
-				else if (index == 7)
+				else if (i == 7)
 				{
 					poolComponent.cache(Evetra);
 				}
-				else if (index == 8)
+				else if (i == 8)
 				{
 					poolComponent.cache(Eyatera);
 				}
-				else if (index == 9)
+				else if (i == 9)
 				{
 					poolComponent.cache(Gamtron);
 				}
-				else if (index == 10)
+				else if (i == 10)
 				{
 					poolComponent.cache(Guard);
 				}
-				else if (index == 11)
+				else if (i == 11)
 				{
 					poolComponent.cache(Kaptivon);
 				}
-				else if (index == 12)
+				else if (i == 12)
 				{
 					poolComponent.cache(MotherKaptivon);
 				}
-				else if (index == 13)
+				else if (i == 13)
 				{
 					poolComponent.cache(Pedastron);
 				}
-				else if (index == 14)
+				else if (i == 14)
 				{
 					poolComponent.cache(Spidera);
 				}
-				else if (index == 15)
+				else if (i == 15)
 				{
 					poolComponent.cache(Quena);
 				}

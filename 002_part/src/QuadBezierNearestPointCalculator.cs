@@ -123,8 +123,7 @@ public class QuadBezierNearestPointCalculator {
       float bestDist = float.MaxValue;
       float dx = 0;
       float dy = 0;
-      int i = 0;
-      i = 1;
+      int i = 1;
       while (i <= count) {
         t = i != 1 ? (i != 2 ? s3 : s2) : s1;
         // Only roots inside the 0..1 curve segment are considered.
