@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ExtensionMethods;
 
 [Serializable]
 public class AlienSeekerWeaponInfo : AlienWeaponInfo
