@@ -9,10 +9,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string a, string b) { return a + b; }
-
-		public static string op_Addition(string a, object b) { return a + Convert.ToString(b, CultureInfo.InvariantCulture); }
-
 		/// <summary>
 		/// Numbers compare by value, a bool counting as 0 or 1; a destroyed UnityEngine.Object
 		/// equals null; anything else by Equals.

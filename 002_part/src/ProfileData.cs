@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// The four fighters are tracked through one fixed block of fields each, named vol, avex, sikorn
@@ -1663,14 +1662,13 @@ public class ProfileData{
 	/// defaults.
 	/// </summary>
 	public virtual void  save(){
-		// Boo's op_Addition joins a string and an int into text. This gives "_" followed by the
-		// profile index, and it keeps several profiles apart in the same prefs store.
-		var profileIndex = RuntimeServices.op_Addition(UNDER_SCORE, this.index);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_UPGRADE_POINTS, profileIndex), this.upgradePoints);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_WORLD, profileIndex), this.world);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_WAVE, profileIndex), this.wave);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SCORE, profileIndex), this.score);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_HIDE_PARTICLES, profileIndex), this.hideParticles);
+		// "_" followed by the profile index keeps several profiles apart in the same prefs store.
+		var profileIndex = UNDER_SCORE + this.index;
+		PlayerPrefs.SetInt(PROFILE_UPGRADE_POINTS + profileIndex, this.upgradePoints);
+		PlayerPrefs.SetInt(PROFILE_WORLD + profileIndex, this.world);
+		PlayerPrefs.SetInt(PROFILE_WAVE + profileIndex, this.wave);
+		PlayerPrefs.SetInt(PROFILE_SCORE + profileIndex, this.score);
+		PlayerPrefs.SetInt(PROFILE_HIDE_PARTICLES + profileIndex, this.hideParticles);
 		
 		// worldNumber is 1-based, but the key uses the 0-based array suffix. World
 		// 1 level index 4 on profile 0 is stored as "P_W_L_UP_0_0_4". load has to build exactly
@@ -1679,16 +1677,16 @@ public class ProfileData{
 			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
 				switch(worldNumber){
 					case 1:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_0), UNDER_SCORE), i), world0UpgradePoints[i]);
+						PlayerPrefs.SetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_0 + UNDER_SCORE + i, world0UpgradePoints[i]);
 						break;
 					case 2:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_1), UNDER_SCORE), i), world1UpgradePoints[i]);
+						PlayerPrefs.SetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_1 + UNDER_SCORE + i, world1UpgradePoints[i]);
 						break;
 					case 3:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_2), UNDER_SCORE), i), world2UpgradePoints[i]);
+						PlayerPrefs.SetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_2 + UNDER_SCORE + i, world2UpgradePoints[i]);
 						break;
 					case 4:
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_3), UNDER_SCORE), i), world3UpgradePoints[i]);
+						PlayerPrefs.SetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_3 + UNDER_SCORE + i, world3UpgradePoints[i]);
 						break;
 				}
 			}
@@ -1697,78 +1695,78 @@ public class ProfileData{
 		// States and levels are stored as the small ints defined in the WEAPON_STATE_ and
 		// WEAPON_LEVEL_ constants, not as raw enum values. Reordering the enums therefore does not
 		// change saved data, but changing the constants does.
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_STATE, profileIndex), weaponStateToIndex(this.avexState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_STATE, profileIndex), weaponStateToIndex(this.sikornState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_STATE, profileIndex), weaponStateToIndex(this.destroyerState));
+		PlayerPrefs.SetInt(PROFILE_AVEX_STATE + profileIndex, weaponStateToIndex(this.avexState));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_STATE + profileIndex, weaponStateToIndex(this.sikornState));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_STATE + profileIndex, weaponStateToIndex(this.destroyerState));
 		
 		// Life and energy are stored as plain ints, with no mapping.
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_LIFE_LEVEL, profileIndex), this.volLifeLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_ENERGY_LEVEL, profileIndex), this.volEnergyLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_BULLET_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.volBulletLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_BULLET_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.volBulletDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_BULLET_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.volBulletCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_STATE, profileIndex), weaponStateToIndex(this.volLaserState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.volLaserLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.volLaserDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.volLaserCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_STATE, profileIndex), weaponStateToIndex(this.volHeatSeekerState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.volHeatSeekerLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.volHeatSeekerDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.volHeatSeekerCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_SP_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.volSpecialLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_SP_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.volSpecialDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_VOL_SP_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.volSpecialCountLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_LIFE_LEVEL + profileIndex, this.volLifeLevel);
+		PlayerPrefs.SetInt(PROFILE_VOL_ENERGY_LEVEL + profileIndex, this.volEnergyLevel);
+		PlayerPrefs.SetInt(PROFILE_VOL_BULLET_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.volBulletLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_BULLET_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.volBulletDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_BULLET_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.volBulletCountLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_LASER_STATE + profileIndex, weaponStateToIndex(this.volLaserState));
+		PlayerPrefs.SetInt(PROFILE_VOL_LASER_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.volLaserLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_LASER_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.volLaserDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_LASER_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.volLaserCountLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_HS_STATE + profileIndex, weaponStateToIndex(this.volHeatSeekerState));
+		PlayerPrefs.SetInt(PROFILE_VOL_HS_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.volHeatSeekerLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_HS_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.volHeatSeekerDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_HS_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.volHeatSeekerCountLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_SP_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.volSpecialLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_SP_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.volSpecialDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_VOL_SP_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.volSpecialCountLevel));
 		
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LIFE_LEVEL, profileIndex), this.avexLifeLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_ENERGY_LEVEL, profileIndex), this.avexEnergyLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_BULLET_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.avexBulletLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_BULLET_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.avexBulletDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_BULLET_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.avexBulletCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_STATE, profileIndex), weaponStateToIndex(this.avexLaserState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.avexLaserLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.avexLaserDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.avexLaserCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_STATE, profileIndex), weaponStateToIndex(this.avexHeatSeekerState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.avexHeatSeekerLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.avexHeatSeekerDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.avexHeatSeekerCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_SP_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.avexSpecialLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_SP_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.avexSpecialDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_AVEX_SP_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.avexSpecialCountLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_LIFE_LEVEL + profileIndex, this.avexLifeLevel);
+		PlayerPrefs.SetInt(PROFILE_AVEX_ENERGY_LEVEL + profileIndex, this.avexEnergyLevel);
+		PlayerPrefs.SetInt(PROFILE_AVEX_BULLET_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.avexBulletLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_BULLET_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.avexBulletDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_BULLET_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.avexBulletCountLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_LASER_STATE + profileIndex, weaponStateToIndex(this.avexLaserState));
+		PlayerPrefs.SetInt(PROFILE_AVEX_LASER_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.avexLaserLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_LASER_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.avexLaserDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_LASER_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.avexLaserCountLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_HS_STATE + profileIndex, weaponStateToIndex(this.avexHeatSeekerState));
+		PlayerPrefs.SetInt(PROFILE_AVEX_HS_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.avexHeatSeekerLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_HS_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.avexHeatSeekerDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_HS_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.avexHeatSeekerCountLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_SP_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.avexSpecialLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_SP_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.avexSpecialDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_AVEX_SP_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.avexSpecialCountLevel));
 		
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LIFE_LEVEL, profileIndex), this.sikornLifeLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_ENERGY_LEVEL, profileIndex), this.sikornEnergyLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_BULLET_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.sikornBulletLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_BULLET_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.sikornBulletDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_BULLET_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.sikornBulletCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_STATE, profileIndex), weaponStateToIndex(this.sikornLaserState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.sikornLaserLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.sikornLaserDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.sikornLaserCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_STATE, profileIndex), weaponStateToIndex(this.sikornHeatSeekerState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.sikornHeatSeekerLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.sikornHeatSeekerDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.sikornHeatSeekerCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_SP_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.sikornSpecialLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_SP_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.sikornSpecialDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_SP_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.sikornSpecialCountLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_LIFE_LEVEL + profileIndex, this.sikornLifeLevel);
+		PlayerPrefs.SetInt(PROFILE_SIKORN_ENERGY_LEVEL + profileIndex, this.sikornEnergyLevel);
+		PlayerPrefs.SetInt(PROFILE_SIKORN_BULLET_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.sikornBulletLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_BULLET_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.sikornBulletDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_BULLET_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.sikornBulletCountLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_LASER_STATE + profileIndex, weaponStateToIndex(this.sikornLaserState));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_LASER_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.sikornLaserLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_LASER_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.sikornLaserDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_LASER_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.sikornLaserCountLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_HS_STATE + profileIndex, weaponStateToIndex(this.sikornHeatSeekerState));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_HS_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.sikornHeatSeekerLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_HS_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.sikornHeatSeekerDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_HS_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.sikornHeatSeekerCountLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_SP_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.sikornSpecialLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_SP_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.sikornSpecialDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_SIKORN_SP_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.sikornSpecialCountLevel));
 		
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LIFE_LEVEL, profileIndex), this.destroyerLifeLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_ENERGY_LEVEL, profileIndex), this.destroyerEnergyLevel);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_BULLET_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerBulletLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_BULLET_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerBulletDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_BULLET_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerBulletCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_STATE, profileIndex), weaponStateToIndex(this.destroyerLaserState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerLaserLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerLaserDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerLaserCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_STATE, profileIndex), weaponStateToIndex(this.destroyerHeatSeekerState));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerHeatSeekerLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerHeatSeekerDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerHeatSeekerCountLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_SP_LOAD_TIME_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerSpecialLoadTimeLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_SP_DAMAGE_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerSpecialDamageLevel));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_SP_COUNT_LEVEL, profileIndex), weaponLevelToIndex(this.destroyerSpecialCountLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_LIFE_LEVEL + profileIndex, this.destroyerLifeLevel);
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_ENERGY_LEVEL + profileIndex, this.destroyerEnergyLevel);
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_BULLET_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerBulletLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_BULLET_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerBulletDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_BULLET_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerBulletCountLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_LASER_STATE + profileIndex, weaponStateToIndex(this.destroyerLaserState));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_LASER_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerLaserLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_LASER_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerLaserDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_LASER_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerLaserCountLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_HS_STATE + profileIndex, weaponStateToIndex(this.destroyerHeatSeekerState));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_HS_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerHeatSeekerLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_HS_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerHeatSeekerDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_HS_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerHeatSeekerCountLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_SP_LOAD_TIME_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerSpecialLoadTimeLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_SP_DAMAGE_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerSpecialDamageLevel));
+		PlayerPrefs.SetInt(PROFILE_DESTROYER_SP_COUNT_LEVEL + profileIndex, weaponLevelToIndex(this.destroyerSpecialCountLevel));
 		
 		// PlayerPrefs.Save writes everything to disk in one go. Without it, the values set above
 		// could be lost if the app stops before Unity flushes them itself.
@@ -1780,28 +1778,28 @@ public class ProfileData{
 	/// everything else. That 0 turns into LOCKED and STANDARD, which matches a new profile.
 	/// </summary>
 	public virtual void  load(){
-		var profileIndex = RuntimeServices.op_Addition(UNDER_SCORE, this.index);
-		this.upgradePoints = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_UPGRADE_POINTS, profileIndex), 100);
-		this.world = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_WORLD, profileIndex), 1);
-		this.wave = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_WAVE, profileIndex), 1);
-		this.score = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SCORE, profileIndex));
-		this.hideParticles = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_HIDE_PARTICLES, profileIndex));
+		var profileIndex = UNDER_SCORE + this.index;
+		this.upgradePoints = PlayerPrefs.GetInt(PROFILE_UPGRADE_POINTS + profileIndex, 100);
+		this.world = PlayerPrefs.GetInt(PROFILE_WORLD + profileIndex, 1);
+		this.wave = PlayerPrefs.GetInt(PROFILE_WAVE + profileIndex, 1);
+		this.score = PlayerPrefs.GetInt(PROFILE_SCORE + profileIndex);
+		this.hideParticles = PlayerPrefs.GetInt(PROFILE_HIDE_PARTICLES + profileIndex);
 		for (var worldNumber = 1; worldNumber <= 4; worldNumber++){
 			// The keys must match save exactly: 1-based world loop, 0-based array suffix and level
 			// index.
 			for (var i = 0; i < ProfileData.getNumberOfLevels(worldNumber); i++){
 				switch(worldNumber){
 					case 1:
-						world0UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_0), UNDER_SCORE), i));
+						world0UpgradePoints[i] = PlayerPrefs.GetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_0 + UNDER_SCORE + i);
 						break;
 					case 2:
-						world1UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_1), UNDER_SCORE), i));
+						world1UpgradePoints[i] = PlayerPrefs.GetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_1 + UNDER_SCORE + i);
 						break;
 					case 3:
-						world2UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_2), UNDER_SCORE), i));
+						world2UpgradePoints[i] = PlayerPrefs.GetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_2 + UNDER_SCORE + i);
 						break;
 					case 4:
-						world3UpgradePoints[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PROFILE_WORLD_LEVEL_UPGRADE_POINTS, profileIndex), UNDER_SCORE), WORLD_3), UNDER_SCORE), i));
+						world3UpgradePoints[i] = PlayerPrefs.GetInt(PROFILE_WORLD_LEVEL_UPGRADE_POINTS + profileIndex + UNDER_SCORE + WORLD_3 + UNDER_SCORE + i);
 						break;
 				}
 			}
@@ -1809,78 +1807,78 @@ public class ProfileData{
 
 		// indexToWeaponState turns any unknown stored number into LOCKED, so a stored value that
 		// is damaged never unlocks anything.
-		avexState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_STATE, profileIndex)));
-		sikornState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_STATE, profileIndex)));
-		destroyerState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_STATE, profileIndex)));
+		avexState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_AVEX_STATE + profileIndex));
+		sikornState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_SIKORN_STATE + profileIndex));
+		destroyerState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_DESTROYER_STATE + profileIndex));
 		
-		volLifeLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_LIFE_LEVEL, profileIndex));
-		volEnergyLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_ENERGY_LEVEL, profileIndex));
+		volLifeLevel = PlayerPrefs.GetInt(PROFILE_VOL_LIFE_LEVEL + profileIndex);
+		volEnergyLevel = PlayerPrefs.GetInt(PROFILE_VOL_ENERGY_LEVEL + profileIndex);
 		// indexToWeaponLevel turns any unknown stored number into STANDARD.
-		volBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_BULLET_LOAD_TIME_LEVEL, profileIndex)));
-		volBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_BULLET_DAMAGE_LEVEL, profileIndex)));
-		volBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_BULLET_COUNT_LEVEL, profileIndex)));
-		volLaserState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_STATE, profileIndex)));
-		volLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_LOAD_TIME_LEVEL, profileIndex)));
-		volLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_DAMAGE_LEVEL, profileIndex)));
-		volLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_LASER_COUNT_LEVEL, profileIndex)));
-		volHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_STATE, profileIndex)));
-		volHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_LOAD_TIME_LEVEL, profileIndex)));
-		volHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_DAMAGE_LEVEL, profileIndex)));
-		volHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_HS_COUNT_LEVEL, profileIndex)));
-		volSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_SP_LOAD_TIME_LEVEL, profileIndex)));
-		volSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_SP_DAMAGE_LEVEL, profileIndex)));
-		volSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_VOL_SP_COUNT_LEVEL, profileIndex)));
+		volBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_BULLET_LOAD_TIME_LEVEL + profileIndex));
+		volBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_BULLET_DAMAGE_LEVEL + profileIndex));
+		volBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_BULLET_COUNT_LEVEL + profileIndex));
+		volLaserState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_VOL_LASER_STATE + profileIndex));
+		volLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_LASER_LOAD_TIME_LEVEL + profileIndex));
+		volLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_LASER_DAMAGE_LEVEL + profileIndex));
+		volLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_LASER_COUNT_LEVEL + profileIndex));
+		volHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_VOL_HS_STATE + profileIndex));
+		volHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_HS_LOAD_TIME_LEVEL + profileIndex));
+		volHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_HS_DAMAGE_LEVEL + profileIndex));
+		volHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_HS_COUNT_LEVEL + profileIndex));
+		volSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_SP_LOAD_TIME_LEVEL + profileIndex));
+		volSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_SP_DAMAGE_LEVEL + profileIndex));
+		volSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_VOL_SP_COUNT_LEVEL + profileIndex));
 		
-		avexLifeLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LIFE_LEVEL, profileIndex));
-		avexEnergyLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_ENERGY_LEVEL, profileIndex));
-		avexBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_BULLET_LOAD_TIME_LEVEL, profileIndex)));
-		avexBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_BULLET_DAMAGE_LEVEL, profileIndex)));
-		avexBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_BULLET_COUNT_LEVEL, profileIndex)));
-		avexLaserState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_STATE, profileIndex)));
-		avexLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_LOAD_TIME_LEVEL, profileIndex)));
-		avexLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_DAMAGE_LEVEL, profileIndex)));
-		avexLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_LASER_COUNT_LEVEL, profileIndex)));
-		avexHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_STATE, profileIndex)));
-		avexHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_LOAD_TIME_LEVEL, profileIndex)));
-		avexHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_DAMAGE_LEVEL, profileIndex)));
-		avexHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_HS_COUNT_LEVEL, profileIndex)));
-		avexSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_SP_LOAD_TIME_LEVEL, profileIndex)));
-		avexSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_SP_DAMAGE_LEVEL, profileIndex)));
-		avexSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_AVEX_SP_COUNT_LEVEL, profileIndex)));
+		avexLifeLevel = PlayerPrefs.GetInt(PROFILE_AVEX_LIFE_LEVEL + profileIndex);
+		avexEnergyLevel = PlayerPrefs.GetInt(PROFILE_AVEX_ENERGY_LEVEL + profileIndex);
+		avexBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_BULLET_LOAD_TIME_LEVEL + profileIndex));
+		avexBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_BULLET_DAMAGE_LEVEL + profileIndex));
+		avexBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_BULLET_COUNT_LEVEL + profileIndex));
+		avexLaserState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_AVEX_LASER_STATE + profileIndex));
+		avexLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_LASER_LOAD_TIME_LEVEL + profileIndex));
+		avexLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_LASER_DAMAGE_LEVEL + profileIndex));
+		avexLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_LASER_COUNT_LEVEL + profileIndex));
+		avexHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_AVEX_HS_STATE + profileIndex));
+		avexHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_HS_LOAD_TIME_LEVEL + profileIndex));
+		avexHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_HS_DAMAGE_LEVEL + profileIndex));
+		avexHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_HS_COUNT_LEVEL + profileIndex));
+		avexSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_SP_LOAD_TIME_LEVEL + profileIndex));
+		avexSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_SP_DAMAGE_LEVEL + profileIndex));
+		avexSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_AVEX_SP_COUNT_LEVEL + profileIndex));
 		
-		sikornLifeLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LIFE_LEVEL, profileIndex));
-		sikornEnergyLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_ENERGY_LEVEL, profileIndex));
-		sikornBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_BULLET_LOAD_TIME_LEVEL, profileIndex)));
-		sikornBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_BULLET_DAMAGE_LEVEL, profileIndex)));
-		sikornBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_BULLET_COUNT_LEVEL, profileIndex)));
-		sikornLaserState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_STATE, profileIndex)));
-		sikornLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_LOAD_TIME_LEVEL, profileIndex)));
-		sikornLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_DAMAGE_LEVEL, profileIndex)));
-		sikornLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_LASER_COUNT_LEVEL, profileIndex)));
-		sikornHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_STATE, profileIndex)));
-		sikornHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_LOAD_TIME_LEVEL, profileIndex)));
-		sikornHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_DAMAGE_LEVEL, profileIndex)));
-		sikornHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_HS_COUNT_LEVEL, profileIndex)));
-		sikornSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_SP_LOAD_TIME_LEVEL, profileIndex)));
-		sikornSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_SP_DAMAGE_LEVEL, profileIndex)));
-		sikornSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_SIKORN_SP_COUNT_LEVEL, profileIndex)));
+		sikornLifeLevel = PlayerPrefs.GetInt(PROFILE_SIKORN_LIFE_LEVEL + profileIndex);
+		sikornEnergyLevel = PlayerPrefs.GetInt(PROFILE_SIKORN_ENERGY_LEVEL + profileIndex);
+		sikornBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_BULLET_LOAD_TIME_LEVEL + profileIndex));
+		sikornBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_BULLET_DAMAGE_LEVEL + profileIndex));
+		sikornBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_BULLET_COUNT_LEVEL + profileIndex));
+		sikornLaserState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_SIKORN_LASER_STATE + profileIndex));
+		sikornLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_LASER_LOAD_TIME_LEVEL + profileIndex));
+		sikornLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_LASER_DAMAGE_LEVEL + profileIndex));
+		sikornLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_LASER_COUNT_LEVEL + profileIndex));
+		sikornHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_SIKORN_HS_STATE + profileIndex));
+		sikornHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_HS_LOAD_TIME_LEVEL + profileIndex));
+		sikornHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_HS_DAMAGE_LEVEL + profileIndex));
+		sikornHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_HS_COUNT_LEVEL + profileIndex));
+		sikornSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_SP_LOAD_TIME_LEVEL + profileIndex));
+		sikornSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_SP_DAMAGE_LEVEL + profileIndex));
+		sikornSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_SIKORN_SP_COUNT_LEVEL + profileIndex));
 		
-		destroyerLifeLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LIFE_LEVEL, profileIndex));
-		destroyerEnergyLevel = PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_ENERGY_LEVEL, profileIndex));
-		destroyerBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_BULLET_LOAD_TIME_LEVEL, profileIndex)));
-		destroyerBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_BULLET_DAMAGE_LEVEL, profileIndex)));
-		destroyerBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_BULLET_COUNT_LEVEL, profileIndex)));
-		destroyerLaserState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_STATE, profileIndex)));
-		destroyerLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_LOAD_TIME_LEVEL, profileIndex)));
-		destroyerLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_DAMAGE_LEVEL, profileIndex)));
-		destroyerLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_LASER_COUNT_LEVEL, profileIndex)));
-		destroyerHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_STATE, profileIndex)));
-		destroyerHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_LOAD_TIME_LEVEL, profileIndex)));
-		destroyerHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_DAMAGE_LEVEL, profileIndex)));
-		destroyerHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_HS_COUNT_LEVEL, profileIndex)));
-		destroyerSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_SP_LOAD_TIME_LEVEL, profileIndex)));
-		destroyerSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_SP_DAMAGE_LEVEL, profileIndex)));
-		destroyerSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(RuntimeServices.op_Addition(PROFILE_DESTROYER_SP_COUNT_LEVEL, profileIndex)));
+		destroyerLifeLevel = PlayerPrefs.GetInt(PROFILE_DESTROYER_LIFE_LEVEL + profileIndex);
+		destroyerEnergyLevel = PlayerPrefs.GetInt(PROFILE_DESTROYER_ENERGY_LEVEL + profileIndex);
+		destroyerBulletLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_BULLET_LOAD_TIME_LEVEL + profileIndex));
+		destroyerBulletDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_BULLET_DAMAGE_LEVEL + profileIndex));
+		destroyerBulletCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_BULLET_COUNT_LEVEL + profileIndex));
+		destroyerLaserState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_DESTROYER_LASER_STATE + profileIndex));
+		destroyerLaserLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_LASER_LOAD_TIME_LEVEL + profileIndex));
+		destroyerLaserDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_LASER_DAMAGE_LEVEL + profileIndex));
+		destroyerLaserCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_LASER_COUNT_LEVEL + profileIndex));
+		destroyerHeatSeekerState = indexToWeaponState(PlayerPrefs.GetInt(PROFILE_DESTROYER_HS_STATE + profileIndex));
+		destroyerHeatSeekerLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_HS_LOAD_TIME_LEVEL + profileIndex));
+		destroyerHeatSeekerDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_HS_DAMAGE_LEVEL + profileIndex));
+		destroyerHeatSeekerCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_HS_COUNT_LEVEL + profileIndex));
+		destroyerSpecialLoadTimeLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_SP_LOAD_TIME_LEVEL + profileIndex));
+		destroyerSpecialDamageLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_SP_DAMAGE_LEVEL + profileIndex));
+		destroyerSpecialCountLevel = indexToWeaponLevel(PlayerPrefs.GetInt(PROFILE_DESTROYER_SP_COUNT_LEVEL + profileIndex));
 	}
 	/// <summary>
 	/// Returns a new ProfileData with the same index and the progress values copied one by one. The
