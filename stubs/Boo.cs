@@ -30,19 +30,6 @@ namespace Boo.Lang.Runtime
 
 		static bool number(object o) { return o is bool || o is IConvertible && !(o is string) && !(o is char) && !(o is DateTime) && !(o is Enum); }
 
-		/// <summary>Both null, or the same length with equal elements.</summary>
-		public static bool op_Equality(Array a, Array b)
-		{
-			if (a == null || b == null)
-				return a == b;
-			if (a.Length != b.Length)
-				return false;
-			for (int i = 0; i < a.Length; i++)
-				if (!EqualityOperator(a.GetValue(i), b.GetValue(i)))
-					return false;
-			return true;
-		}
-
 		/// <summary>The value as the type: itself when it is one, else converted (numbers).</summary>
 		public static object Coerce(object value, Type type)
 		{

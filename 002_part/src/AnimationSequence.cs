@@ -555,7 +555,7 @@ public class SequenceUnit
     public virtual bool isValid()
     {
         // A unit is valid only when it has info with a type above zero.
-        var valid = !RuntimeServices.EqualityOperator(info, null);
+        var valid = info != null;
         if (valid)
         {
             valid = info.type > 0;

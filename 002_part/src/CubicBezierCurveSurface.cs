@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]
 public class CubicBezierCurveSurface {
@@ -17,7 +16,7 @@ public class CubicBezierCurveSurface {
   /// effect again.
   /// </summary>
   public virtual void init (float p1x, float p1y, float c1x, float c1y, float c2x, float c2y, float p2x, float p2y) {
-    if (RuntimeServices.EqualityOperator(curve, null)) {
+    if (curve == null) {
       curve = pool.newObject() as CubicBezierCurve;
       curve.setCurve(p1x, p1y, c1x, c1y, c2x, c2y, p2x, p2y);
       curve.toQuadDegreeReduction(pool, DEFAULT_PRECISION, quadraticCurves);
@@ -46,7 +45,7 @@ public class CubicBezierCurveSurface {
     curve.toQuadDegreeReduction(pool, DEFAULT_PRECISION, quadraticCurves);
   }
   public virtual void clean () {
-    if (!RuntimeServices.EqualityOperator(curve, null)) {
+    if (curve != null) {
       pool.free(curve);
       curve = null;
       quadraticCurves.clear();

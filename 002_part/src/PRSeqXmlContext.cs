@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -18,7 +17,7 @@ public class PRSeqXmlContext : ISequenceXmlReaderContext
 	{
 		var config = poolComponent.getPoolConfig(name);
 		// Returns null when no pool config has that name.
-		return !RuntimeServices.EqualityOperator(config, null) ? config.prefab : null;
+		return config != null ? config.prefab : null;
 	}
 	
 	public virtual AnimationClip getAnimationClip(string name)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Holds one Pool for each configured prefab. A prefab's InfoComponent index is its slot in both
@@ -54,7 +53,7 @@ public class PoolComponent : MonoBehaviour
     /// </summary>
     public virtual void init()
     {
-        if (RuntimeServices.op_Equality(pools, null))
+        if (pools == null)
         {
             poolConfigsByName.Clear();
             pools = new Pool[poolConfigs.Length];
@@ -174,11 +173,11 @@ public class PoolComponent : MonoBehaviour
     /// </summary>
     public virtual void freeAll()
     {
-        if (!RuntimeServices.EqualityOperator(pools, null))
+        if (pools != null)
         {
             for (int i = 0; i < pools.Length; i++)
             {
-                if (!RuntimeServices.EqualityOperator(pools[i], null))
+                if (pools[i] != null)
                 {
                     pools[i].freeAll();
                 }

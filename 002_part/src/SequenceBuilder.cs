@@ -60,7 +60,7 @@ public class SequenceBuilder
 				{
 					ReferenceSequenceInfo refSequenceInfo = (sequenceInfo as ReferenceSequenceInfo);
 					// Unknown template ids are skipped without error.
-					if (!RuntimeServices.EqualityOperator(templateSequenceInfos, null) && templateSequenceInfos.ContainsKey(refSequenceInfo.id))
+					if (templateSequenceInfos != null && templateSequenceInfos.ContainsKey(refSequenceInfo.id))
 					{
 						sequenceUnit = new GroupSequenceUnit(templateSequenceInfos[refSequenceInfo.id] as TemplateSequenceInfo, refSequenceInfo);
 					}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -37,7 +36,7 @@ public class SequenceUnitInfoComponent : InfoComponent
 	public override void  destroy()
 	{
 		// While a unit is running the unit ends itself instead of destroying directly.
-		if (!RuntimeServices.EqualityOperator(sequenceUnit, null) && !RuntimeServices.EqualityOperator(sequenceUnit.isValid(), 0))
+		if (sequenceUnit != null && sequenceUnit.isValid())
 		{
 			sequenceUnit.endUnit();
 		}
